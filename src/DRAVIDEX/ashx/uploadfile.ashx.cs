@@ -1,0 +1,50 @@
+using System;
+using System.Web;
+
+namespace DRAVIDEX.ashx
+{
+    public class uploadfile : IHttpHandler
+    {
+        public void ProcessRequest(HttpContext context)
+        {
+            context.Response.ContentType = "text/plain";
+            HttpPostedFile Pfile = context.Request.Files["file"];
+
+            string dir = DateTime.Now.ToShortDateString();
+            string filePath = "~/upload/" + dir;
+            string mapPath = context.Server.MapPath(filePath);
+
+            if (!System.IO.Directory.Exists(mapPath))
+            {
+                System.IO.Directory.CreateDirectory(mapPath);
+            }
+            if (Pfile != null)
+            {
+                string fileName = Pfile.FileName;
+                //扩展名
+                string ext = fileName.Substring(fileName.LastIndexOf(".") + 1);
+                string picName = System.Guid.NewGuid().ToString().Replace("-", "").ToUpper();
+
+                //相对文件路径
+                string realFilePath = filePath + @"/" + picName + "." + ext;
+
+                Pfile.SaveAs(context.Server.MapPath(realFilePath));
+                string retsult = ".." + realFilePath.Substring(1);
+
+                context.Response.Write(retsult);
+            }
+            else
+            {
+                context.Response.Write("");
+            }
+        }
+
+        public bool IsReusable
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}

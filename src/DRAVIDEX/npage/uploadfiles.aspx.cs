@@ -1,0 +1,27 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using DRAVIDEX.ashx;
+using DRAVIDEX.ashx.BLL;
+using DRAVIDEX.ashx.Model;
+using DRAVIDEX.comm;
+
+namespace DRAVIDEX.npage
+{
+    public partial class uploadfiles : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!this.IsPostBack)
+            {
+                this.ViewState["twindows"] = Request.QueryString["twindows"].ToString();
+                this.ViewState["tpurl"] = Request.QueryString["tpurl"].ToString();
+                this.ViewState["tpview"] = Request.QueryString["tpview"].ToString();
+            }
+            
+        }
+
+    }
+}

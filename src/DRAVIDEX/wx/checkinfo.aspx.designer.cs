@@ -1,0 +1,7 @@
+namespace DRAVIDEX.wx
+{
+    public partial class checkinfo
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+    }
+}

@@ -1,0 +1,99 @@
+using System;
+using System.Web;
+using System.Web.SessionState;
+using DRAVIDEX.ashx.BLL;
+using DRAVIDEX.ashx.Model;
+using System.Data;
+
+namespace DRAVIDEX.ashx
+{
+    public class userinfo_h : IHttpHandler
+    {
+
+        public bool IsReusable { get { return true; } }
+
+        public void ProcessRequest(HttpContext context)
+        {
+            context.Response.ContentType = "text/plain";
+            if (context.Request["mode"] != null)
+            {
+                string str_mode = context.Request["mode"].ToString();
+                switch (str_mode)
+                {
+                    case "qry":
+                        QueryData(context);
+                        break;
+                    case "exp":
+                        QueryData(context, true);
+                        break;
+                    default:
+                        break;
+                }
+            }
+            else
+            {
+                QueryData(context);
+            }
+        }
+
+        #region QueryData
+        private static void QueryData(HttpContext context, bool export = false)
+        {
+            int page;
+            if (context.Request["page"] != null)
+                page = int.Parse(context.Request["page"]);
+            else
+                page = 1;
+            int pagesize;
+            if (context.Request["rows"] != null)
+                pagesize = int.Parse(context.Request["rows"]);
+            else
+                pagesize = 10;
+            string where = " 1=1 ";
+            string so_keywords;
+            if (context.Request["so_keywords"] != null)
+            {
+                so_keywords = context.Request["so_keywords"];
+                if (so_keywords.Length > 0)
+                {
+                    where = where + " and (";
+                    where = where + " userno like '%" + so_keywords + "%'";
+                    where = where + " or username like '%" + so_keywords + "%'";
+                    where = where + " or usertype like '%" + so_keywords + "%'";
+                    where = where + " or userpass like '%" + so_keywords + "%'";
+                    where = where + " or ssdq like '%" + so_keywords + "%'";
+                    where = where + ")";
+                }
+            }
+            string sortname = "userno";
+            string sortorder = "asc";
+            if (context.Request["sort"] != null)
+                sortname = context.Request["sort"];
+            if (context.Request["order"] != null)
+                sortorder = context.Request["order"];
+            userinfo_BLL sbjld_BLL;
+            sbjld_BLL = new userinfo_BLL();
+            DataTable dt = new DataTable();
+            sbjld_BLL.GetModelList(ref dt);
+            int i = 0;
+            while (i < dt.Rows.Count)
+            {
+                i++;
+
+            }
+
+            if (export)
+            {
+                context.Response.Write("");
+            }
+            else
+            {
+                string json_data;
+                json_data = JSONHelper.CreateJsonParameters(dt);
+                context.Response.Write(json_data);
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+namespace DRAVIDEX.npage
+{
+    public partial class jgmain_main : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!this.Page.IsPostBack)
+            {
+                if (Request.QueryString["_jgdm"] != null)
+                {
+                    if (Session["usertype"] != null && Session["usertype"].ToString() != "")
+                    {
+                        if (Session["usertype"].ToString() != "3")
+                        {
+                            Session["jginfo_main"] = Request.QueryString["_jgdm"].ToString();
+                        }
+                        else
+                        {
+                            Session["jginfo_main"] = Session["ssjg"].ToString();
+                        }
+                    }
+                    else
+                    {
+                        Session["jginfo_main"] = "";
+                    }
+                }
+                else
+                {
+                    if (Session["ssjg"] != null)
+                    {
+                        Session["jginfo_main"] = Session["ssjg"].ToString();
+                    }
+                }
+
+            }
+           
+        }
+    }
+}

@@ -1,0 +1,1143 @@
+using System;
+using System.Web;
+using System.Data;
+using System.Text;
+using System.Web.SessionState;
+using DRAVIDEX.ashx.BLL;
+using System.Collections.Generic;
+
+namespace DRAVIDEX.ashx
+{
+    internal static class HandlerSql
+    {
+        public static string Quote(string value)
+        {
+            return value == null ? value : value.Replace("'", "''");
+        }
+
+        public static string Identifier(string value)
+        {
+            if (value == null)
+            {
+                return value;
+            }
+            StringBuilder sb = new StringBuilder();
+            foreach (char c in value)
+            {
+                if (char.IsLetterOrDigit(c) || c == '_' || c == ',' || c == ' ' || c == '.')
+                {
+                    sb.Append(c);
+                }
+            }
+            return sb.ToString();
+        }
+    }
+
+    public class  zdsblb_hand : IHttpHandler, IRequiresSessionState
+    {
+
+        public void ProcessRequest(HttpContext context)
+        {
+            context.Response.ContentType = "text/plain";
+
+            if(HttpContext.Current.Session["userno"] == null  || HttpContext.Current.Session["userno"].ToString()=="")
+            {
+                result Json = new result();
+                Json.success = false;
+                Json.msg = "登录超时，请重新登录！";
+                context.Response.Write(JSONHelper.Convert2Json(Json));
+            }
+            else
+            {
+                if(context.Request["mode"] !=null)
+                {
+                    string mode = context.Request["mode"].ToString();
+                    switch(mode)
+                    {
+                        case "inf":
+                            InfoData(context);
+                            break;
+                        case "ins":
+                            SaveData(context);
+                            break;
+                        case "upd":
+                            SaveData(context);
+                            break;
+                        case "del":
+                            DeleteData(context);
+                            break;
+                        case "qry":
+                            QueryData(context, false);
+                            break;
+                        case "exp":
+                            QueryData(context, true);
+                            break;
+                    }
+                }
+                else
+                {
+                    QueryData(context, false);
+                }
+
+            }
+           
+        }
+
+        public bool IsReusable
+        {
+            get
+            {
+                return false;
+            }
+        }
+        
+        private static void QueryData(HttpContext context, bool export)
+        {
+            DataTable ObjectList = new DataTable();
+
+            zd_sblb_BLL obj = new zd_sblb_BLL();
+            string sort = "zdbh";
+            string order = "asc";
+            if (context.Request["sort"] != null)
+            {
+                sort = HandlerSql.Identifier(context.Request["sort"].Replace("JSON_", ""));
+                if (context.Request["order"] != null)
+                {
+                    order = HandlerSql.Identifier(context.Request["order"]);
+                    sort = sort + " " + order;
+                }
+            }
+            obj.GetModelList(ref ObjectList, " ", sort);
+            int RecordCount = ObjectList.Rows.Count;
+            string strJson = JSONHelper.CreateJsonParameters(ObjectList , true, RecordCount);
+            context.Response.Write(strJson);
+
+        }
+
+        private static void SaveData(HttpContext context)
+        {
+            result Json = new result();
+            try
+            {
+                string mode = context.Request["mode"].ToString();
+                string qrcode_id = "";
+                if(mode =="upd")
+                {
+                    qrcode_id = context.Request["pk"].ToString();
+                }
+                zd_sblb_BLL obj = new zd_sblb_BLL();
+                Model.zd_sblb model = new Model.zd_sblb();
+
+                if (mode == "ins")
+                {
+                    zd_sblb_BLL obj1 = new zd_sblb_BLL();
+                    string rid = obj1.GetMax_rid("1=1");
+                    if (rid != null && rid != "")
+                    {
+                        if (Convert.ToInt32(rid) < 1000)
+                        {
+                            rid = "2000";
+                        }
+                        model._rid = (Convert.ToInt32(rid) + 1).ToString();
+                        model._zdbh = (Convert.ToInt32(rid) + 1).ToString();
+                    }
+                    else
+                    {
+                        model._rid = "2000";
+                        model._zdbh = "2000";
+                    }
+                 }
+                if (context.Request["_zdmc"] != null)
+                {
+                    model._zdmc = context.Request["_zdmc"];
+                }
+                if (context.Request["_sjbh"] != null)
+                {
+                    model._sjbh = context.Request["_sjbh"];
+                } 
+                if (context.Request["_px"] != null)
+                {
+                    model._px = Convert.ToInt16(context.Request["_px"].ToString());
+                }
+
+                if (mode == "ins")
+                {
+                    DataTable ObjectList = new DataTable();
+                    string rid = model._rid;
+                    int k = obj.GetRecordCount("rid = '" + rid + "'");
+                    if (k == 0)
+                    {
+                        if (obj.Insert(model))
+                        {
+                            Json.success = true;
+                            Json.msg = "新增保存成功";
+                        }
+                        else
+                        {
+                            Json.success = false;
+                            Json.msg = "新增保存失败";
+                        }
+                    }
+                    else
+                    {
+                        Json.success = false;
+                        Json.msg = "新增保存失败:编号已存在";
+                    }
+                }
+
+                if (mode == "upd")
+                {
+                    if (obj.Update(model, qrcode_id))
+                    {
+                        Json.success = true;
+                        Json.msg = "修改保存成功";
+                        model = obj.GetModel(qrcode_id);
+                        string Sql = "update ylsbinfo  set optdate=dateadd(ss,10,optdate),px_sblb1 =  " + model._px.ToString() + "  where sblb1 = '" + HandlerSql.Quote(model._zdbh) + "'";
+                        DbHelper.ExecuteSql(Sql);
+                    }
+                    else
+                    {
+                        Json.success = false;
+                        Json.msg = "修改保存失败:";
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Json.success = false;
+                Json.msg = ex.Message;
+            }
+            context.Response.Write(JSONHelper.Convert2Json(Json));
+        }
+
+        private static void InfoData(HttpContext context)
+        {
+            zd_sblb_BLL obj = new zd_sblb_BLL();
+            Model.zd_sblb model = new Model.zd_sblb();
+            DataTable model1 = new DataTable();
+            if (context.Request["pk"] != null)
+            {
+                string id = context.Request["pk"];
+                model = obj.GetModel(id);
+                obj.GetModel(ref model1, id);
+            }
+            string strJson = JSONHelper.CreateJsonParameters(model1, true);
+            context.Response.Write(strJson);
+
+
+        }
+
+        private static void DeleteData(HttpContext context)
+        {
+            result Json = new result();
+            if (context.Request["pk"] != null)
+            {
+                string id = context.Request["pk"];
+                //这是从页面得到的一个PE1001,PE1003.... 
+                //的字符串,要通过,把它分开.
+                string[] IDs = id.Split(new Char[] { ',' });
+                zd_sblb_BLL obj = new zd_sblb_BLL();
+                int sum = 0;
+                string strMsg = "";
+                foreach (string rid in IDs)
+                {
+                    //检查设备类别是否被使用
+                    ylsbinfo_BLL ylsbinfoBLL = new ylsbinfo_BLL();
+                    if (ylsbinfoBLL.GetRecordCount("sblb1 = '" + HandlerSql.Quote(rid) + "'") == 0)
+                    {
+                        if (obj.Delete(rid))
+                        {
+                            sum++;
+                        }
+                    }
+                }
+                Json.success = true;
+                Json.msg = "成功删除[" + sum + "/" + IDs.Length + "]条数据;其余字典已使用不能删除！" + strMsg;
+            }
+            else
+            {
+                Json.success = false;
+                Json.msg = "PK字段为Null";
+            }
+            context.Response.Write(JSONHelper.Convert2Json(Json));
+        }
+
+    }
+}
+
+namespace DRAVIDEX.ashx
+{
+    public class sbjyinfo_hand : IHttpHandler, IRequiresSessionState
+    {
+        public void ProcessRequest(HttpContext context)
+        {
+            context.Response.ContentType = "text/plain";
+            if (HttpContext.Current.Session["userno"] == null || HttpContext.Current.Session["userno"].ToString() == "")
+            {
+                result Json = new result();
+                Json.success = false;
+                Json.msg = "登录超时，请重新登录！";
+                context.Response.Write(JSONHelper.Convert2Json(Json));
+            }
+            else
+            {
+                if (context.Request["mode"] != null)
+                {
+                    string mode = context.Request["mode"].ToString();
+                    string Session_userno = HttpContext.Current.Session["userno"].ToString();
+                    switch (mode)
+                    {
+                        case "inf":
+                            InfoData(context);
+                            break;
+                        case "ins":
+                            SaveData(context,Session_userno);
+                            break;
+                        case "upd":
+                            SaveData(context, Session_userno);
+                            break;
+                        case "del":
+                            DeleteData(context);
+                            break;
+                        case "qry":
+                            QueryData(context, false);
+                            break;
+                        case "exp":
+                            QueryData(context, true);
+                            break;
+                    }
+                }
+                else
+                {
+                    QueryData(context, false);
+                }
+            }
+        }
+
+        public bool IsReusable
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        private static void QueryData(HttpContext context, bool export)
+        {
+            int pageindex;
+            if (context.Request["pageindex"] != null)
+                pageindex = int.Parse(context.Request["pageindex"]);
+            else
+                pageindex = 1;
+
+            int pagecount;
+            if (context.Request["limit"] != null)
+                pagecount = int.Parse(context.Request["limit"]);
+            else
+                pagecount = 10;
+
+            //WHERE参数设置
+            string strWhere = " 1=1 ";
+
+            //检查单位
+            if (Convert.ToInt32( HttpContext.Current.Session["usertype"].ToString()) >= 3)
+            {
+                string organ_id = HttpContext.Current.Session["jgdm"].ToString();
+                if (organ_id.Length > 0)
+                {
+                    strWhere += " and (";
+                    strWhere = strWhere + " yljg = " + organ_id;
+                    strWhere += ")";
+                }
+            }
+            else
+            {
+                if (context.Request["yljg"] != null)
+                {
+                    string organ_id = context.Request["yljg"];
+                    if (organ_id.Length > 0)
+                    {
+                        strWhere += " and (";
+                        strWhere = strWhere + " yljg = '" + HandlerSql.Quote(organ_id) + "'";
+                        strWhere += ")";
+                    }
+                }
+            }
+            //使用地区
+            if (Convert.ToInt32(HttpContext.Current.Session["usertype"].ToString()) >= 2)
+            {
+                string organ_ssdq = HttpContext.Current.Session["ssdq"].ToString();
+                if (organ_ssdq.Length > 0)
+                {
+                    strWhere += " and (";
+                    strWhere = strWhere + " ssdq = " + organ_ssdq;
+                    strWhere += ")";
+                }
+            }
+            else
+            {
+                if (context.Request["ssdq"] != null)
+                {
+                    string organ_ssdq = context.Request["ssdq"];
+                    if (organ_ssdq.Length > 0)
+                    {
+                        strWhere += " and (";
+                        strWhere = strWhere + " ssdq = '" + HandlerSql.Quote(organ_ssdq) + "'";
+                        strWhere += ")";
+                    }
+                }
+            } 
+ 
+            //设备编号
+            if (context.Request["sbbh"] != null)
+            {
+                string sbbh = context.Request["sbbh"];
+                if (sbbh.Length > 0)
+                {
+                    strWhere += " and (";
+                    strWhere = strWhere + " sbbh like '%" + HandlerSql.Quote(sbbh) + "%'";
+                    strWhere += ")";
+                }
+            }
+            //设备类别
+            if (context.Request["sblb1"] != null)
+            {
+                string sblb_id = context.Request["sblb1"];
+                if (sblb_id.Length > 0)
+                {
+                    strWhere += " and (";
+                    strWhere = strWhere + " sblb1 = '" + HandlerSql.Quote(sblb_id) + "'";
+                    strWhere += ")";
+                }
+            }
+            //设备类别
+            if (context.Request["sblb1"] != null)
+            {
+                string sblb_id = context.Request["sblb1"];
+                if (sblb_id.Length > 0)
+                {
+                    strWhere += " and (";
+                    strWhere = strWhere + " sblb1 = '" + HandlerSql.Quote(sblb_id) + "'";
+                    strWhere += ")";
+                }
+            }
+            //设备类别
+            if (context.Request["sblb2"] != null)
+            {
+                string sblb_child_id = context.Request["sblb2"];
+                if (sblb_child_id.Length > 0)
+                {
+                    strWhere += " and (";
+                    strWhere = strWhere + " sblb2 = '" + HandlerSql.Quote(sblb_child_id) + "'";
+                    strWhere += ")";
+                }
+            }
+            //时间
+            if (context.Request["b_jcrq"] != null && context.Request["e_jcrq"] != null)
+            {
+                string b_jcrq = context.Request["b_jcrq"];
+                string e_jcrq = context.Request["e_jcrq"];
+                if (b_jcrq.Length > 0)
+                {
+                    strWhere += " and (";
+                    strWhere = strWhere + " sbjcrq >= '" + HandlerSql.Quote(b_jcrq) + "' and sbjcrq <= '" + HandlerSql.Quote(e_jcrq) +"'";
+                    strWhere += ")";
+                }
+            }
+            //排序参数设置
+            string sort = "ssdq,yljg,sblb1,sblb2,sbbh,sbjcrq";
+            string order = "desc";
+            if (context.Request["sort"] != null)
+                 sort = HandlerSql.Identifier(context.Request["sort"]);
+            if (context.Request["order"] != null)
+                order = HandlerSql.Identifier(context.Request["order"]);
+
+            //DataTable分页显示.
+            sbjyinfo_BLL obj = new sbjyinfo_BLL();
+            DataTable ObjectList = new DataTable();
+
+            int RecordCount = obj.GetRecordCount(strWhere);
+            obj.GetModelList(ref ObjectList, strWhere, sort + " " + order, pageindex, pagecount);
+            HttpContext.Current.Session["sbjyinfo_sql"] = strWhere;
+
+            for (int i = 0; i < ObjectList.Rows.Count; i++)
+            {
+                zd_ssdq_BLL zd_ssdq_BLLObj = new zd_ssdq_BLL();
+                zd_sblb_BLL zd_sblb_BLLObj = new zd_sblb_BLL();
+                zd_sblber_BLL zd_sblber_BLLObj = new zd_sblber_BLL();
+                zd_jcjg_BLL zd_jcjg_BLLObj = new zd_jcjg_BLL();
+                yljginfo_BLL yljginfo_BLLObj = new yljginfo_BLL();
+                try
+                {
+                    ObjectList.Rows[i]["ssdq"] = zd_ssdq_BLLObj.GetModelList("zdbh = '" + ObjectList.Rows[i]["ssdq"] + "'")[0]._zdmc.ToString();
+                    ObjectList.Rows[i]["yljg"] = yljginfo_BLLObj.GetModelList("jgdm = '" + ObjectList.Rows[i]["yljg"] + "'")[0]._jgmc.ToString();
+                    //取出二、三级分类代码的名称
+                    string sb_name1 = zd_sblb_BLLObj.GetModelList("zdbh = '" + ObjectList.Rows[i]["sblb1"] + "'")[0]._zdmc.ToString();
+                    string sb_name2 = zd_sblber_BLLObj.GetModelList("zdbh = '" + ObjectList.Rows[i]["sblb2"] + "' and sjbh='"+ ObjectList.Rows[i]["sblb1"]+ "'")[0]._zdmc.ToString();
+                    ObjectList.Rows[i]["sblb2"] = sb_name1 + "--" + sb_name2;
+                    ObjectList.Rows[i]["fhpjjg"] = zd_jcjg_BLLObj.GetModelList("zdbh = '" + ObjectList.Rows[i]["fhpjjg"] + "'")[0]._zdmc.ToString();
+                    ObjectList.Rows[i]["kzpjjg"] = zd_jcjg_BLLObj.GetModelList("zdbh = '" + ObjectList.Rows[i]["kzpjjg"] + "'")[0]._zdmc.ToString();
+                }
+                catch
+                {
+                }
+            }
+
+            if (export)
+            {
+                context.Response.Write("");
+                 
+            }
+            else
+            {
+                string strJson = JSONHelper.CreateJsonParameters(ObjectList, true, RecordCount);
+                context.Response.Write(strJson);
+            }
+        }
+
+        private static void SaveData(HttpContext context, string Session_userno)
+        {
+            result Json = new result();
+            try
+            {
+                string mode = context.Request["mode"].ToString();
+                string Id = "";
+                if (mode == "upd")
+                {
+                    Id = context.Request["pk"].ToString();
+                }
+
+                //设备信息
+                ylsbinfo_BLL ylsbinfoBLLObj = new ylsbinfo_BLL();
+                Model.ylsbinfo ylsbinfoModel = new Model.ylsbinfo();
+
+                //保存检验记录表
+                sbjyinfo_BLL obj = new sbjyinfo_BLL();
+                Model.sbjyinfo model = new Model.sbjyinfo();
+
+                if (mode == "ins")
+                {
+                    model._rid = System.Guid.NewGuid().ToString().Replace("-", "").Substring(0, 12).ToUpper();
+                }
+                //设备RID
+                if (context.Request["_sbrid"] != null)
+                {
+                    model._sbrid = context.Request["_sbrid"];
+                    ylsbinfoModel = ylsbinfoBLLObj.GetModel(model._sbrid);
+                    if (ylsbinfoModel != null)
+                    {
+                        model._sbbh = ylsbinfoModel._sbbh;
+                        model._sblb1 = ylsbinfoModel._sblb1;
+                        model._sblb2 = ylsbinfoModel._sblb2;
+                        model._ssdq = ylsbinfoModel._ssdq;
+                        model._yljg = ylsbinfoModel._yljg;
+                    }
+                }
+
+                //副号设备评级
+                if (context.Request["_fhpjjg"] != null)
+                {
+                    model._fhpjjg = context.Request["_fhpjjg"];
+                }
+                //控制设备评级
+                if (context.Request["_kzpjjg"] != null)
+                {
+                    model._kzpjjg = context.Request["_kzpjjg"];
+                }
+                //副号设备检测日期
+                if (context.Request["_fhjcrq"] != null)
+                {
+                    model._fhjcrq = Convert.ToDateTime(context.Request["_fhjcrq"].ToString());
+                }
+                //控制设备检测日期
+                if (context.Request["_sbjcrq"] != null)
+                {
+                    model._sbjcrq = Convert.ToDateTime(context.Request["_sbjcrq"].ToString());
+                    model._jcnf = Convert.ToDateTime(context.Request["_sbjcrq"].ToString()).Year;
+                }
+
+                //副号设备检测结果
+                if (context.Request["_fhjcjg"] != null)
+                {
+                    model._fhjcjg = context.Request["_fhjcjg"];
+                }
+                //控制设备检测结果
+
+                if (context.Request["_sbjcjg"] != null)
+                {
+                    model._sbjcjg = context.Request["_sbjcjg"];
+                }
+                //副号设备检测报告
+                if (context.Request["_fhjcbg"] != null)
+                {
+                    model._fhjcbg = context.Request["_fhjcbg"];
+                }
+                //控制设备检测报告
+                if (context.Request["_kzjcbg"] != null)
+                {
+                    model._kzjcbg = context.Request["_kzjcbg"];
+                }
+
+                model._optdate = DateTime.Now;
+                model._optuser = Session_userno;
+                if (mode == "ins")
+                {
+                    DataTable ObjectList = new DataTable();
+                    string Sql_rid = model._rid;
+                    string Sql_sbrid = model._sbrid;
+                    int k = obj.GetRecordCount("rid = '" + Sql_rid + "'");
+                    int k_sbrid = obj.GetRecordCount("sbrid = '" + HandlerSql.Quote(model._sbrid) + "' and jcnf = "+ model._jcnf);
+                    if (k == 0 && k_sbrid ==0)
+                    {
+                        if (obj.Insert(model))
+                        {
+                            Json.success = true;
+                            Json.msg = "新增保存成功";
+                        }
+                        else
+                        {
+                            Json.success = false;
+                            Json.msg = "新增保存失败";
+                        }
+                    }
+                    else
+                    {
+                        Json.success = false;
+                        Json.msg = "新增保存失败:检验记录已存在";
+                    }
+                }
+
+                if (mode == "upd")
+                {
+                    if (obj.Update(model, Id))
+                    {
+                        Json.success = true;
+                        Json.msg = "修改保存成功";
+                    }
+                    else
+                    {
+                        Json.success = false;
+                        Json.msg = "修改保存失败:";
+                    }
+                }
+
+                if (Json.success)
+                {
+                    DataTable dtable = new DataTable();
+                    ylsbinfo_BLL obj1 = new ylsbinfo_BLL();
+                    Model.ylsbinfo model1 = new Model.ylsbinfo();
+                    sbjyinfo_BLL sbjyinfobl = new sbjyinfo_BLL();
+                    zd_jcjg_BLL zd_jcjg_BLLObj = new zd_jcjg_BLL();
+                    //获取最后检验记录生产设备最近检验
+                    sbjyinfobl.GetModelList(ref dtable, "sbrid = '" + HandlerSql.Quote(model._sbrid) + "'" , "sbjcrq desc" );
+                    if (dtable.Rows.Count>0)
+                    {
+                        model1._syjl = model._rid;
+                        model1._fhjc = dtable.Rows[0]["fhjcjg"].ToString();
+                        model1._fhjcbg = dtable.Rows[0]["fhjcbg"].ToString();
+                        model1._fhpjjg = dtable.Rows[0]["fhpjjg"].ToString();
+                        model1._fhpjjgtxt = zd_jcjg_BLLObj.GetModelList("zdbh = '" + dtable.Rows[0]["fhpjjg"].ToString()  + "'")[0]._zdmc.ToString();
+                        model1._fhjcrq = Convert.ToDateTime(dtable.Rows[0]["fhjcrq"].ToString());
+                        model1._sbjc = dtable.Rows[0]["sbjcjg"].ToString();
+                        model1._sbjcbg = dtable.Rows[0]["kzjcbg"].ToString();
+                        model1._sbpjjg = dtable.Rows[0]["kzpjjg"].ToString();
+                        model1._sbpjjgtxt = zd_jcjg_BLLObj.GetModelList("zdbh = '" + dtable.Rows[0]["kzpjjg"].ToString() + "'")[0]._zdmc.ToString(); ;
+                        model1._sbjcrq = Convert.ToDateTime(dtable.Rows[0]["sbjcrq"].ToString());
+                        //下次到期日期
+                        model1._xcztsyrq = Convert.ToDateTime(dtable.Rows[0]["sbjcrq"].ToString()).AddMonths(11);
+                        obj1.Update(model1,model._sbrid);
+                    }
+                    
+                }
+            }
+            catch (Exception ex)
+            {
+                Json.success = false;
+                Json.msg = ex.Message;
+            }
+            context.Response.Write(JSONHelper.Convert2Json(Json));
+        }
+
+        private static void InfoData(HttpContext context)
+        {
+            sbjyinfo_BLL obj = new sbjyinfo_BLL();
+            Model.sbjyinfo model = new Model.sbjyinfo();
+            DataTable model1 = new DataTable();
+            if (context.Request["pk"] != null)
+            {
+                string id = context.Request["pk"];
+                model = obj.GetModel(id);
+                obj.GetModel(ref model1, id);
+            }
+            string strJson = JSONHelper.CreateJsonParameters(model1, true);
+            context.Response.Write(strJson);
+        }
+
+        private static void DeleteData(HttpContext context)
+        {
+            result Json = new result();
+            if (context.Request["pk"] != null)
+            {
+                string id = context.Request["pk"];
+
+                string[] IDs = id.Split(new Char[] { ',' });
+                sbjyinfo_BLL obj = new sbjyinfo_BLL();
+                int sum = 0;
+                string strMsg = "";
+                foreach (string rid in IDs)
+                {
+                    if (obj.Delete(rid))
+                    {
+                        sum++;
+                    }
+                }
+                Json.success = true;
+                Json.msg = "成功删除[" + sum + "/" + IDs.Length + "]条数据;" + strMsg;
+            }
+            else
+            {
+                Json.success = false;
+                Json.msg = "PK字段为Null";
+            }
+            context.Response.Write(JSONHelper.Convert2Json(Json));
+        }
+
+    }
+ 
+
+}
+namespace DRAVIDEX.ashx.Model
+{
+    public class zd_pcjg
+    {
+
+        private string __rid = "";
+        private string __zdbh = "";
+        private string __zdmc = "";
+        private string __sjbh = "";
+        private int __px = 0;
+
+
+        private Dictionary<string, bool> __Changed = new Dictionary<string, bool>();
+        public zd_pcjg()
+        {
+            __Changed.Add("rid",false);
+            __Changed.Add("zdbh",false);
+            __Changed.Add("zdmc",false);
+            __Changed.Add("sjbh",false);
+            __Changed.Add("px",false);
+        }
+
+        public void Reset()
+        {
+            __rid ="";
+            __zdbh ="";
+            __zdmc ="";
+            __sjbh ="";
+            __px = 0;
+            __Changed["rid"] = false;
+            __Changed["zdbh"] = false;
+            __Changed["zdmc"] = false;
+            __Changed["sjbh"] = false;
+            __Changed["px"] = false;
+
+        }
+
+        public bool Changed(string strKey)
+        {
+            return __Changed[strKey];
+        }
+        public string _rid
+        {
+            set
+            {
+                __rid = value;
+                __Changed["rid"]=true;
+            }
+            get
+            {
+                return __rid;
+            }
+        }
+        public string _zdbh
+        {
+            set
+            {
+                __zdbh = value;
+                __Changed["zdbh"]=true;
+            }
+            get
+            {
+                return __zdbh;
+            }
+        }
+        public string _zdmc
+        {
+            set
+            {
+                __zdmc = value;
+                __Changed["zdmc"]=true;
+            }
+            get
+            {
+                return __zdmc;
+            }
+        }
+        public string _sjbh
+        {
+            set
+            {
+                __sjbh = value;
+                __Changed["sjbh"]=true;
+            }
+            get
+            {
+                return __sjbh;
+            }
+        }
+        public int _px
+        {
+            set
+            {
+                __px = value;
+                __Changed["px"]=true;
+            }
+            get
+            {
+                return __px;
+            }
+        }
+    }
+
+    public class sysmenu
+    {
+
+        private string __menuno = "";
+        private string __menuname = "";
+        private string __urlpath = "";
+        private string __pmenono = "";
+        private int __menuclass = 0;
+        private string __menuico = "";
+        private string __defuser = "";
+
+
+        private Dictionary<string, bool> __Changed = new Dictionary<string, bool>();
+        public sysmenu()
+        {
+            __Changed.Add("menuno",false);
+            __Changed.Add("menuname",false);
+            __Changed.Add("urlpath",false);
+            __Changed.Add("pmenono",false);
+            __Changed.Add("menuclass",false);
+            __Changed.Add("menuico",false);
+            __Changed.Add("defuser",false);
+        }
+
+        public void Reset()
+        {
+            __menuno ="";
+            __menuname ="";
+            __urlpath ="";
+            __pmenono ="";
+            __menuclass = 0;
+            __menuico ="";
+            __defuser ="";
+            __Changed["menuno"] = false;
+            __Changed["menuname"] = false;
+            __Changed["urlpath"] = false;
+            __Changed["pmenono"] = false;
+            __Changed["menuclass"] = false;
+            __Changed["menuico"] = false;
+            __Changed["defuser"] = false;
+
+        }
+
+        public bool Changed(string strKey)
+        {
+            return __Changed[strKey];
+        }
+        public string _menuno
+        {
+            set
+            {
+                __menuno = value;
+                __Changed["menuno"]=true;
+            }
+            get
+            {
+                return __menuno;
+            }
+        }
+        public string _menuname
+        {
+            set
+            {
+                __menuname = value;
+                __Changed["menuname"]=true;
+            }
+            get
+            {
+                return __menuname;
+            }
+        }
+        public string _urlpath
+        {
+            set
+            {
+                __urlpath = value;
+                __Changed["urlpath"]=true;
+            }
+            get
+            {
+                return __urlpath;
+            }
+        }
+        public string _pmenono
+        {
+            set
+            {
+                __pmenono = value;
+                __Changed["pmenono"]=true;
+            }
+            get
+            {
+                return __pmenono;
+            }
+        }
+        public int _menuclass
+        {
+            set
+            {
+                __menuclass = value;
+                __Changed["menuclass"]=true;
+            }
+            get
+            {
+                return __menuclass;
+            }
+        }
+        public string _menuico
+        {
+            set
+            {
+                __menuico = value;
+                __Changed["menuico"]=true;
+            }
+            get
+            {
+                return __menuico;
+            }
+        }
+        public string _defuser
+        {
+            set
+            {
+                __defuser = value;
+                __Changed["defuser"]=true;
+            }
+            get
+            {
+                return __defuser;
+            }
+        }
+    }
+
+}
+namespace DRAVIDEX.ashx
+{
+    public class erwmsearch_hand : IHttpHandler, IRequiresSessionState
+    {
+        public void ProcessRequest(HttpContext context)
+        {
+            context.Response.ContentType = "text/plain";
+            if (HttpContext.Current.Session["userno"] == null || HttpContext.Current.Session["userno"].ToString() == "")
+            {
+                result Json = new result();
+                Json.success = false;
+                Json.msg = "登录超时，请重新登录！";
+                context.Response.Write(JSONHelper.Convert2Json(Json));
+            }
+            else
+            {
+                if (context.Request["mode"] != null)
+                {
+                    string mode = context.Request["mode"].ToString();
+                    string Session_userno = HttpContext.Current.Session["userno"].ToString();
+                    switch (mode)
+                    {
+                        case "count":
+                            countQueryData(context, false);
+                            break;
+                        default:
+                            break;
+                    }
+                }
+                else
+                {
+                    result Json = new result();
+                    Json.success = false;
+                    Json.msg = "参数错误！";
+                    context.Response.Write(JSONHelper.Convert2Json(Json));
+                }
+            }
+        }
+
+        public bool IsReusable
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        private static void countQueryData(HttpContext context, bool export)
+        {
+            //WHERE参数设置
+            string strWhere = " 1=1 ";
+            //医疗机构
+            if (context.Request["jgdm"] != null)
+            {
+                string jgdm = context.Request["jgdm"];
+                if (jgdm.Length > 0)
+                {
+                    strWhere += " and (";
+                    strWhere = strWhere + " jgdm = '" + HandlerSql.Quote(jgdm) + "'";
+                    strWhere += ")";
+                }
+            }
+
+            //设备RID
+            if (context.Request["sbrid"] != null)
+            {
+                string sbrid = context.Request["sbrid"];
+                if (sbrid.Length > 0)
+                {
+                    strWhere += " and (";
+                    strWhere = strWhere + " sbrid = '" + HandlerSql.Quote(sbrid) + "'";
+                    strWhere += ")";
+                }
+            }
+
+            //使用地区
+            if (context.Request["ssdq"] != null)
+            {
+                string ssdq = context.Request["ssdq"];
+                if (ssdq.Length > 0)
+                {
+                    strWhere += " and (";
+                    //拆分查询条件  where ssdq = '' or  ssdq = ''
+                    foreach (string i in ssdq.Split(','))
+                    {
+                        if (i.Length > 0)
+                        {
+                            strWhere = strWhere + " ssdq = '" + HandlerSql.Quote(i) + "' or  ";
+                        }
+                    }
+                    strWhere  += "ssdq='3.1415926-7' )";
+                }
+                else
+                {
+                    if (Convert.ToInt32(HttpContext.Current.Session["usertype"].ToString()) >= 2)
+                    {
+                        string organ_ssdq = HttpContext.Current.Session["ssdq"].ToString();
+                        if (organ_ssdq.Length > 0)
+                        {
+                            strWhere += " and (";
+                            strWhere = strWhere + " ssdq = '" + organ_ssdq + "'";
+                            strWhere += ")";
+                        }
+                    }
+                } 
+            }
+
+            //单位类别
+            if (context.Request["v_dwlb"] != null || context.Request["v_dwjb"] != null)
+            {
+                //和机构表连接
+                string strWhere_dw = "1 = 1";
+                if (context.Request["v_dwlb"] != null)
+                {
+                    string v_dwlb = context.Request["v_dwlb"];
+                    if (v_dwlb.Length > 0)
+                    {
+                        strWhere_dw += " and (";
+                        strWhere_dw = strWhere_dw + " dwlb = '" + HandlerSql.Quote(v_dwlb) + "'";
+                        strWhere_dw += ")";
+                    }
+                }
+                if (context.Request["v_dwjb"] != null)
+                {
+                    string v_dwjb = context.Request["v_dwjb"];
+                    if (v_dwjb.Length > 0)
+                    {
+                        strWhere_dw += " and (";
+                        strWhere_dw = strWhere_dw + " dwjb = '" + HandlerSql.Quote(v_dwjb) + "'";
+                        strWhere_dw += ")";
+                    }
+                }
+                strWhere = strWhere + " and (jgdm in (select jgdm from yljginfo where " + strWhere_dw + "))";
+            }
+            //设备类别
+            if (context.Request["v_sblb1"] != null || context.Request["v_sblb2"] != null)
+            {
+                //和设备表连接
+                string strWhere_sb = "1 = 1";
+                if (context.Request["v_sblb1"] != null)
+                {
+                    string v_sblb1 = context.Request["v_sblb1"];
+                    if (v_sblb1.Length > 0)
+                    {
+                        strWhere_sb += " and (";
+                        strWhere_sb = strWhere_sb + " sblb1 = '" + HandlerSql.Quote(v_sblb1) + "'";
+                        strWhere_sb += ")";
+                    }
+                }
+                if (context.Request["v_sblb2"] != null)
+                {
+                    string v_sblb2 = context.Request["v_sblb2"];
+                    if (v_sblb2.Length > 0)
+                    {
+                        strWhere_sb += " and (";
+                        strWhere_sb = strWhere_sb + " sblb2 = '" + HandlerSql.Quote(v_sblb2) + "'";
+                        strWhere_sb += ")";
+                    }
+                }
+                strWhere = strWhere + " and (sbrid in (select rid from ylsbinfo where " + strWhere_sb + "))";
+            }
+
+            //时间范围
+            if (context.Request["optdate_b"] != null && context.Request["optdate_e"] != null)
+            {
+                string optdate_b = context.Request["optdate_b"].ToString();
+                string optdate_e = context.Request["optdate_e"].ToString();
+                if (optdate_b.Length > 0 && optdate_e.Length > 0)
+                {
+                    strWhere += " and (";
+                    strWhere = strWhere + " optdate between '" + HandlerSql.Quote(optdate_b) + "' and '" + HandlerSql.Quote(optdate_e) + "'";
+                    strWhere += ")";
+                }
+            }
+
+            //排序参数设置
+            string sort = "ssdq,jgdm";
+            string order = "asc";
+            if (context.Request["sort"] != null)
+            {
+                sort = context.Request["sort"].Replace("JSON_", "");
+                if (context.Request["order"] != null)
+                {
+                    order = context.Request["order"];
+                    sort = sort + " " + order;
+                }
+            }
+            ylsberwmseach_BLL obj = new ylsberwmseach_BLL();
+            DataTable ObjectList = new DataTable();
+            int RecordCount = obj.GetRecordCount(strWhere);
+            result Json = new result();
+            Json.success = true;
+            Json.msg = "扫描 " + RecordCount + " 次";
+            string strJson = JSONHelper.Convert2Json(Json);
+            context.Response.Write(strJson);
+        }
+    }
+}

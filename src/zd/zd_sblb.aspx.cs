@@ -1,0 +1,22 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Data.SqlClient;
+
+namespace DRAVIDEX.zd
+{
+    public partial class zd_sblb :System.Web.UI. Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            
+            Session["menuactive"] = "10800";
+
+            
+        }
+    }
+}
