@@ -4,7 +4,6 @@ using System.Web;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using DRAVIDEX.comm;
 using DRAVIDEX.ashx.BLL;
 using DRAVIDEX.ashx.Model;
 using DRAVIDEX.ashx;

@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using DRAVIDEX.ashx;
 using DRAVIDEX.ashx.BLL;
 using DRAVIDEX.ashx.Model;
-using DRAVIDEX.comm;
 
 namespace DRAVIDEX.npage
 {

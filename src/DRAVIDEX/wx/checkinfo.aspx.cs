@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using DRAVIDEX.ashx;
 using DRAVIDEX.ashx.BLL;
 using DRAVIDEX.ashx.Model;
-using DRAVIDEX.comm;
 using System.Web.UI.WebControls.WebParts;
 using System.Drawing.Imaging;
 using System.Security.Cryptography;

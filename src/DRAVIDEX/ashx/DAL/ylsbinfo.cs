@@ -28,7 +28,7 @@ namespace DRAVIDEX.ashx.DAL
 				l_strSql += " where " + p_strWhere;
 			}
 			System.Data.DataTable l_dtData=new System.Data.DataTable();
-			DRAVIDEX.ashx.DAL.DbHelper.GetTable(l_strSql,ref l_dtData);
+			DbHelper.GetTable(l_strSql,ref l_dtData);
 			//取出当前数据
 			if(l_dtData.Rows.Count>0)
 			{
@@ -76,7 +76,7 @@ namespace DRAVIDEX.ashx.DAL
 			l_strSql =l_strSql +  " where ";
 			l_strSql=l_strSql+"     rid='"+strRid.Replace("'","''")+"'";
 			System.Data.DataTable l_dtData=new System.Data.DataTable();
-			DRAVIDEX.ashx.DAL.DbHelper.GetTable(l_strSql,ref l_dtData);
+			DbHelper.GetTable(l_strSql,ref l_dtData);
 			//检查查询结果
 			if(l_dtData.Rows.Count>0)
 			{
@@ -101,7 +101,7 @@ namespace DRAVIDEX.ashx.DAL
 				l_strSql += " where " + p_strWhere;
 			}
 			System.Data.DataTable l_dtData=new System.Data.DataTable();
-			DRAVIDEX.ashx.DAL.DbHelper.GetTable(l_strSql,ref l_dtData);
+			DbHelper.GetTable(l_strSql,ref l_dtData);
 			//检查查询结果
 			if(l_dtData.Rows.Count>0)
 			{
@@ -378,7 +378,7 @@ namespace DRAVIDEX.ashx.DAL
 		///<param name="model">数据</param>
 		public bool Insert(DRAVIDEX.ashx.Model.ylsbinfo model)
 		{
-			return DRAVIDEX.ashx.DAL.DbHelper.ExecuteSql(InsertSQL(model));
+			return DbHelper.ExecuteSql(InsertSQL(model));
 		}
 		
 	
@@ -564,7 +564,7 @@ namespace DRAVIDEX.ashx.DAL
 		///<param name="strRid">原始记录ID</param>
 		public bool Update(DRAVIDEX.ashx.Model.ylsbinfo model,string strRid)
 		{
-			return DRAVIDEX.ashx.DAL.DbHelper.ExecuteSql(UpdateSQL(model,strRid));
+			return DbHelper.ExecuteSql(UpdateSQL(model,strRid));
 		}
 		
 		///<summary>
@@ -744,7 +744,7 @@ namespace DRAVIDEX.ashx.DAL
 		///<param name="p_strWhere">条件</param>
 		public bool UpdateRange(DRAVIDEX.ashx.Model.ylsbinfo model,string p_strWhere)
 		{
-			return DRAVIDEX.ashx.DAL.DbHelper.ExecuteSql(UpdateRangeSQL(model,p_strWhere));
+			return DbHelper.ExecuteSql(UpdateRangeSQL(model,p_strWhere));
 		}
 		///<summary>
 		/// 全部更新数据
@@ -920,7 +920,7 @@ namespace DRAVIDEX.ashx.DAL
 		///<param name="model">数据</param>
 		public bool UpdateAll(DRAVIDEX.ashx.Model.ylsbinfo model)
 		{
-			return DRAVIDEX.ashx.DAL.DbHelper.ExecuteSql(UpdateAllSQL(model));
+			return DbHelper.ExecuteSql(UpdateAllSQL(model));
 		}
 		///<summary>
 		/// 删除数据语句
@@ -944,7 +944,7 @@ namespace DRAVIDEX.ashx.DAL
 		///<param name="strRid">记录ID</param>
 		public bool Delete(string strRid)
 		{
-			return DRAVIDEX.ashx.DAL.DbHelper.ExecuteSql(DeleteSQL(strRid));
+			return DbHelper.ExecuteSql(DeleteSQL(strRid));
 		}
 		
 		
@@ -964,7 +964,7 @@ namespace DRAVIDEX.ashx.DAL
 		///<param name="p_strWhere">条件</param>
 		public bool DeleteRange(string p_strWhere)
 		{
-			return DRAVIDEX.ashx.DAL.DbHelper.ExecuteSql(DeleteRangeSQL(p_strWhere));
+			return DbHelper.ExecuteSql(DeleteRangeSQL(p_strWhere));
 		}
 		
 		
@@ -982,7 +982,7 @@ namespace DRAVIDEX.ashx.DAL
 		///</summary>
 		public bool DeleteAll()
 		{
-			return DRAVIDEX.ashx.DAL.DbHelper.ExecuteSql(DeleteAllSQL());
+			return DbHelper.ExecuteSql(DeleteAllSQL());
 		}
 		///<summary>
 		/// 取出指定数据
@@ -996,7 +996,7 @@ namespace DRAVIDEX.ashx.DAL
 			l_strSQL =l_strSQL +  " where ";
 			l_strSQL=l_strSQL+"     rid='"+(strRid??"").Replace("'","''")+"'";
 			System.Data.DataTable l_dtData=new System.Data.DataTable();
-			DRAVIDEX.ashx.DAL.DbHelper.GetTable(l_strSQL,ref l_dtData);
+			DbHelper.GetTable(l_strSQL,ref l_dtData);
 			DRAVIDEX.ashx.Model.ylsbinfo l_mdlResult=new DRAVIDEX.ashx.Model.ylsbinfo();
 			//检查查询结果
 			if(l_dtData.Rows.Count>0)
@@ -1058,7 +1058,7 @@ namespace DRAVIDEX.ashx.DAL
 			l_strSQL =l_strSQL +  "select * from ylsbinfo";
 			l_strSQL =l_strSQL +  " where ";
 			l_strSQL=l_strSQL+"     rid='"+(strRid??"").Replace("'","''")+"'";
-			DRAVIDEX.ashx.DAL.DbHelper.GetTable(l_strSQL,ref p_dtData);
+			DbHelper.GetTable(l_strSQL,ref p_dtData);
 		}
 
 		///<summary>
@@ -1104,11 +1104,11 @@ namespace DRAVIDEX.ashx.DAL
 			//取当前页记录
 			if(p_intPageSize>0)
 			{
-				DRAVIDEX.ashx.DAL.DbHelper.GetTable(l_strSQL,ref l_dtData,(l_intPageNumber-1)*p_intPageSize,p_intPageSize);
+				DbHelper.GetTable(l_strSQL,ref l_dtData,(l_intPageNumber-1)*p_intPageSize,p_intPageSize);
 			}
 			else
 			{
-				DRAVIDEX.ashx.DAL.DbHelper.GetTable(l_strSQL,ref l_dtData);
+				DbHelper.GetTable(l_strSQL,ref l_dtData);
 			}
 			DRAVIDEX.ashx.Model.ylsbinfo[] l_mdlResult=new DRAVIDEX.ashx.Model.ylsbinfo[l_dtData.Rows.Count];
 			for(int l_intRow=0;l_intRow<l_dtData.Rows.Count;l_intRow++)
@@ -1253,11 +1253,11 @@ namespace DRAVIDEX.ashx.DAL
 			//取当前页记录
 			if(p_intPageSize>0)
 			{
-				DRAVIDEX.ashx.DAL.DbHelper.GetTable(l_strSQL,ref p_dtData,(l_intPageNumber-1)*p_intPageSize,p_intPageSize);
+				DbHelper.GetTable(l_strSQL,ref p_dtData,(l_intPageNumber-1)*p_intPageSize,p_intPageSize);
 			}
 			else
 			{
-				DRAVIDEX.ashx.DAL.DbHelper.GetTable(l_strSQL,ref p_dtData);
+				DbHelper.GetTable(l_strSQL,ref p_dtData);
 			}
 		}
 		

@@ -7,8 +7,6 @@ using System.Web.UI.WebControls;
 using DRAVIDEX.ashx.BLL;
 using DRAVIDEX.unit;
 using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
-using ThoughtWorks.QRCode.Codec.Util; 
 
 namespace DRAVIDEX.npage
 {

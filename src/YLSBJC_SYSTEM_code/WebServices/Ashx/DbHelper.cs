@@ -17,6 +17,14 @@ namespace DRAVIDEX.ashx
             return System.Configuration.ConfigurationSettings.AppSettings["ConnectionString"];
         }
 
+        /// <summary>
+        /// 加引号的 SQL 字符串
+        /// </summary>
+        public static string SQLString(string value)
+        {
+            return "'" + (value ?? "").Replace("'", "''") + "'";
+        }
+
         public static int ExecuteCommand(string safeSql)
         {
             int count = 0;
