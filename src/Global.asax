@@ -1,0 +1,1 @@
+<%@ Application Inherits="DRAVIDEX.Global" Language="C#" %>
