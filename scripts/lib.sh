@@ -59,6 +59,5 @@ stop_all() {
         [ -f "$RUN/$p.pid" ] && pkill -P "$(cat "$RUN/$p.pid")" 2>/dev/null; [ -f "$RUN/$p.pid" ] && kill "$(cat "$RUN/$p.pid")" 2>/dev/null
         rm -f "$RUN/$p.pid"
     done
-    pkill -f "fastcgi-mono-server4.exe /applications=/:$ROOT/src" 2>/dev/null
-    true
+    pkill -f "fastcgi-mono-server4.exe /applications=/:$ROOT/src" 2>/dev/null || true
 }
