@@ -54,9 +54,11 @@ start_all() {
 }
 
 stop_all() {
-    [ -f "$RUN/nginx.pid" ] && kill "$(cat "$RUN/nginx.pid")" 2>/dev/null
-    for p in mono sqlserver; do
-        [ -f "$RUN/$p.pid" ] && pkill -P "$(cat "$RUN/$p.pid")" 2>/dev/null; [ -f "$RUN/$p.pid" ] && kill "$(cat "$RUN/$p.pid")" 2>/dev/null
+    local pid
+    for p in nginx mono sqlserver; do
+        pid=$(cat "$RUN/$p.pid" 2>/dev/null) || continue
+        pkill -P "$pid" 2>/dev/null || true
+        kill "$pid" 2>/dev/null || true
         rm -f "$RUN/$p.pid"
     done
     pkill -f "fastcgi-mono-server4.exe /applications=/:$ROOT/src" 2>/dev/null || true
