@@ -36,6 +36,19 @@ namespace DRAVIDEX.Tests
             return JsonDocument.Parse(text).RootElement;
         }
 
+        /// <summary>打开页面并按下服务器端导出按钮（回发 expButton），返回下载的 Excel 正文</summary>
+        public async Task<string> Export(string page)
+        {
+            string html = await Get(page);
+            List<(string, string)> form = System.Text.RegularExpressions.Regex.Matches(html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"")
+                .Select(m => (m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value))).ToList();
+            string button = System.Text.RegularExpressions.Regex.Match(html, "name=\"([^\"]*expButton)\" value=\"([^\"]*)\"").Groups[1].Value;
+            form.Add((button, "导出Excel"));
+            string text = await Post(page, form.ToArray());
+            Assert.Equal("application/ms-excel", Response.Content.Headers.ContentType.MediaType);
+            return text;
+        }
+
         public static async Task<Site> SignIn(string name = "admin", string pass = "admin123")
         {
             Site site = new Site();

@@ -680,7 +680,7 @@ namespace DRAVIDEX.ashx
                     _sqlextr += " and (";
                     _sqlextr
                         = _sqlextr
-                        + " jgdm = " + _jgdm;
+                        + " jgdm = '" + _jgdm + "'";
                     _sqlextr += ")";
                 }
             }
@@ -850,7 +850,7 @@ namespace DRAVIDEX.ashx
                     _sqlextr += " and (";
                     _sqlextr
                         = _sqlextr
-                        + " yljg = " + _jgdm;
+                        + " yljg = '" + _jgdm + "'";
                     _sqlextr += ")";
                 }
             }

@@ -191,9 +191,9 @@ namespace DRAVIDEX.ashx
                     foreach (string citem in values)
                     {
                         item = citem;
-                        strWhere = strWhere + " zlxmer like '-" + SqlText(item) + ",' or  ";
+                        strWhere = strWhere + " zlxm like '%-" + SqlText(item) + ",%' or  ";
                     }
-                    strWhere += "zlxmer = '3.1415926-7' )";
+                    strWhere += "zlxm = '3.1415926-7' )";
                 }
             }
 

@@ -187,7 +187,7 @@ namespace DRAVIDEX.unit
                     dr["防护检测报告"] = "";
                 }
                 //查询状态检测翻译
-                if (dt.Rows[i]["fhsyhlqx"].ToString() != "1")
+                if (dt.Rows[i]["ztsyhlqx"].ToString() != "1")
                 {
                     dr["状态检测合格日期"] = dt.Rows[i]["sbjcrq"];
                     dr["状态检测机构"] = dt.Rows[i]["sbpjjgtxt"];

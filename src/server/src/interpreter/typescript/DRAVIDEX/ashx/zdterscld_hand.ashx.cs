@@ -346,7 +346,7 @@ namespace DRAVIDEX.ashx
                 if (organ_id.Length > 0)
                 {
                     strWhere += " and (";
-                    strWhere = strWhere + " yljg = " + organ_id;
+                    strWhere = strWhere + " yljg = '" + organ_id + "'";
                     strWhere += ")";
                 }
             }
@@ -632,7 +632,7 @@ namespace DRAVIDEX.ashx
                     sbjyinfobl.GetModelList(ref dtable, "sbrid = '" + HandlerSql.Quote(model._sbrid) + "'" , "sbjcrq desc" );
                     if (dtable.Rows.Count>0)
                     {
-                        model1._syjl = model._rid;
+                        model1._syjl = dtable.Rows[0]["rid"].ToString();
                         model1._fhjc = dtable.Rows[0]["fhjcjg"].ToString();
                         model1._fhjcbg = dtable.Rows[0]["fhjcbg"].ToString();
                         model1._fhpjjg = dtable.Rows[0]["fhpjjg"].ToString();
