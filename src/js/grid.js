@@ -186,6 +186,7 @@
                     if (!el.name || el.name.charAt(0) !== '_') return;
                     var v = row['JSON_' + el.name.substring(1)];
                     if (v === undefined) return;
+                    if (el.type === 'date') v = v.split(' ')[0].replace(/\//g, '-').replace(/-(\d)(?=-|$)/g, '-0$1');
                     if (el.type === 'checkbox') el.checked = v === el.value;
                     else { el.setAttribute('data-value', v); el.value = v; }
                     if (el.reloadDict) el.reloadDict();
@@ -221,14 +222,23 @@
             var row = (data.rows || [])[0] || {};
             Array.prototype.forEach.call(root.querySelectorAll('[data-col]'), function (el) {
                 var v = row['JSON_' + el.getAttribute('data-col')] || '';
-                if (el.tagName === 'IMG') { if (v) el.src = (el.getAttribute('data-prefix') || '') + v; }
+                if (el.tagName === 'IMG') { if (v) el.src = (el.getAttribute('data-prefix') || '') + v + (el.getAttribute('data-suffix') || ''); }
                 else if (el.tagName === 'A') { el.href = fill(el.getAttribute('data-href'), row); }
                 else el.textContent = v;
             });
         });
     }
 
-    window.grid = { call: call, Grid: Grid, Detail: Detail };
+    /* 上传一个文件到 uploadfile.ashx（字段 file），回调得到保存的路径 */
+    function upload(input, done) {
+        var data = new FormData(), xhr = new XMLHttpRequest();
+        data.append('file', input.files[0]);
+        xhr.open('POST', base + 'uploadfile.ashx');
+        xhr.onload = function () { done(xhr.responseText); };
+        xhr.send(data);
+    }
+
+    window.grid = { call: call, Grid: Grid, Detail: Detail, upload: upload };
 
     document.addEventListener('DOMContentLoaded', function () {
         Array.prototype.forEach.call(document.querySelectorAll('select[data-dict]'), initDict);
