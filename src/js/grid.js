@@ -238,7 +238,7 @@
         xhr.send(data);
     }
 
-    window.grid = { call: call, Grid: Grid, Detail: Detail, upload: upload };
+    window.grid = { call: call, fields: fields, Grid: Grid, Detail: Detail, upload: upload };
 
     document.addEventListener('DOMContentLoaded', function () {
         Array.prototype.forEach.call(document.querySelectorAll('select[data-dict]'), initDict);
