@@ -8,6 +8,7 @@
      <div class="msg"></div>                               处理程序返回的 msg
    </div>
    <select data-dict="zdssdq_hand" [data-parent="_sblb1"]>  字典下拉（值 zdbh，文字 zdmc；二级按上级 sjbh）
+   <span data-dict="zdssdq_hand" data-name="ssdq">            字典多选（复选框，值以逗号相连）
    <div class="detail" data-handler="…" data-mode="inf" data-query="pk=…">  详情：[data-col] 填入 inf 的第一行 */
 (function () {
     var base = '../ashx/';
@@ -57,6 +58,19 @@
     function loadDict(select, params) {
         var handler = select.getAttribute('data-dict');
         call(handler, parse(select.getAttribute('data-query'), params || {}), function (data) {
+            if (select.tagName !== 'SELECT') {   /* 多选：每项一个复选框，名为 data-name */
+                select.innerHTML = '';
+                (data.rows || []).forEach(function (r) {
+                    var label = document.createElement('label'), box = document.createElement('input');
+                    box.type = 'checkbox';
+                    box.name = select.getAttribute('data-name');
+                    box.value = r.JSON_zdbh;
+                    label.appendChild(box);
+                    label.appendChild(document.createTextNode(r.JSON_zdmc));
+                    select.appendChild(label);
+                });
+                return;
+            }
             var keep = select.getAttribute('data-value') || select.value;
             select.innerHTML = '<option value="">' + (select.getAttribute('data-empty') || '') + '</option>';
             (data.rows || []).forEach(function (r) {
@@ -241,7 +255,7 @@
     window.grid = { call: call, fields: fields, Grid: Grid, Detail: Detail, upload: upload };
 
     document.addEventListener('DOMContentLoaded', function () {
-        Array.prototype.forEach.call(document.querySelectorAll('select[data-dict]'), initDict);
+        Array.prototype.forEach.call(document.querySelectorAll('[data-dict]'), initDict);
         Array.prototype.forEach.call(document.querySelectorAll('.grid'), function (g) { g.grid = new Grid(g); });
         Array.prototype.forEach.call(document.querySelectorAll('.detail'), function (d) { new Detail(d); });
     });
