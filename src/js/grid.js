@@ -2,6 +2,7 @@
    <div class="grid" data-handler="yljginfo_hand" data-pk="jgdm" data-query="ifxtts=Yes">
      <form class="search">筛选字段…</form>                查询条件（随 qry 提交）
      <button type="button" data-act="add|edit|del|che|…">  新增 / 修改 / 其它（pk=勾选项，逗号分隔）
+     <button type="button" data-act="open" data-target="#id" data-param="userno">  以勾选项打开另一个（data-lazy）列表
      <table><th data-col="列" data-sort data-link="页面?x={列}">  列表（qry：pageindex、limit、sort=JSON_列、order）
      <div class="pager"></div>                            分页
      <form class="edit">_字段…</form>                      编辑（inf 填入，ins/upd 保存）
@@ -123,7 +124,7 @@
         Array.prototype.forEach.call(root.querySelectorAll('[data-act]'), function (b) {
             b.addEventListener('click', function () { self.act(b.getAttribute('data-act'), b); });
         });
-        this.load();
+        if (!root.hasAttribute('data-lazy')) this.load();
     }
 
     Grid.prototype.show = function (text) {
@@ -209,6 +210,14 @@
                 self.edit.setAttribute('data-pk', pks[0]);
                 self.edit.hidden = false;
             });
+            return;
+        }
+        if (act === 'open') {   /* 打开另一个列表，以勾选项为其条件（data-target、data-param） */
+            if (!pks.length) { this.show('请先勾选一条记录'); return; }
+            var target = document.querySelector(button.getAttribute('data-target'));
+            target.grid.query[button.getAttribute('data-param')] = pks[0];
+            target.hidden = false;
+            target.grid.load();
             return;
         }
         var params = Object.assign({ mode: act }, this.query);
