@@ -57,6 +57,8 @@ namespace DRAVIDEX.Tests
         public async Task SecondLevels_AreListedByTheirParents()
         {
             Site admin = await Site.SignIn();
+            Assert.Contains("<select name=\"_sjbh\" data-dict=\"zdsblb_hand\"", await admin.Get("zd/zd_sblber.aspx"));
+            Assert.Contains("<select name=\"_sjbh\" data-dict=\"zdzlxm_hand\"", await admin.Get("zd/zd_zlxmer.aspx?menuactive=10800"));
             var sblber = (await admin.Call("zdsblber_hand", "plqry", ("sjbh", "101,102"))).Rows().Select(r => r.Col("zdbh")).ToArray();
             Assert.Contains("10101", sblber);
             Assert.Contains("10201", sblber);

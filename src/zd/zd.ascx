@@ -3,7 +3,7 @@
     /// <summary>字典的处理程序，如 zdssdq_hand</summary>
     public string Handler { get; set; }
     /// <summary>上一级字典的处理程序（二级字典才有）</summary>
-    public string Parent { get; set; }
+    public string ParentHandler { get; set; }
 </script>
 <div class="grid" data-handler="<%= Handler %>" data-limit="1000">
     <div class="tools">
@@ -15,7 +15,7 @@
         <thead><tr><th></th>
             <th data-col="zdbh" data-sort>编号</th>
             <th data-col="zdmc" data-sort>名称</th>
-            <% if (!String.IsNullOrEmpty(Parent)) { %><th data-col="sjbh" data-sort>上级</th><% } %>
+            <% if (!String.IsNullOrEmpty(ParentHandler)) { %><th data-col="sjbh" data-sort>上级</th><% } %>
             <th data-col="px" data-sort>排序</th>
         </tr></thead>
         <tbody></tbody>
@@ -23,8 +23,8 @@
     <div class="msg"></div>
     <form class="edit" hidden>
         <label>名称 <input name="_zdmc" required /></label>
-        <% if (!String.IsNullOrEmpty(Parent)) { %>
-        <label>上级 <select name="_sjbh" data-dict="<%= Parent %>" required></select></label>
+        <% if (!String.IsNullOrEmpty(ParentHandler)) { %>
+        <label>上级 <select name="_sjbh" data-dict="<%= ParentHandler %>" required></select></label>
         <% } else { %>
         <input type="hidden" name="_sjbh" value="" />
         <% } %>

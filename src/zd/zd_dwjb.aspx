@@ -2,5 +2,5 @@
 <%@ Register TagPrefix="uc" TagName="zd" Src="zd.ascx" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <h2>单位级别</h2>
-    <uc:zd runat="server" Handler="zddwjb_hand" Parent="" />
+    <uc:zd runat="server" Handler="zddwjb_hand" ParentHandler="" />
 </asp:Content>

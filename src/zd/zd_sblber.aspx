@@ -2,5 +2,5 @@
 <%@ Register TagPrefix="uc" TagName="zd" Src="zd.ascx" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <h2>设备二级类别</h2>
-    <uc:zd runat="server" Handler="zdsblber_hand" Parent="zdsblb_hand" />
+    <uc:zd runat="server" Handler="zdsblber_hand" ParentHandler="zdsblb_hand" />
 </asp:Content>

@@ -2,5 +2,5 @@
 <%@ Register TagPrefix="uc" TagName="zd" Src="zd.ascx" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <h2>所属区</h2>
-    <uc:zd runat="server" Handler="zdssdq_hand" Parent="" />
+    <uc:zd runat="server" Handler="zdssdq_hand" ParentHandler="" />
 </asp:Content>
