@@ -90,7 +90,6 @@
         var parent = select.form.elements[parentName];
         var reload = function () { if (parent.value) loadDict(select, { sjbh: parent.value }); else select.innerHTML = '<option value=""></option>'; };
         parent.addEventListener('change', reload);
-        select.reloadDict = reload;
         reload();
     }
 
@@ -204,7 +203,6 @@
                     if (el.type === 'date') v = v.split(' ')[0].replace(/\//g, '-').replace(/-(\d)(?=-|$)/g, '-0$1');
                     if (el.type === 'checkbox') el.checked = v === el.value;
                     else { el.setAttribute('data-value', v); el.value = v; }
-                    if (el.reloadDict) el.reloadDict();
                     el.dispatchEvent(new Event('change'));
                 });
                 self.edit.setAttribute('data-pk', pks[0]);
