@@ -58,7 +58,11 @@ namespace DRAVIDEX.Tests
         {
             Site admin = await Site.SignIn();
             Assert.Contains("<select name=\"_sjbh\" data-dict=\"zdsblb_hand\"", await admin.Get("zd/zd_sblber.aspx"));
-            Assert.Contains("<select name=\"_sjbh\" data-dict=\"zdzlxm_hand\"", await admin.Get("zd/zd_zlxmer.aspx?menuactive=10800"));
+            string page = await admin.Get("zd/zd_zlxmer.aspx?menuactive=10800");
+            Assert.Contains("<select name=\"_sjbh\" data-dict=\"zdzlxm_hand\"", page);
+            Assert.Contains("data-handler=\"zdzlxmer_hand\" data-mode=\"plqry\"", page);
+            var byOrder = (await admin.Call("zdzlxmer_hand", "plqry", ("sort", "JSON_px"), ("order", "desc"))).Rows().Select(r => int.Parse(r.Col("px"))).ToArray();
+            Assert.Equal(byOrder.OrderByDescending(px => px), byOrder);
             var sblber = (await admin.Call("zdsblber_hand", "plqry", ("sjbh", "101,102"))).Rows().Select(r => r.Col("zdbh")).ToArray();
             Assert.Contains("10101", sblber);
             Assert.Contains("10201", sblber);

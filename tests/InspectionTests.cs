@@ -56,5 +56,18 @@ namespace DRAVIDEX.Tests
             Assert.Equal(sbbh, old.Col("sbbh"));
             Assert.Equal(jgmc, old.Col("yljg"));
         }
+
+        [Fact]
+        public async Task ScanCount_OfADistrictUser_CoversOnlyItsDistrict()
+        {
+            Site other = await Site.SignIn(await Site.NewUser(3, "102"), "pw");
+            await new Site().Get("wx/checkinfo.aspx?rid=" + await DeviceTests.AddDevice(other, Site.Unique("QR"), DateTime.Today));
+            Site admin = await Site.SignIn();
+            Site district = await Site.SignIn(await Site.NewUser(2, "101"), "pw");
+            Assert.Contains("mode: 'count', ssdq: ''", await district.Get("npage/erwm_tj.aspx"));
+            string own = (await district.Call("erwmsearch_hand", "count", ("ssdq", ""))).Msg();
+            Assert.Equal((await admin.Call("erwmsearch_hand", "count", ("ssdq", "101"))).Msg(), own);
+            Assert.NotEqual((await admin.Call("erwmsearch_hand", "count", ("ssdq", ""))).Msg(), own);
+        }
     }
 }

@@ -4,6 +4,7 @@
      <button type="button" data-act="add|edit|del|che|…">  新增 / 修改 / 其它（pk=勾选项，逗号分隔）
      <button type="button" data-act="open" data-target="#id" data-param="userno">  以勾选项打开另一个（data-lazy）列表
      <table><th data-col="列" data-sort data-link="页面?x={列}">  列表（qry：pageindex、limit、sort=JSON_列、order）
+              [data-map="代码:文字,…"]                     格中代码显示为文字
      <div class="pager"></div>                            分页
      <form class="edit">_字段…</form>                      编辑（inf 填入，ins/upd 保存）
      <div class="msg"></div>                               处理程序返回的 msg
@@ -156,6 +157,10 @@
                 tr.insertCell().appendChild(box);
                 self.cols.forEach(function (th) {
                     var td = tr.insertCell(), text = row['JSON_' + th.getAttribute('data-col')];
+                    (th.getAttribute('data-map') || '').split(',').some(function (p) {   /* 代码换成文字：data-map="1:待审核,2:已审核" */
+                        var i = p.indexOf(':');
+                        if (i > 0 && p.substring(0, i) === String(text)) { text = p.substring(i + 1); return true; }
+                    });
                     var link = th.getAttribute('data-link');
                     if (link) {
                         var a = document.createElement('a');

@@ -15,7 +15,7 @@
     <p class="msg" id="result"></p>
     <script>
         function count(form) {
-            grid.call('erwmsearch_hand', grid.fields(form, { mode: 'count' }), function (data) {
+            grid.call('erwmsearch_hand', grid.fields(form, { mode: 'count', ssdq: '' }), function (data) {
                 document.getElementById('result').textContent = data.msg;
             });
         }

@@ -33,8 +33,8 @@
             <th data-col="sbpjjgtxt">状态检测结果</th>
             <th data-col="fhjcrq" data-sort>防护检测日期</th>
             <th data-col="fhpjjgtxt">防护检测结果</th>
-            <th data-col="sbjc">状态检测提醒</th>
-            <th data-col="fhjc">防护检测提醒</th>
+            <th data-col="sbjc" data-map="Red:已过期,Blue:临期,F:未到提醒日期或已忽略">状态检测提醒</th>
+            <th data-col="fhjc" data-map="Red:已过期,Blue:临期,F:未到提醒日期或已忽略">防护检测提醒</th>
         </tr></thead>
         <tbody></tbody>
     </table>

@@ -22,7 +22,7 @@
         <thead><tr><th></th>
             <th data-col="userno" data-sort>用户号</th>
             <th data-col="username" data-sort>用户名</th>
-            <th data-col="usertype" data-sort>用户类型</th>
+            <th data-col="usertype" data-sort data-map="0:超级管理员,1:市级管理员,2:区级管理员,3:机构管理员">用户类型</th>
             <th data-col="ssdq" data-sort>区</th>
             <th data-col="ssjg">所在机构</th>
         </tr></thead>

@@ -35,11 +35,11 @@
             <th data-col="dwlb" data-sort>单位类别</th>
             <th data-col="dwjb" data-sort>单位级别</th>
             <th data-col="zlxmtxt" data-sort>诊疗项目</th>
-            <th data-col="shzt" data-sort>状态</th>
+            <th data-col="shzt" data-sort data-map="1:待审核,2:已审核">状态</th>
             <th data-col="sbcount">设备数</th>
             <th data-col="sbjycount">状态检测有效</th>
             <th data-col="fhjycount">防护检测有效</th>
-            <th data-col="syjl">近期变更</th>
+            <th data-col="syjl" data-map="N:是,O:否">近期变更</th>
         </tr></thead>
         <tbody></tbody>
     </table>
@@ -56,7 +56,7 @@
         <label>工作电话 <input name="_telno" /></label>
         <label>手机 <input name="_phoneno" /></label>
         <label>放射诊疗许可证 <input name="_xkzzp" id="jg_xkzzp" />
-            <a href="uploadfiles.aspx?twindows=jg&amp;tpurl=jg_xkzzp&amp;tpview=" target="_blank">上传</a></label>
+            <a href="uploadfiles.aspx?twindows=jg&amp;tpurl=jg_xkzzp&amp;tpview=" target="_blank" rel="opener">上传</a></label>
         <button type="submit">保存</button>
     </form>
 </div>

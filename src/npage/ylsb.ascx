@@ -40,12 +40,12 @@
             <th data-col="sbxh">型号</th>
             <th data-col="sbjcrq" data-sort>状态检测日期</th>
             <th data-col="sbpjjgtxt" data-sort>状态检测结果</th>
-            <th data-col="sbjc">状态检测提醒</th>
+            <th data-col="sbjc" data-map="Red:已过期,Blue:临期,F:未到提醒日期或已忽略">状态检测提醒</th>
             <th data-col="fhjcrq" data-sort>防护检测日期</th>
             <th data-col="fhpjjgtxt" data-sort>防护检测结果</th>
-            <th data-col="fhjc">防护检测提醒</th>
-            <th data-col="shzt" data-sort>状态</th>
-            <th data-col="syjl">近期变更</th>
+            <th data-col="fhjc" data-map="Red:已过期,Blue:临期,F:未到提醒日期或已忽略">防护检测提醒</th>
+            <th data-col="shzt" data-sort data-map="1:待审核,2:已审核">状态</th>
+            <th data-col="syjl" data-map="N:是,O:否">近期变更</th>
             <th data-col="rid" data-link="../erwm/{rid}.jpg" data-text="二维码">二维码</th>
         </tr></thead>
         <tbody></tbody>
@@ -61,16 +61,16 @@
         <label>型号 <input name="_sbxh" /></label>
         <label>主要参数 <input name="_zycs" /></label>
         <label>所在场所 <input name="_szcs" /></label>
-        <label>设备照片 <input name="_sbtp" id="sb_sbtp" /> <a href="uploadfiles.aspx?twindows=sb&amp;tpurl=sb_sbtp&amp;tpview=" target="_blank">上传</a></label>
+        <label>设备照片 <input name="_sbtp" id="sb_sbtp" /> <a href="uploadfiles.aspx?twindows=sb&amp;tpurl=sb_sbtp&amp;tpview=" target="_blank" rel="opener">上传</a></label>
         <br />
         <label>状态检测日期 <input name="_sbjcrq" type="date" required /></label>
         <label>状态检测结果 <select name="_sbpjjg" data-dict="zdjcjg_hand" required></select></label>
-        <label>状态检测报告 <input name="_sbjcbg" id="sb_sbjcbg" /> <a href="uploadfiles.aspx?twindows=sb&amp;tpurl=sb_sbjcbg&amp;tpview=" target="_blank">上传</a></label>
+        <label>状态检测报告 <input name="_sbjcbg" id="sb_sbjcbg" /> <a href="uploadfiles.aspx?twindows=sb&amp;tpurl=sb_sbjcbg&amp;tpview=" target="_blank" rel="opener">上传</a></label>
         <label><input name="_ztsyhlqx" type="checkbox" value="1" /> 不提醒状态检测</label>
         <br />
         <label>防护检测日期 <input name="_fhjcrq" type="date" required /></label>
         <label>防护检测结果 <select name="_fhpjjg" data-dict="zdjcjg_hand" required></select></label>
-        <label>防护检测报告 <input name="_fhjcbg" id="sb_fhjcbg" /> <a href="uploadfiles.aspx?twindows=sb&amp;tpurl=sb_fhjcbg&amp;tpview=" target="_blank">上传</a></label>
+        <label>防护检测报告 <input name="_fhjcbg" id="sb_fhjcbg" /> <a href="uploadfiles.aspx?twindows=sb&amp;tpurl=sb_fhjcbg&amp;tpview=" target="_blank" rel="opener">上传</a></label>
         <label><input name="_fhsyhlqx" type="checkbox" value="1" /> 不提醒防护检测</label>
         <button type="submit">保存</button>
     </form>

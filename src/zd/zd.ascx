@@ -4,8 +4,10 @@
     public string Handler { get; set; }
     /// <summary>上一级字典的处理程序（二级字典才有）</summary>
     public string ParentHandler { get; set; }
+    /// <summary>列表用的 mode（空为 qry）</summary>
+    public string Mode { get; set; }
 </script>
-<div class="grid" data-handler="<%= Handler %>" data-limit="1000">
+<div class="grid" data-handler="<%= Handler %>" data-mode="<%= Mode %>" data-limit="1000">
     <div class="tools">
         <button type="button" data-act="add">新增</button>
         <button type="button" data-act="edit">修改</button>
