@@ -203,42 +203,7 @@ namespace DRAVIDEX.ashx.DAL
     /// </summary>
 	public string UpdateSQL(DRAVIDEX.ashx.Model.userinfo model,string strUserno)
     {
-		string strSql="";
-        if (model.Changed("userno"))
-		{
-            strSql += ",userno='" + model._userno.Replace("'", "''")+"'";
-		}
-        if (model.Changed("username"))
-		{
-            strSql += ",username='" + model._username.Replace("'", "''")+"'";
-		}
-        if (model.Changed("userpass"))
-		{
-            strSql += ",userpass='" + model._userpass.Replace("'", "''")+"'";
-		}
-        if (model.Changed("ssdq"))
-		{
-            strSql += ",ssdq='" + model._ssdq.Replace("'", "''")+"'";
-		}
-        if (model.Changed("usertype"))
-		{
-            strSql += ",usertype=" + model._usertype;
-		}
-        if (model.Changed("ssjg"))
-		{
-            strSql += ",ssjg='" + model._ssjg.Replace("'", "''")+"'";
-		}
-		
-		string l_strWhere="";
-        l_strWhere += "     userno='"+(strUserno ?? "").Replace("'", "''")+"'";
-		l_strWhere = l_strWhere.Substring(5);
-		string l_strSql="";
-		l_strSql += "update userinfo set ";
-		l_strSql += strSql.Substring(1);
-		l_strSql += " where ";
-		l_strSql += l_strWhere;
-
-		return l_strSql;
+		return UpdateRangeSQL(model, "userno='" + (strUserno ?? "").Replace("'", "''") + "'");
 	}
 
     /// <summary>
@@ -253,38 +218,7 @@ namespace DRAVIDEX.ashx.DAL
     /// </summary>
 	public string UpdateRangeSQL(DRAVIDEX.ashx.Model.userinfo model,string p_strWhere)
     {
-		string strSql="";
-        if (model.Changed("userno"))
-		{
-            strSql += ",userno='" + model._userno.Replace("'", "''")+"'";
-		}
-        if (model.Changed("username"))
-		{
-            strSql += ",username='" + model._username.Replace("'", "''")+"'";
-		}
-        if (model.Changed("userpass"))
-		{
-            strSql += ",userpass='" + model._userpass.Replace("'", "''")+"'";
-		}
-        if (model.Changed("ssdq"))
-		{
-            strSql += ",ssdq='" + model._ssdq.Replace("'", "''")+"'";
-		}
-        if (model.Changed("usertype"))
-		{
-            strSql += ",usertype=" + model._usertype;
-		}
-        if (model.Changed("ssjg"))
-		{
-            strSql += ",ssjg='" + model._ssjg.Replace("'", "''")+"'";
-		}
-
-		string l_strSql="";
-		l_strSql += "update userinfo set ";
-		l_strSql += strSql.Substring(1);
-		l_strSql += " where " + p_strWhere;
-
-		return l_strSql;
+		return UpdateAllSQL(model) + " where " + p_strWhere;
 	}
 
     /// <summary>
@@ -344,15 +278,7 @@ namespace DRAVIDEX.ashx.DAL
     /// </summary>
 	public string DeleteSQL(string strUserno)
 	{
-		string l_strWhere="";
-		l_strWhere +="     userno='"+(strUserno ?? "").Replace("'", "''")+"'";
-		l_strWhere = l_strWhere.Substring(5);
-		string l_strSql="";
-		l_strSql += "delete from userinfo";
-		l_strSql += " where ";
-		l_strSql += l_strWhere;
-
-		return l_strSql;
+		return DeleteRangeSQL("userno='" + (strUserno ?? "").Replace("'", "''") + "'");
 	}
 
     /// <summary>
@@ -368,11 +294,7 @@ namespace DRAVIDEX.ashx.DAL
     /// </summary>
 	public string DeleteRangeSQL(string p_strWhere)
 	{
-		string l_strSql="";
-		l_strSql += "delete from userinfo";
-		l_strSql += " where " + p_strWhere;
-
-		return l_strSql;
+		return DeleteAllSQL() + " where " + p_strWhere;
 	}
 
     /// <summary>
@@ -406,29 +328,26 @@ namespace DRAVIDEX.ashx.DAL
 	/// </summary>
 	public DRAVIDEX.ashx.Model.userinfo GetModel(string strUserno)
 	{
-		
-		string l_strSql="";
-		l_strSql += "select * from userinfo";
-		l_strSql += " where ";
-		l_strSql +="     userno='"+(strUserno ?? "").Replace("'", "''")+"'";
-
 		DataTable l_dtData=new DataTable();
-		DbHelper.GetTable(l_strSql,ref l_dtData);
-		
-        DRAVIDEX.ashx.Model.userinfo model=new DRAVIDEX.ashx.Model.userinfo();
+		GetModel(ref l_dtData, strUserno);
+		DRAVIDEX.ashx.Model.userinfo model = l_dtData.Rows.Count > 0 ? ToModel(l_dtData.Rows[0]) : new DRAVIDEX.ashx.Model.userinfo();
+		l_dtData.Dispose();
 
-		if (l_dtData.Rows.Count >0)
-		{
-			model = new DRAVIDEX.ashx.Model.userinfo();
-			model._userno=(l_dtData.Rows[0]["userno"]==DBNull.Value)?"":l_dtData.Rows[0]["userno"].ToString();
-			model._username=(l_dtData.Rows[0]["username"]==DBNull.Value)?"":l_dtData.Rows[0]["username"].ToString();
-			model._userpass=(l_dtData.Rows[0]["userpass"]==DBNull.Value)?"":l_dtData.Rows[0]["userpass"].ToString();
-			model._ssdq=(l_dtData.Rows[0]["ssdq"]==DBNull.Value)?"":l_dtData.Rows[0]["ssdq"].ToString();
-			model._usertype=(l_dtData.Rows[0]["usertype"]==DBNull.Value)?0:Convert.ToInt32(l_dtData.Rows[0]["usertype"]);
-			model._ssjg=(l_dtData.Rows[0]["ssjg"]==DBNull.Value)?"":l_dtData.Rows[0]["ssjg"].ToString();
-		}
-        l_dtData.Dispose();
-        
+		return model;
+	}
+
+	/// <summary>
+	/// 一行数据转为对象实体
+	/// </summary>
+	static DRAVIDEX.ashx.Model.userinfo ToModel(DataRow row)
+	{
+		DRAVIDEX.ashx.Model.userinfo model = new DRAVIDEX.ashx.Model.userinfo();
+		model._userno=(row["userno"]==DBNull.Value)?"":row["userno"].ToString();
+		model._username=(row["username"]==DBNull.Value)?"":row["username"].ToString();
+		model._userpass=(row["userpass"]==DBNull.Value)?"":row["userpass"].ToString();
+		model._ssdq=(row["ssdq"]==DBNull.Value)?"":row["ssdq"].ToString();
+		model._usertype=(row["usertype"]==DBNull.Value)?0:Convert.ToInt32(row["usertype"]);
+		model._ssjg=(row["ssjg"]==DBNull.Value)?"":row["ssjg"].ToString();
 		return model;
 	}
 
@@ -454,48 +373,15 @@ namespace DRAVIDEX.ashx.DAL
 	/// <param name="p_intPageSize">0:取全部记录</param>
 	public DRAVIDEX.ashx.Model.userinfo[] GetModelList(string p_strWhere, string p_strOrder, int p_intPageNumber, int p_intPageSize)
 	{
-		int l_intPageNumber = p_intPageNumber;
-		int l_intPageCount = GetPageCount(p_strWhere,p_intPageSize);
-		if (l_intPageNumber < 1 && l_intPageNumber != -1) { l_intPageNumber = 1; }
-		if (l_intPageNumber == -1) { l_intPageNumber = l_intPageCount; }
-		if (l_intPageNumber > l_intPageCount) { l_intPageNumber = l_intPageCount; }
-
-		
-		string l_strSql="";
-		l_strSql += "select * from userinfo";
-		if (p_strWhere.Trim().Length > 0)
-		{
-			l_strSql += " where " + p_strWhere;
-		}
-		if (p_strOrder.Trim().Length > 0)
-		{
-			l_strSql += " order by " + p_strOrder;
-		}
         DataTable l_dtData=new DataTable();
-		
-        if (p_intPageSize > 0)
-        {
-            DbHelper.GetTable(l_strSql, ref l_dtData, (l_intPageNumber - 1) * p_intPageSize, p_intPageSize);
-        }
-        else
-        {
-            DbHelper.GetTable(l_strSql, ref l_dtData);
-        }
-		
+        GetModelList(ref l_dtData, p_strWhere, p_strOrder, p_intPageNumber, p_intPageSize);
 		DRAVIDEX.ashx.Model.userinfo[] model = new DRAVIDEX.ashx.Model.userinfo[l_dtData.Rows.Count];
 		for (int n = 0; n < l_dtData.Rows.Count; n++)
 		{
-			model[n] = new DRAVIDEX.ashx.Model.userinfo();
-			model[n]._userno=(l_dtData.Rows[n]["userno"]==DBNull.Value)?"":l_dtData.Rows[n]["userno"].ToString();
-			model[n]._username=(l_dtData.Rows[n]["username"]==DBNull.Value)?"":l_dtData.Rows[n]["username"].ToString();
-			model[n]._userpass=(l_dtData.Rows[n]["userpass"]==DBNull.Value)?"":l_dtData.Rows[n]["userpass"].ToString();
-			model[n]._ssdq=(l_dtData.Rows[n]["ssdq"]==DBNull.Value)?"":l_dtData.Rows[n]["ssdq"].ToString();
-			model[n]._usertype=(l_dtData.Rows[n]["usertype"]==DBNull.Value)?0:Convert.ToInt32(l_dtData.Rows[n]["usertype"]);
-			model[n]._ssjg=(l_dtData.Rows[n]["ssjg"]==DBNull.Value)?"":l_dtData.Rows[n]["ssjg"].ToString();
+			model[n] = ToModel(l_dtData.Rows[n]);
 		}
-		
         l_dtData.Dispose();
-        
+
 		return model;
 	}
 
