@@ -42,12 +42,16 @@ namespace DRAVIDEX.Tests
         [Fact]
         public async Task ItsSignOutLink_OpensLogin_WhichClearsTheSession()
         {
-            Site admin = await Site.SignIn();
-            string logout = System.Text.RegularExpressions.Regex.Match(admin.Text, "<a class=\"logout\" href=\"([^\"]+)\">退出</a>").Groups[1].Value;
-            Assert.True((await admin.Call("zdssdq_hand", "qry")).Total() >= 3);
-            await admin.Get(new Uri(admin.Url, logout).ToString());
-            Assert.EndsWith("/login.aspx", admin.Url.AbsolutePath);
-            Assert.Equal("登录超时，请重新登录！", (await admin.Call("zdssdq_hand", "qry")).Msg());
+            foreach (string page in new[] { null, "zd/zd_pcjg.aspx" })
+            {
+                Site admin = await Site.SignIn();
+                if (page != null) await admin.Get(page);
+                string logout = System.Text.RegularExpressions.Regex.Match(admin.Text, "<a class=\"logout\" href=\"([^\"]+)\">退出</a>").Groups[1].Value;
+                Assert.True((await admin.Call("zdssdq_hand", "qry")).Total() >= 3);
+                await admin.Get(new Uri(admin.Url, logout).ToString());
+                Assert.Equal("/login.aspx", admin.Url.AbsolutePath);
+                Assert.Equal("登录超时，请重新登录！", (await admin.Call("zdssdq_hand", "qry")).Msg());
+            }
         }
     }
 }
