@@ -453,7 +453,7 @@ namespace DRAVIDEX.ashx.DAL
             int _intPageNumber = p_intPageNumber;
             int _intPageCount = GetPageCount(p_strWhere, p_intPageSize);
 
-            if (_intPageNumber < 1 || _intPageNumber == 0)
+            if ((_intPageNumber < 1 && _intPageNumber != -1) || _intPageNumber == 0)
             {
                 _intPageNumber = 1;
             }
@@ -530,7 +530,7 @@ namespace DRAVIDEX.ashx.DAL
             int _intPageNumber = p_intPageNumber;
             int _intPageCount = GetPageCount(p_strWhere, p_intPageSize);
 
-            if (_intPageNumber < 1 || _intPageNumber == 0)
+            if ((_intPageNumber < 1 && _intPageNumber != -1) || _intPageNumber == 0)
             {
                 _intPageNumber = 1;
             }

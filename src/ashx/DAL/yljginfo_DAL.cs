@@ -771,7 +771,7 @@ namespace DRAVIDEX.ashx.DAL
 		{
 			int intPageNumber = p_intPageNumber;
 			int intPageCount = GetPageCount(p_strWhere,p_intPageSize);
-			if(intPageNumber < 1 || intPageNumber == 0)
+			if((intPageNumber < 1 && intPageNumber != -1) || intPageNumber == 0)
 			{
 				intPageNumber = 1;
 			}
@@ -864,7 +864,7 @@ namespace DRAVIDEX.ashx.DAL
 			p_dtData.Clear();
 			int intPageNumber = p_intPageNumber;
 			int intPageCount = GetPageCount(p_strWhere,p_intPageSize);
-			if(intPageNumber < 1 || intPageNumber == 0)
+			if((intPageNumber < 1 && intPageNumber != -1) || intPageNumber == 0)
 			{
 				intPageNumber = 1;
 			}

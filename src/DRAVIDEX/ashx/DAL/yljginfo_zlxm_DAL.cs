@@ -336,7 +336,7 @@ namespace DRAVIDEX.ashx.DAL
         {
             int l_intPageNumber = p_intPageNumber;
             int l_intPageCount = GetPageCount(p_strWhere, p_intPageSize);
-            if ((l_intPageNumber < 1) || (l_intPageNumber == 0))
+            if ((l_intPageNumber < 1 && l_intPageNumber != -1) || (l_intPageNumber == 0))
             {
                 l_intPageNumber = 1;
             }
@@ -407,7 +407,7 @@ namespace DRAVIDEX.ashx.DAL
             p_dtData.Clear();
             int l_intPageNumber = p_intPageNumber;
             int l_intPageCount = GetPageCount(p_strWhere, p_intPageSize);
-            if ((l_intPageNumber < 1) || (l_intPageNumber == 0))
+            if ((l_intPageNumber < 1 && l_intPageNumber != -1) || (l_intPageNumber == 0))
             {
                 l_intPageNumber = 1;
             }

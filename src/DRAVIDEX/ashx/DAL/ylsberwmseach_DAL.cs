@@ -577,7 +577,7 @@ namespace DRAVIDEX.ashx.DAL
         {
             int intPageNumberTemp = p_intPageNumber;
             int intPageCount = GetPageCount(p_strWhere, p_intPageSize);
-            if (intPageNumberTemp < 1 || intPageNumberTemp == 0)
+            if ((intPageNumberTemp < 1 && intPageNumberTemp != -1) || intPageNumberTemp == 0)
             {
                 intPageNumberTemp = 1;
             }
@@ -678,7 +678,7 @@ namespace DRAVIDEX.ashx.DAL
             p_dtData.Clear();
             int intPageNumberTemp = p_intPageNumber;
             int intPageCount = GetPageCount(p_strWhere, p_intPageSize);
-            if (intPageNumberTemp < 1 || intPageNumberTemp == 0)
+            if ((intPageNumberTemp < 1 && intPageNumberTemp != -1) || intPageNumberTemp == 0)
             {
                 intPageNumberTemp = 1;
             }

@@ -354,7 +354,7 @@ namespace DRAVIDEX.ashx.DAL
         {
             int l_intPageNumber = p_intPageNumber;
             int l_intPageCount = GetPageCount(p_strWhere, p_intPageSize);
-            if ((l_intPageNumber < 1) || (l_intPageNumber == 0))
+            if ((l_intPageNumber < 1 && l_intPageNumber != -1) || (l_intPageNumber == 0))
             {
                 l_intPageNumber = 1;
             }
@@ -426,7 +426,7 @@ namespace DRAVIDEX.ashx.DAL
             p_dtData.Clear();
             int l_intPageNumber = p_intPageNumber;
             int l_intPageCount = GetPageCount(p_strWhere, p_intPageSize);
-            if ((l_intPageNumber < 1) || (l_intPageNumber == 0))
+            if ((l_intPageNumber < 1 && l_intPageNumber != -1) || (l_intPageNumber == 0))
             {
                 l_intPageNumber = 1;
             }

@@ -436,7 +436,7 @@ namespace DRAVIDEX.ashx.DAL
             int intPageNumber = p_intPageNumber;
             int intPageCount = this.GetPageCount(p_strWhere, p_intPageSize);
             //
-            if (intPageNumber < 1 || intPageNumber == 0)
+            if ((intPageNumber < 1 && intPageNumber != -1) || intPageNumber == 0)
             {
                 intPageNumber = 1;
             }
@@ -531,7 +531,7 @@ namespace DRAVIDEX.ashx.DAL
             int intPageNumber = p_intPageNumber;
             int intPageCount = this.GetPageCount(p_strWhere, p_intPageSize);
             //
-            if (intPageNumber < 1 || intPageNumber == 0)
+            if ((intPageNumber < 1 && intPageNumber != -1) || intPageNumber == 0)
             {
                 intPageNumber = 1;
             }

@@ -390,7 +390,7 @@ namespace DRAVIDEX.ashx.DAL
         	int int_page_no = p_intPageNumber;
             int int_page_count = GetPageCount(p_strWhere, p_intPageSize);
 
-            if (int_page_no < 1 || int_page_no == 0) { int_page_no = 1; }
+            if ((int_page_no < 1 && int_page_no != -1) || int_page_no == 0) { int_page_no = 1; }
             if (int_page_no == -1) { int_page_no = int_page_count; }
             if (int_page_no > int_page_count) { int_page_no = int_page_count; } 
 
@@ -457,7 +457,7 @@ namespace DRAVIDEX.ashx.DAL
         	int int_page_no = p_intPageNumber;
             int int_page_count = GetPageCount(p_strWhere, p_intPageSize);
 
-            if (int_page_no < 1 || int_page_no == 0) { int_page_no = 1; }
+            if ((int_page_no < 1 && int_page_no != -1) || int_page_no == 0) { int_page_no = 1; }
             if (int_page_no == -1) { int_page_no = int_page_count; }
             if (int_page_no > int_page_count) { int_page_no = int_page_count; } 
 

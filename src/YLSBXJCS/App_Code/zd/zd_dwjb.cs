@@ -402,7 +402,7 @@ namespace DRAVIDEX.ashx.DAL
 		{
 			int intPageNumber = p_intPageNumber;
 			int intPageCount = GetPageCount(p_strWhere, p_intPageSize);
-			if (intPageNumber < 1 || intPageNumber == 0) { intPageNumber = 1; }
+			if ((intPageNumber < 1 && intPageNumber != -1) || intPageNumber == 0) { intPageNumber = 1; }
 			if (intPageNumber == -1) { intPageNumber = intPageCount; }
 			if (intPageNumber > intPageCount) { intPageNumber = intPageCount; }
 
@@ -473,7 +473,7 @@ namespace DRAVIDEX.ashx.DAL
 			p_dtData.Clear();
         	int intPageNumber = p_intPageNumber;
         	int intPageCount = GetPageCount(p_strWhere, p_intPageSize);
-			if (intPageNumber < 1 || intPageNumber == 0) { intPageNumber = 1; }
+			if ((intPageNumber < 1 && intPageNumber != -1) || intPageNumber == 0) { intPageNumber = 1; }
 			if (intPageNumber == -1) { intPageNumber = intPageCount; }
 			if (intPageNumber > intPageCount) { intPageNumber = intPageCount; }
 

@@ -211,7 +211,7 @@ namespace DRAVIDEX.ashx.DAL
 			DRAVIDEX.ashx.Model.zd_sblb[] mdlResult;
 			int intPage = p_intPageNumber;
 			int intPageCount = GetPageCount(p_strWhere, p_intPageSize);
-			if ( intPage < 1 || intPage == 0 )
+			if ( (intPage < 1 && intPage != -1) || intPage == 0 )
 			{
 				intPage = 1;
 			}
@@ -319,7 +319,7 @@ namespace DRAVIDEX.ashx.DAL
 
 			int intPage = p_intPageNumber;
 			int intPageCount = GetPageCount(p_strWhere, p_intPageSize);
-			if ( intPage < 1 || intPage == 0 )
+			if ( (intPage < 1 && intPage != -1) || intPage == 0 )
 			{
 				intPage = 1;
 			}

@@ -606,7 +606,7 @@ public class sbjyinfo_DAL
 	{
 		int intPageNumber = p_intPageNumber;
 		int intPageCount = GetPageCount(p_strWhere, p_intPageSize);
-		if (intPageNumber < 1 || intPageNumber == 0)
+		if ((intPageNumber < 1 && intPageNumber != -1) || intPageNumber == 0)
 		{
 			intPageNumber = 1;
 		}
@@ -701,7 +701,7 @@ public class sbjyinfo_DAL
 		p_dtData.Clear();
 		int intPageNumber = p_intPageNumber;
 		int intPageCount = GetPageCount(p_strWhere, p_intPageSize);
-		if (intPageNumber < 1 || intPageNumber == 0)
+		if ((intPageNumber < 1 && intPageNumber != -1) || intPageNumber == 0)
 		{
 			intPageNumber = 1;
 		}

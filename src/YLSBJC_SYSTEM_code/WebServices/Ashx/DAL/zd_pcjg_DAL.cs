@@ -340,7 +340,7 @@ namespace DRAVIDEX.ashx.DAL
 		{
             int intPageNumber = p_intPageNumber;
             int intPageCount = GetPageCount(p_strWhere, p_intPageSize);
-            if (intPageNumber < 1 || intPageNumber == 0) { intPageNumber = 1; }
+            if ((intPageNumber < 1 && intPageNumber != -1) || intPageNumber == 0) { intPageNumber = 1; }
             if (intPageNumber == -1) { intPageNumber = intPageCount; }
             if (intPageNumber > intPageCount) { intPageNumber = intPageCount; }
             string strSql = "";
@@ -406,7 +406,7 @@ namespace DRAVIDEX.ashx.DAL
             p_dtData.Clear();
             int intPageNumber = p_intPageNumber;
             int intPageCount = GetPageCount(p_strWhere, p_intPageSize);
-            if (intPageNumber < 1 || intPageNumber == 0) { intPageNumber = 1; }
+            if ((intPageNumber < 1 && intPageNumber != -1) || intPageNumber == 0) { intPageNumber = 1; }
             if (intPageNumber == -1) { intPageNumber = intPageCount; }
             if (intPageNumber > intPageCount) { intPageNumber = intPageCount; }
             string strSql = "";

@@ -512,7 +512,7 @@ namespace DRAVIDEX.ashx.DAL
 		{
 			int intPageNumber = p_intPageNumber;
 			int intPageCount = GetPageCount(p_strWhere, p_intPageSize);
-			if (intPageNumber < 1 || intPageNumber == 0)
+			if ((intPageNumber < 1 && intPageNumber != -1) || intPageNumber == 0)
 			{
 				intPageNumber = 1;
 			}
@@ -609,7 +609,7 @@ namespace DRAVIDEX.ashx.DAL
 			p_dtData.Clear();
 			int intPageNumber = p_intPageNumber;
 			int intPageCount = GetPageCount(p_strWhere, p_intPageSize);
-			if (intPageNumber < 1 || intPageNumber == 0)
+			if ((intPageNumber < 1 && intPageNumber != -1) || intPageNumber == 0)
 			{
 				intPageNumber = 1;
 			}

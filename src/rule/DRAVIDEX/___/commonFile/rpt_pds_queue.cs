@@ -434,7 +434,7 @@ namespace DRAVIDEX.ashx.DAL
         {
             int intPageNumber = p_intPageNumber;
             int intPageCount = GetPageCount(p_strWhere, p_intPageSize);
-            if (intPageNumber < 1 || intPageNumber == 0)
+            if ((intPageNumber < 1 && intPageNumber != -1) || intPageNumber == 0)
             {
                 intPageNumber = 1;
             }
@@ -529,7 +529,7 @@ namespace DRAVIDEX.ashx.DAL
             p_dtData.Clear();
             int intPageNumber = p_intPageNumber;
             int intPageCount = GetPageCount(p_strWhere, p_intPageSize);
-            if (intPageNumber < 1 || intPageNumber == 0)
+            if ((intPageNumber < 1 && intPageNumber != -1) || intPageNumber == 0)
             {
                 intPageNumber = 1;
             }
