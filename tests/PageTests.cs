@@ -34,6 +34,7 @@ namespace DRAVIDEX.Tests
         {
             string text = await new Site().Post("index.aspx", ("a", "1"), ("名称", "值"));
             Assert.Equal("Form: a:1<br>Form: 名称:值<br>", text);
+            Assert.Equal("Form: &lt;b&gt;:&lt;i&gt;x&lt;/i&gt;<br>", await new Site().Post("index.aspx", ("<b>", "<i>x</i>")));
         }
     }
 }

@@ -19,7 +19,7 @@ namespace DRAVIDEX
                 
                 for (int i = 0; i < sKey.Length; i++)//利用for循环进行数组遍历
                 {
-                    Response.Write("Form: " + sKey[i] + ":" + Request.Form.Get(i).ToString() + "<br>");
+                    Response.Write("Form: " + HttpUtility.HtmlEncode(sKey[i]) + ":" + HttpUtility.HtmlEncode(Request.Form.Get(i).ToString()) + "<br>");
                 }
             }
             else

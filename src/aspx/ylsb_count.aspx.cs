@@ -37,7 +37,7 @@ namespace DRAVIDEX.npage
         protected void expButton_Click(object sender, System.EventArgs e)
         {
             //获得整个table的html代码
-            string tablehtml = Session["sbCountTableHtml"].ToString();
+            string tablehtml = Convert.ToString(Session["sbCountTableHtml"]);
             string TableHtml = "";
 
             //table的开头到th结尾

@@ -15,9 +15,9 @@ namespace DRAVIDEX.npage
         {
             if (!this.IsPostBack)
             {
-                this.ViewState["twindows"] = Request.QueryString["twindows"].ToString();
-                this.ViewState["tpurl"] = Request.QueryString["tpurl"].ToString();
-                this.ViewState["tpview"] = Request.QueryString["tpview"].ToString();
+                this.ViewState["twindows"] = Convert.ToString(Request.QueryString["twindows"]);
+                this.ViewState["tpurl"] = Convert.ToString(Request.QueryString["tpurl"]);
+                this.ViewState["tpview"] = Convert.ToString(Request.QueryString["tpview"]);
             }
             
         }

@@ -17,7 +17,7 @@ namespace DRAVIDEX.npage
             {
                 if (Request.QueryString["_jgdm"] != null)
                 {
-                    if (Session["usertype"].ToString() != "")
+                    if (Session["usertype"] != null && Session["usertype"].ToString() != "")
                     {
                         if (Session["usertype"].ToString() != "3")
                         {

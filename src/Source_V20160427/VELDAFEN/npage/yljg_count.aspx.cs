@@ -34,7 +34,7 @@ namespace DRAVIDEX.npage
 
         protected void expButton_Click(object sender, EventArgs e)
         {
-            string html = Session["jgCountTableHtml"].ToString();
+            string html = Convert.ToString(Session["jgCountTableHtml"]);
 
             string htmlStr = "";
 

@@ -17,8 +17,8 @@ namespace DRAVIDEX.wx
         {
             if (!Page.IsPostBack)
              {
-                 ViewState["rid"] = Request.QueryString["rid"].ToString();
-                 ViewState["bg"] = Request.QueryString["bg"].ToString();
+                 ViewState["rid"] = Convert.ToString(Request.QueryString["rid"]);
+                 ViewState["bg"] = Convert.ToString(Request.QueryString["bg"]);
              }
         }
     }

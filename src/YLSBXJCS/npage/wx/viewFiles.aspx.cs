@@ -19,7 +19,7 @@ namespace DRAVIDEX.wx
             if (!Page.IsPostBack)
              {
                  string tpath = Request.QueryString["tpath"].ToString();
-                 if (tpath.IndexOf("/erwm/") > 0)
+                 if (tpath.IndexOf("/erwm/") >= 0)
                  {
                      ViewState["erwm"] = "T";
                  }

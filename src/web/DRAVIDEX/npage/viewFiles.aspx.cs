@@ -19,7 +19,7 @@ namespace DRAVIDEX.npage
             {
                 string tpath = Request.QueryString["tpath"].ToString();
                 //判断是显示图片还是pdf文件
-                if (tpath.IndexOf("/erwm/") > 0)
+                if (tpath.IndexOf("/erwm/") >= 0)
                 {
                     this.ViewState["erwm"] = "T";
                 }
