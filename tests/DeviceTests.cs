@@ -57,6 +57,7 @@ namespace DRAVIDEX.Tests
             Assert.Equal("2", (await user.Call("ylsbinfo_hand", "inf", ("pk", rid))).Rows()[0].Col("shzt"));
 
             Assert.StartsWith("处理记录", (await user.Call("ylsbinfo_hand", "ewmcreat")).Msg());
+            Assert.Equal("成功删除[0/1]条数据;", (await (await InstitutionUser()).Call("ylsbinfo_hand", "del", ("pk", rid))).Msg());
             Assert.True((await user.Call("ylsbinfo_hand", "del", ("pk", rid))).Ok());
             Assert.Empty((await user.Call("ylsbinfo_hand", "inf", ("pk", rid))).Rows());
         }
@@ -83,6 +84,8 @@ namespace DRAVIDEX.Tests
             string path = await (await http.PostAsync("ashx/uploadfile.ashx", content)).Content.ReadAsStringAsync();
             Assert.Matches(@"^\.\./upload/.+\.pdf$", path);
             Assert.Equal("%PDF-1.4 report", await http.GetStringAsync(new Uri(new Uri(Site.Base, "npage/"), path)));
+            var page = new MultipartFormDataContent { { new ByteArrayContent("<%@ Page Language=\"C#\" %>"u8.ToArray()), "file", "report.aspx" } };
+            Assert.Equal("", await (await http.PostAsync("ashx/uploadfile.ashx", page)).Content.ReadAsStringAsync());
 
             string rid = await AddDevice(user, Site.Unique("SB"), DateTime.Today);
             Assert.True((await user.Call("ylsbinfo_hand", "upd", ("pk", rid), ("_sbtp", path))).Ok());

@@ -33,6 +33,9 @@ namespace DRAVIDEX.Tests
             Assert.Equal(name + "改", row.Col("zdmc"));
             Assert.Equal("6", row.Col("px"));
 
+            Site institution = await DeviceTests.InstitutionUser();
+            Assert.Equal("无权限操作！", (await institution.Call(handler, "del", ("pk", zdbh))).Msg());
+            Assert.Equal("无权限操作！", (await institution.Call(handler, "ins", ("_zdmc", name), ("_sjbh", parent), ("_px", "1"))).Msg());
             Assert.StartsWith("成功删除[1/1]条数据;", (await admin.Call(handler, "del", ("pk", zdbh))).Msg());
             Assert.DoesNotContain((await admin.Call(handler, "qry")).Rows(), r => r.Col("zdbh") == zdbh);
         }

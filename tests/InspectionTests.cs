@@ -36,6 +36,19 @@ namespace DRAVIDEX.Tests
         }
 
         [Fact]
+        public async Task Record_WithoutItsProtectionCheck_IsSaved_AndStillCopiedToTheDevice()
+        {
+            Site user = await DeviceTests.InstitutionUser();
+            string sbrid = await DeviceTests.AddDevice(user, Site.Unique("JY"), DateTime.Today.AddYears(-1));
+            DateTime on = DateTime.Today.AddDays(-2);
+            Assert.Equal("新增保存成功", (await user.Call("sbjyinfo_hand", "ins", ("_sbrid", sbrid), ("_sbjcrq", on.ToString("yyyy-MM-dd")),
+                ("_kzpjjg", "101"), ("_sbjcjg", "合格"), ("_kzjcbg", "k.pdf"))).Msg());
+            var device = (await user.Call("ylsbinfo_hand", "inf", ("pk", sbrid))).Rows()[0];
+            Assert.Equal("k.pdf", device.Col("sbjcbg"));
+            Assert.StartsWith(on.ToString("yyyy/M/d"), device.Col("sbjcrq"));
+        }
+
+        [Fact]
         public async Task ScanOfTheQrAddress_IsCounted_AndShowsTheDeviceWithoutSignIn()
         {
             string jgmc = Site.Unique("扫码");
@@ -68,6 +81,7 @@ namespace DRAVIDEX.Tests
             string own = (await district.Call("erwmsearch_hand", "count", ("ssdq", ""))).Msg();
             Assert.Equal((await admin.Call("erwmsearch_hand", "count", ("ssdq", "101"))).Msg(), own);
             Assert.NotEqual((await admin.Call("erwmsearch_hand", "count", ("ssdq", ""))).Msg(), own);
+            Assert.Equal(own, (await district.Call("erwmsearch_hand", "count")).Msg());
         }
     }
 }

@@ -49,6 +49,8 @@ namespace DRAVIDEX.Tests
             Assert.Equal("成功审核[1/1]条数据;", (await admin.Call("yljginfo_hand", "che", ("pk", jgdm))).Msg());
             Assert.Equal("2", (await admin.Call("yljginfo_hand", "inf", ("pk", jgdm))).Rows()[0].Col("shzt"));
 
+            Site institution = await DeviceTests.InstitutionUser();
+            Assert.Equal("成功删除[0/1]条数据;", (await institution.Call("yljginfo_hand", "del", ("pk", jgdm))).Msg());
             Assert.Equal("成功删除[1/1]条数据;", (await admin.Call("yljginfo_hand", "del", ("pk", jgdm))).Msg());
             Assert.Empty((await admin.Call("yljginfo_hand", "inf", ("pk", jgdm))).Rows());
         }
@@ -79,6 +81,7 @@ namespace DRAVIDEX.Tests
             string name = Site.Unique("诊疗");
             string jgdm = await AddInstitution(admin, name);
             Assert.True((await admin.Call("yljginfozlxm_hand", "ins", ("jgdm", jgdm), ("pk", "10101,10301"))).Ok());
+            Assert.Equal("PK字段为Null", (await admin.Call("yljginfozlxm_hand", "ins", ("jgdm", jgdm))).Msg());
 
             var items = (await admin.Call("yljginfozlxm_hand", "qry", ("jgdm", jgdm))).Rows();
             Assert.Equal(new[] { "10101", "10301" }, items.Where(r => r.Col("bz") == "1").Select(r => r.Col("zdbh")));

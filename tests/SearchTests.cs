@@ -58,6 +58,7 @@ namespace DRAVIDEX.Tests
         public async Task CountTables_CountTheDistrictsData_AndExportIt()
         {
             Site admin = await Site.SignIn();
+            Assert.DoesNotContain("<td>", await admin.Export("npage/ylsb_count.aspx"));
             string prefix = Site.Unique("统");
             string d = await NewDistrict(admin, prefix + "区");
             await AddInstitution(admin, prefix + "A", d, "101", "101");
@@ -77,6 +78,33 @@ namespace DRAVIDEX.Tests
             string sb = (await admin.Call("infoSearch_h", "sbc", ("ssdq", d))).Msg();
             Assert.Equal("3", TableRow(sb, prefix + "区")[1]);
             Assert.Contains(prefix + "区", await admin.Export("npage/ylsb_count.aspx"));
+        }
+
+        [Fact]
+        public async Task DistrictUser_SearchesAndCountsOnlyItsOwnDistrict_WhateverRegionItSends()
+        {
+            Site admin = await Site.SignIn();
+            string prefix = Site.Unique("本区");
+            string d1 = await NewDistrict(admin, prefix + "区1"), d2 = await NewDistrict(admin, prefix + "区2");
+            await AddInstitution(admin, prefix + "1", d1, "101", "101");
+            await AddInstitution(admin, prefix + "2", d2, "101", "101");
+            Site own = await Site.SignIn(await Site.NewUser(3, d1, prefix + "1"), "pw");
+            Site other = await Site.SignIn(await Site.NewUser(3, d2, prefix + "2"), "pw");
+            await DeviceTests.AddDevice(own, prefix + "S1", DateTime.Today);
+            await DeviceTests.AddDevice(other, prefix + "S2", DateTime.Today);
+            Site district = await Site.SignIn(await Site.NewUser(2, d1), "pw");
+
+            Assert.Equal(new[] { prefix + "1" }, (await district.Call("infoSearch_h", "jgs", ("jgmc", prefix))).Rows().Select(r => r.Col("jgmc")));
+            Assert.Equal(new[] { prefix + "1" }, (await district.Call("infoSearch_h", "jgs", ("jgmc", prefix), ("ssdq", d2))).Rows().Select(r => r.Col("jgmc")));
+            Assert.Empty((await district.Call("infoSearch_h", "sbs", ("jgdm", await DeviceTests.Jgdm(other)))).Rows());
+            Assert.Equal(prefix + "S1", Assert.Single((await district.Call("infoSearch_h", "sbs", ("jgdm", await DeviceTests.Jgdm(own)))).Rows()).Col("sbbh"));
+            foreach (string mode in new[] { "jgc", "sbc" })
+            {
+                string table = (await district.Call("infoSearch_h", mode, ("ssdq", d2))).Msg();
+                Assert.Equal("1", TableRow(table, prefix + "区1")[1]);
+                Assert.Empty(TableRow(table, prefix + "区2"));
+            }
+            Assert.Equal(new[] { prefix + "1" }, (await district.Call("infosearch_hand", "jgs", ("jgmc", prefix))).Rows().Select(r => r.Col("jgmc")));
         }
 
         [Fact]

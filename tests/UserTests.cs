@@ -50,6 +50,7 @@ namespace DRAVIDEX.Tests
             Assert.Equal("0", menus.Single(m => m.Col("menuno") == "10801").Col("menuico"));
 
             Assert.Equal("成功保存[3/3]条数据;", (await admin.Call("usermenu_hand", "ins", ("userno", userno), ("pk", "10100,10101,10104"))).Msg());
+            Assert.Equal("PK字段为Null", (await admin.Call("usermenu_hand", "ins", ("userno", userno))).Msg());
             string page = (await Site.SignIn(name, "pw")).Text;
             Assert.Contains(">医疗机构</a>", page);
             Assert.Contains(">近期变更机构</a>", page);
@@ -68,9 +69,40 @@ namespace DRAVIDEX.Tests
             Assert.Contains("市级管理员", excel);
             Assert.DoesNotContain("超级管理员", excel);
 
-            var all = (await admin.Call("userinfo_h", "qry")).Rows();
-            Assert.Contains(all, r => r.Col("username") == name);
-            Assert.Contains(all, r => r.Col("username") == "admin");
+            Assert.DoesNotContain((await admin.Call("userinfo_hand", "qry", ("so_keywords", "pw"))).Rows(), r => r.Col("username") == name);
+            string quoted = Site.Unique("q");
+            Assert.True((await admin.Call("userinfo_hand", "ins", ("_username", quoted), ("_usertype", "2"), ("_userpass", "pw"), ("_ssdq", "101"), ("_ssjg", "甲'乙"))).Ok());
+            Assert.Equal("甲'乙", (await Find(admin, quoted)).Col("ssjg"));
+
+            var listed = Assert.Single((await admin.Call("userinfo_h", "qry", ("so_keywords", name))).Rows());
+            Assert.Equal("******", listed.Col("userpass"));
+            Assert.Contains((await admin.Call("userinfo_h", "qry", ("so_keywords", "admin"))).Rows(), r => r.Col("username") == "admin");
+            var page = await admin.Call("userinfo_h", "qry", ("page", "2"), ("rows", "1"), ("sort", "username"), ("order", "desc"));
+            Assert.True(page.Total() > 1);
+            Assert.Single(page.Rows());
+            Assert.Equal("登录超时，请重新登录！", (await new Site().Call("userinfo_h", "qry")).Msg());
+        }
+
+        [Fact]
+        public async Task LowerUsers_CannotManageUsersAboveThemOrOutsideTheirDistrict()
+        {
+            Site admin = await Site.SignIn();
+            string city = (await Find(admin, await Site.NewUser(1))).Col("userno");
+            string outsider = await Site.NewUser(3, "102");
+            string name = await Site.NewUser(2, "101");
+            string userno = (await Find(admin, name)).Col("userno");
+            Site district = await Site.SignIn(name, "pw");
+
+            Assert.Equal("无权限操作该用户！", (await district.Call("userinfo_hand", "repass", ("pk", city))).Msg());
+            Assert.Equal("无权限操作该用户！", (await district.Call("userinfo_hand", "ins", ("_username", Site.Unique("市")), ("_usertype", "1"), ("_userpass", "pw"), ("_ssdq", "101"))).Msg());
+            Assert.Equal("无权限操作该用户！", (await district.Call("userinfo_hand", "upd", ("pk", userno), ("_username", name), ("_usertype", "0"), ("_ssdq", "101"))).Msg());
+            Assert.Equal("成功删除[0/1]条数据;", (await district.Call("userinfo_hand", "del", ("pk", (await Find(admin, outsider)).Col("userno")))).Msg());
+            Assert.Equal("无权限操作该用户！", (await district.Call("usermenu_hand", "ins", ("userno", userno), ("pk", "10801"))).Msg());
+            Assert.Equal("2", (await Find(admin, name)).Col("usertype"));
+
+            string own = (await Find(admin, await Site.NewUser(3, "101"))).Col("userno");
+            Assert.Equal("密码重置成功", (await district.Call("userinfo_hand", "repass", ("pk", own))).Msg());
+            Assert.Equal("成功保存[1/1]条数据;", (await district.Call("usermenu_hand", "ins", ("userno", own), ("pk", "10103"))).Msg());
         }
 
         [Fact]

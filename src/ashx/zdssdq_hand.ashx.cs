@@ -23,6 +23,7 @@ namespace DRAVIDEX.ashx
                 context.Response.Write(JSONHelper.Convert2Json(jq));
                 return;
             }
+            if (Rights.DictDenied(context)) return;
 
             if (context.Request["mode"] != null)
             {

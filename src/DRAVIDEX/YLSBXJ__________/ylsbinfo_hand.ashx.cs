@@ -573,7 +573,7 @@ namespace DRAVIDEX.ashx {
                 Model = BLL.GetModel(pkVal);
                 BLL.GetModel(ref dt, pkVal);
             }
-            string JSON_STR = dt.Rows[0]["sbtp"].ToString();
+            string JSON_STR = dt.Rows.Count > 0 ? dt.Rows[0]["sbtp"].ToString() : "";
             context.Response.Write(JSON_STR);
         }
         #endregion
@@ -588,8 +588,14 @@ namespace DRAVIDEX.ashx {
                 DRAVIDEX.ashx.BLL.ylsbinfo_BLL BLL = new DRAVIDEX.ashx.BLL.ylsbinfo_BLL();
                 int successNum = 0;
                 string msg = "";
+                //只能删除本级看得到的设备（同查询：机构用户本机构，区级用户本区）
+                string scope = "";
+                if (Convert.ToInt32(System.Web.HttpContext.Current.Session["usertype"].ToString()) >= 3)
+                    scope += " and yljg = '" + SqlStr(System.Web.HttpContext.Current.Session["jgdm"].ToString()) + "'";
+                if (Convert.ToInt32(System.Web.HttpContext.Current.Session["usertype"].ToString()) >= 2)
+                    scope += " and ssdq = '" + SqlStr(System.Web.HttpContext.Current.Session["ssdq"].ToString()) + "'";
                 foreach (string item in pkValArr) {
-                    if (BLL.Delete(item)) {
+                    if (BLL.GetRecordCount("rid = '" + SqlStr(item) + "'" + scope) > 0 && BLL.Delete(item)) {
                         successNum++;
                     }
                 }

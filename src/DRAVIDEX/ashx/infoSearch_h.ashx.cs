@@ -70,6 +70,18 @@ namespace DRAVIDEX.ashx
         }
 
         /// <summary>
+        /// 请求的所属地区：区级及以下用户（usertype>=2）不按请求，返回空串，由会话中的本区限定
+        /// </summary>
+        /// <param name="context"></param>
+        /// <returns></returns>
+        private static string reqSsdq(HttpContext context)
+        {
+            if (Convert.ToInt32(HttpContext.Current.Session["usertype"].ToString()) >= 2)
+                return "";
+            return context.Request["ssdq"];
+        }
+
+        /// <summary>
         /// 排序字段校验
         /// </summary>
         /// <param name="context"></param>
@@ -150,9 +162,9 @@ namespace DRAVIDEX.ashx
 
             
             //*********以下为条件组合筛选*****************
-            if (context.Request["ssdq"] != null)
+            if (reqSsdq(context) != null)
             {
-                tjsx = context.Request["ssdq"];
+                tjsx = reqSsdq(context);
                 if (tjsx.Length > 0)
                 {
                     tjnr += " and (";
@@ -354,9 +366,9 @@ namespace DRAVIDEX.ashx
             //查询条件
 
             //***所属地区
-            if (context.Request["ssdq"] != null)
+            if (reqSsdq(context) != null)
             {
-                string ssdqs = context.Request["ssdq"];
+                string ssdqs = reqSsdq(context);
                 if (ssdqs.Length > 0)
                 {
                     string[] array = ssdqs.Split(',');
@@ -499,9 +511,9 @@ namespace DRAVIDEX.ashx
                 }
             }
             //*********以下为条件组合筛选*****************
-            if (context.Request["ssdq"] != null)
+            if (reqSsdq(context) != null)
             {
-                tjsx = context.Request["ssdq"];
+                tjsx = reqSsdq(context);
                 if (tjsx.Length > 0)
                 {
                     tjnr += " and (";
@@ -785,9 +797,9 @@ namespace DRAVIDEX.ashx
             //查询条件
 
             //***所属地区
-            if (context.Request["ssdq"] != null)
+            if (reqSsdq(context) != null)
             {
-                string ssdqs = context.Request["ssdq"];
+                string ssdqs = reqSsdq(context);
                 if (ssdqs.Length > 0)
                 {
                     string[] array = ssdqs.Split(',');

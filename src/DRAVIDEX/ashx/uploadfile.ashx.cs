@@ -18,7 +18,9 @@ namespace DRAVIDEX.ashx
             {
                 System.IO.Directory.CreateDirectory(mapPath);
             }
-            if (Pfile != null)
+            //只收图片和文档（照片、检测报告），不收网站可执行的文件
+            if (Pfile != null && System.Array.IndexOf(new string[] { "jpg", "jpeg", "png", "gif", "bmp", "pdf", "doc", "docx", "xls", "xlsx" },
+                Pfile.FileName.Substring(Pfile.FileName.LastIndexOf(".") + 1).ToLower()) >= 0)
             {
                 string fileName = Pfile.FileName;
                 //扩展名

@@ -136,7 +136,6 @@ namespace DRAVIDEX.ashx
                     sqlWhere = sqlWhere + " userno like '%" + where_val + "%'";
                     sqlWhere = sqlWhere + " or username like '%" + where_val + "%'";
                     sqlWhere = sqlWhere + " or usertype like '%" + where_val + "%'";
-                    sqlWhere = sqlWhere + " or userpass like '%" + where_val + "%'";
                     sqlWhere = sqlWhere + " or ssdq like '%" + where_val + "%'";
                     sqlWhere += ")";
                 }
@@ -224,9 +223,9 @@ namespace DRAVIDEX.ashx
                 if (data.Rows[i]["ssdq"].ToString() != "")
                 {
                     DRAVIDEX.ashx.BLL.zd_ssdq_BLL zd_ssdq_bll = new DRAVIDEX.ashx.BLL.zd_ssdq_BLL();
-                    if (zd_ssdq_bll.GetRecordCount("zdbh = '" + data.Rows[i]["ssdq"] + "'") > 0)
+                    if (zd_ssdq_bll.GetRecordCount("zdbh = '" + SqlText(data.Rows[i]["ssdq"].ToString()) + "'") > 0)
                     {
-                        data.Rows[i]["ssdq"] = zd_ssdq_bll.GetModelList("zdbh = '" + data.Rows[i]["ssdq"] + "'")[0]._zdmc.ToString();
+                        data.Rows[i]["ssdq"] = zd_ssdq_bll.GetModelList("zdbh = '" + SqlText(data.Rows[i]["ssdq"].ToString()) + "'")[0]._zdmc.ToString();
                     }
                     else
                     {
@@ -237,10 +236,10 @@ namespace DRAVIDEX.ashx
                 if (data.Rows[i]["ssjg"].ToString() != "")
                 {
                     DRAVIDEX.ashx.BLL.yljginfo_BLL yljginfo_bll = new DRAVIDEX.ashx.BLL.yljginfo_BLL();
-                    DRAVIDEX.ashx.Model.yljginfo[] models = yljginfo_bll.GetModelList("jgdm = '" + data.Rows[i]["ssjg"] + "'");
+                    DRAVIDEX.ashx.Model.yljginfo[] models = yljginfo_bll.GetModelList("jgdm = '" + SqlText(data.Rows[i]["ssjg"].ToString()) + "'");
                     if (models.Length > 0)
                     {
-                        data.Rows[i]["ssjg"] = yljginfo_bll.GetModelList("jgdm = '" + data.Rows[i]["ssjg"] + "'")[0]._jgmc.ToString();
+                        data.Rows[i]["ssjg"] = yljginfo_bll.GetModelList("jgdm = '" + SqlText(data.Rows[i]["ssjg"].ToString()) + "'")[0]._jgmc.ToString();
                     }
                 }
             }
@@ -330,6 +329,14 @@ namespace DRAVIDEX.ashx
 
                         }
                     }
+                }
+                //权限校验：新的和原来的用户都须在自己的管理范围内
+                if (!Rights.CanManage(model) || (mode == "upd" && !Rights.CanManage(bll.GetModel(key_val))))
+                {
+                    msg.success = false;
+                    msg.msg = "无权限操作该用户！";
+                    context.Response.Write(JSONHelper.Convert2Json(msg));
+                    return;
                 }
                 //保存主表
                 if (mode == "ins")
@@ -475,6 +482,11 @@ namespace DRAVIDEX.ashx
                     msg.success = false;
                     msg.msg = "用户信息未找到！";
                 }
+                else if (!Rights.CanManage(bll.GetModel(key_val)))
+                {
+                    msg.success = false;
+                    msg.msg = "无权限操作该用户！";
+                }
                 else
                 {
                     model._userpass = xmm;
@@ -516,7 +528,12 @@ namespace DRAVIDEX.ashx
                         model._username = context.Request["_username"].ToString();
                     var _username = model._username;
                     var userCount = bll.GetRecordCount("username = '" + SqlText(_username) + "'");
-                    if (userCount == 0)
+                    if (!Rights.CanManage(bll.GetModel(key_val)))
+                    {
+                        msg.success = false;
+                        msg.msg = "无权限操作该用户！";
+                    }
+                    else if (userCount == 0)
                     {
                         if (bll.Update(model, key_val))
                         {
@@ -577,9 +594,9 @@ namespace DRAVIDEX.ashx
                     if (data.Rows[i]["ssdq"].ToString() != "")
                     {
                         DRAVIDEX.ashx.BLL.zd_ssdq_BLL zd_ssdq_bll = new DRAVIDEX.ashx.BLL.zd_ssdq_BLL();
-                        if (zd_ssdq_bll.GetRecordCount("zdbh = '" + data.Rows[i]["ssdq"] + "'") > 0)
+                        if (zd_ssdq_bll.GetRecordCount("zdbh = '" + SqlText(data.Rows[i]["ssdq"].ToString()) + "'") > 0)
                         {
-                            data.Rows[i]["ssdqmc"] = zd_ssdq_bll.GetModelList("zdbh = '" + data.Rows[i]["ssdq"] + "'")[0]._zdmc.ToString();
+                            data.Rows[i]["ssdqmc"] = zd_ssdq_bll.GetModelList("zdbh = '" + SqlText(data.Rows[i]["ssdq"].ToString()) + "'")[0]._zdmc.ToString();
                         }
                         else
                         {
@@ -590,7 +607,7 @@ namespace DRAVIDEX.ashx
                     if (data.Rows[i]["ssjg"].ToString() != "")
                     {
                         DRAVIDEX.ashx.BLL.yljginfo_BLL yljginfo_bll = new DRAVIDEX.ashx.BLL.yljginfo_BLL();
-                        DRAVIDEX.ashx.Model.yljginfo[] models = yljginfo_bll.GetModelList("jgdm = '" + data.Rows[i]["ssjg"] + "'");
+                        DRAVIDEX.ashx.Model.yljginfo[] models = yljginfo_bll.GetModelList("jgdm = '" + SqlText(data.Rows[i]["ssjg"].ToString()) + "'");
                         if (models.Length > 0)
                         {
                             data.Rows[i]["ssjgmc"] = models[0]._jgmc.ToString();
@@ -622,7 +639,7 @@ namespace DRAVIDEX.ashx
                 foreach (string s in idAry)
                 {
                     //3；执行选中数据删除操作方法
-                    if (bll.Delete(s))
+                    if (Rights.CanManage(bll.GetModel(s)) && bll.Delete(s))
                     {
                         count++;
                         //删除用户权限表

@@ -89,9 +89,18 @@ namespace DRAVIDEX.ashx
             result res = new result();
             usermenu_BLL bll = new usermenu_BLL();
             string userno = context.Request["userno"].ToString();
-            bll.DeleteRange("userno = '" + userno.Replace("'", "''") + "'");
+            //权限校验：只能改管理范围内其他用户的菜单权限（超级管理员不限）
+            if (!Rights.CanManage(new userinfo_BLL().GetModel(userno))
+                || (userno == HttpContext.Current.Session["userno"].ToString() && HttpContext.Current.Session["usertype"].ToString() != "0"))
+            {
+                res.success = false;
+                res.msg = "无权限操作该用户！";
+                context.Response.Write(JSONHelper.Convert2Json(res));
+                return;
+            }
                 if (context.Request["pk"] != null)
                 {
+                    bll.DeleteRange("userno = '" + userno.Replace("'", "''") + "'");
                     string wheresql = context.Request["pk"];
                     string[] pk = wheresql.Split(',');
                                     

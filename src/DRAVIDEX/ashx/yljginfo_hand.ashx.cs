@@ -602,9 +602,15 @@ namespace DRAVIDEX.ashx
                 yljginfo_BLL _yljginfo_BLL = new yljginfo_BLL();
                 int _iSucessCount = 0;
                 String _ResultMsg = "";
+                //只能删除本级看得到的机构（同查询：机构用户本机构，区级用户本区）
+                String _scope = "";
+                if (Convert.ToInt32(System.Web.HttpContext.Current.Session["usertype"].ToString()) >= 3)
+                    _scope += " and jgdm = '" + SafeSql(System.Web.HttpContext.Current.Session["jgdm"].ToString()) + "'";
+                if (Convert.ToInt32(System.Web.HttpContext.Current.Session["usertype"].ToString()) >= 2)
+                    _scope += " and ssdq = '" + SafeSql(System.Web.HttpContext.Current.Session["ssdq"].ToString()) + "'";
                 foreach (String _WhereIstr in _WhereIstrs)
                 {
-                    if (_yljginfo_BLL.Delete(_WhereIstr))
+                    if (_yljginfo_BLL.GetRecordCount("jgdm = '" + SafeSql(_WhereIstr) + "'" + _scope) > 0 && _yljginfo_BLL.Delete(_WhereIstr))
                     {
                         ylsbinfo_BLL _ylsbinfo_BLL = new ylsbinfo_BLL();
                         _ylsbinfo_BLL.DeleteRange("yljg = '" + SafeSql(_WhereIstr) + "'");
@@ -709,7 +715,7 @@ namespace DRAVIDEX.ashx
                     _sqlextr += " and (";
                     _sqlextr
                         = _sqlextr
-                        + " ssdq = " + _ssdq;
+                        + " ssdq = '" + _ssdq + "'";
                     _sqlextr += ")";
                 }
             }
@@ -879,7 +885,7 @@ namespace DRAVIDEX.ashx
                     _sqlextr += " and (";
                     _sqlextr
                         = _sqlextr
-                        + " ssdq = " + _ssdq;
+                        + " ssdq = '" + _ssdq + "'";
                     _sqlextr += ")";
                 }
             }

@@ -23,6 +23,7 @@ namespace DRAVIDEX.ashx
             }
             else
             {
+                if (Rights.DictDenied(context)) return;
                 if (context.Request["mode"] != null)
                 {
                     string method = context.Request["mode"].ToString();

@@ -28,6 +28,7 @@ namespace DRAVIDEX.ashx
             }
             else if (context.Request["mode"] != null)
             {
+                if (Rights.DictDenied(context)) return;
                 switch (context.Request["mode"].ToString())
                 {
                     case "inf":

@@ -7,7 +7,7 @@ using System.Data;
 
 namespace DRAVIDEX.ashx
 {
-    public class userinfo_h : IHttpHandler
+    public class userinfo_h : IHttpHandler, IRequiresSessionState
     {
 
         public bool IsReusable { get { return true; } }
@@ -15,6 +15,14 @@ namespace DRAVIDEX.ashx
         public void ProcessRequest(HttpContext context)
         {
             context.Response.ContentType = "text/plain";
+            if (HttpContext.Current.Session["userno"] == null || HttpContext.Current.Session["userno"].ToString() == "")
+            {
+                result rs = new result();
+                rs.success = false;
+                rs.msg = "登录超时，请重新登录！";
+                context.Response.Write(JSONHelper.Convert2Json(rs));
+                return;
+            }
             if (context.Request["mode"] != null)
             {
                 string str_mode = context.Request["mode"].ToString();
@@ -53,31 +61,31 @@ namespace DRAVIDEX.ashx
             string so_keywords;
             if (context.Request["so_keywords"] != null)
             {
-                so_keywords = context.Request["so_keywords"];
+                so_keywords = context.Request["so_keywords"].Replace("'", "''");
                 if (so_keywords.Length > 0)
                 {
                     where = where + " and (";
                     where = where + " userno like '%" + so_keywords + "%'";
                     where = where + " or username like '%" + so_keywords + "%'";
                     where = where + " or usertype like '%" + so_keywords + "%'";
-                    where = where + " or userpass like '%" + so_keywords + "%'";
                     where = where + " or ssdq like '%" + so_keywords + "%'";
                     where = where + ")";
                 }
             }
             string sortname = "userno";
             string sortorder = "asc";
-            if (context.Request["sort"] != null)
+            if (context.Request["sort"] != null && System.Text.RegularExpressions.Regex.IsMatch(context.Request["sort"], "^[A-Za-z0-9_,]+$"))
                 sortname = context.Request["sort"];
-            if (context.Request["order"] != null)
+            if (context.Request["order"] != null && context.Request["order"] == "desc")
                 sortorder = context.Request["order"];
             userinfo_BLL sbjld_BLL;
             sbjld_BLL = new userinfo_BLL();
             DataTable dt = new DataTable();
-            sbjld_BLL.GetModelList(ref dt);
+            sbjld_BLL.GetModelList(ref dt, where, sortname + " " + sortorder, page, pagesize);
             int i = 0;
             while (i < dt.Rows.Count)
             {
+                dt.Rows[i]["userpass"] = "******";
                 i++;
 
             }
@@ -89,7 +97,7 @@ namespace DRAVIDEX.ashx
             else
             {
                 string json_data;
-                json_data = JSONHelper.CreateJsonParameters(dt);
+                json_data = JSONHelper.CreateJsonParameters(dt, true, sbjld_BLL.GetRecordCount(where));
                 context.Response.Write(json_data);
             }
         }

@@ -109,6 +109,12 @@ namespace DRAVIDEX.ashx
                     strWhere += ")";
                 }
             }
+            //机构用户只查本机构、区级用户只查本区（同统计 jgc）
+            int usertype = Convert.ToInt32(HttpContext.Current.Session["usertype"].ToString());
+            if (usertype >= 3 && HttpContext.Current.Session["jgdm"].ToString().Length > 0)
+                strWhere += " and (jgdm = '" + SqlText(HttpContext.Current.Session["jgdm"].ToString()) + "')";
+            if (usertype >= 2 && HttpContext.Current.Session["ssdq"].ToString().Length > 0)
+                strWhere += " and (ssdq = '" + SqlText(HttpContext.Current.Session["ssdq"].ToString()) + "')";
             string[] values;
             string item;
             if (context.Request["ssdq"] != null)
@@ -200,12 +206,12 @@ namespace DRAVIDEX.ashx
             string field = "ssdq,jgdm";
             string mode = "asc";
             if (context.Request["sort"] != null && IsSafeOrder(context.Request["sort"])) field = context.Request["sort"].ToString();
-            if (context.Request["order"] != null) mode = context.Request["order"].ToString();
+            if (context.Request["order"] != null && context.Request["order"].ToString() == "desc") mode = "desc";
 
             DRAVIDEX.ashx.BLL.yljginfo_BLL BLL = new DRAVIDEX.ashx.BLL.yljginfo_BLL();
             System.Data.DataTable dt = new System.Data.DataTable();
             int iCount = BLL.GetRecordCount(strWhere);
-            BLL.GetModelList(ref dt, strWhere, field, pageindex, pagesize);
+            BLL.GetModelList(ref dt, strWhere, mode == "desc" ? field + " desc" : field, pageindex, pagesize);
             HttpContext.Current.Session["yljginfo_sql"] = strWhere;
             HttpContext.Current.Session["yljginfo_sql_sort"] = field;
             dt.Columns.Add("sbcount", typeof(int));
@@ -366,12 +372,12 @@ namespace DRAVIDEX.ashx
             string field = "ssdq,jgdm";
             string mode = "asc";
             if (context.Request["sort"] != null && IsSafeOrder(context.Request["sort"])) field = context.Request["sort"].ToString();
-            if (context.Request["order"] != null) mode = context.Request["order"].ToString();
+            if (context.Request["order"] != null && context.Request["order"].ToString() == "desc") mode = "desc";
 
             DRAVIDEX.ashx.BLL.yljginfo_BLL BLL = new DRAVIDEX.ashx.BLL.yljginfo_BLL();
             System.Data.DataTable dt = new System.Data.DataTable();
             int iCount = BLL.GetRecordCount(strWhere);
-            BLL.GetModelList(ref dt, strWhere, field, pageindex, pagesize);
+            BLL.GetModelList(ref dt, strWhere, mode == "desc" ? field + " desc" : field, pageindex, pagesize);
             HttpContext.Current.Session["yljginfo_sql"] = strWhere;
             HttpContext.Current.Session["yljginfo_sql_sort"] = field;
             dt.Columns.Add("sbcount", typeof(int));

@@ -97,12 +97,12 @@ namespace DRAVIDEX.ashx
             result _result=new result();
                 yljginfo_zlxm_BLL BLL = new yljginfo_zlxm_BLL();
                 string jgdm = context.Request["jgdm"].ToString();
-                BLL.DeleteRange(@"jgdm = '" + SqlText(jgdm) + "'");
                 string strzlxm = ",";
                 string strzlxmtxt = "  ";
                 string yjlb="";
                 if (context.Request["pk"] != null)
                 {
+                    BLL.DeleteRange(@"jgdm = '" + SqlText(jgdm) + "'");
                     string pk = context.Request["pk"];
                         string[] strzltemp = pk.Split(',');
                         int ncount = 0;

@@ -26,6 +26,7 @@ namespace DRAVIDEX.ashx
             }
             else
             {
+                if (Rights.DictDenied(context)) return;
                 if (context.Request["mode"] != null)
                 {
                     //获取页面 参数

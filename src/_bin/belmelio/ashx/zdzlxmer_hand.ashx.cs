@@ -26,6 +26,7 @@ namespace DRAVIDEX.ashx
             else
             {
 
+                if (Rights.DictDenied(context)) return;
                 if (context.Request["mode"] != null)
                 {
                     switch (context.Request["mode"].ToString())

@@ -25,6 +25,7 @@ namespace DRAVIDEX.ashx
 				context.Response.Write(JSONHelper.Convert2Json(rst));
 				return;
 			}
+			if (Rights.DictDenied(context)) return;
 			if (context.Request["mode"] != null)
 			{
 				string mode = context.Request["mode"].ToString();

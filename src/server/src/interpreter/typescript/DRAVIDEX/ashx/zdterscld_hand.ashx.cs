@@ -49,6 +49,7 @@ namespace DRAVIDEX.ashx
             }
             else
             {
+                if (Rights.DictDenied(context)) return;
                 if(context.Request["mode"] !=null)
                 {
                     string mode = context.Request["mode"].ToString();
@@ -440,7 +441,7 @@ namespace DRAVIDEX.ashx
                 if (b_jcrq.Length > 0)
                 {
                     strWhere += " and (";
-                    strWhere = strWhere + " sbjcrq >= '" + HandlerSql.Quote(b_jcrq) + "' and sbjcrq <= '" + HandlerSql.Quote(e_jcrq) +"'";
+                    strWhere = strWhere + " sbjcrq >= '" + HandlerSql.Quote(b_jcrq) + "'" + (e_jcrq.Length > 0 ? " and sbjcrq <= '" + HandlerSql.Quote(e_jcrq) + "'" : "");
                     strWhere += ")";
                 }
             }
@@ -636,15 +637,22 @@ namespace DRAVIDEX.ashx
                         model1._fhjc = dtable.Rows[0]["fhjcjg"].ToString();
                         model1._fhjcbg = dtable.Rows[0]["fhjcbg"].ToString();
                         model1._fhpjjg = dtable.Rows[0]["fhpjjg"].ToString();
-                        model1._fhpjjgtxt = zd_jcjg_BLLObj.GetModelList("zdbh = '" + dtable.Rows[0]["fhpjjg"].ToString()  + "'")[0]._zdmc.ToString();
-                        model1._fhjcrq = Convert.ToDateTime(dtable.Rows[0]["fhjcrq"].ToString());
+                        //未填的评级、日期不转换，其余照常写回设备
+                        if (dtable.Rows[0]["fhpjjg"].ToString() != "")
+                            model1._fhpjjgtxt = zd_jcjg_BLLObj.GetModelList("zdbh = '" + dtable.Rows[0]["fhpjjg"].ToString()  + "'")[0]._zdmc.ToString();
+                        if (dtable.Rows[0]["fhjcrq"].ToString() != "")
+                            model1._fhjcrq = Convert.ToDateTime(dtable.Rows[0]["fhjcrq"].ToString());
                         model1._sbjc = dtable.Rows[0]["sbjcjg"].ToString();
                         model1._sbjcbg = dtable.Rows[0]["kzjcbg"].ToString();
                         model1._sbpjjg = dtable.Rows[0]["kzpjjg"].ToString();
-                        model1._sbpjjgtxt = zd_jcjg_BLLObj.GetModelList("zdbh = '" + dtable.Rows[0]["kzpjjg"].ToString() + "'")[0]._zdmc.ToString(); ;
-                        model1._sbjcrq = Convert.ToDateTime(dtable.Rows[0]["sbjcrq"].ToString());
-                        //下次到期日期
-                        model1._xcztsyrq = Convert.ToDateTime(dtable.Rows[0]["sbjcrq"].ToString()).AddMonths(11);
+                        if (dtable.Rows[0]["kzpjjg"].ToString() != "")
+                            model1._sbpjjgtxt = zd_jcjg_BLLObj.GetModelList("zdbh = '" + dtable.Rows[0]["kzpjjg"].ToString() + "'")[0]._zdmc.ToString(); ;
+                        if (dtable.Rows[0]["sbjcrq"].ToString() != "")
+                        {
+                            model1._sbjcrq = Convert.ToDateTime(dtable.Rows[0]["sbjcrq"].ToString());
+                            //下次到期日期
+                            model1._xcztsyrq = Convert.ToDateTime(dtable.Rows[0]["sbjcrq"].ToString()).AddMonths(11);
+                        }
                         obj1.Update(model1,model._sbrid);
                     }
                     
@@ -1018,10 +1026,10 @@ namespace DRAVIDEX.ashx
                 }
             }
 
-            //使用地区
-            if (context.Request["ssdq"] != null)
+            //使用地区（区级及以下用户不按请求，只按会话中的本区）
+            if (context.Request["ssdq"] != null || Convert.ToInt32(HttpContext.Current.Session["usertype"].ToString()) >= 2)
             {
-                string ssdq = context.Request["ssdq"];
+                string ssdq = Convert.ToInt32(HttpContext.Current.Session["usertype"].ToString()) >= 2 ? "" : context.Request["ssdq"];
                 if (ssdq.Length > 0)
                 {
                     strWhere += " and (";
