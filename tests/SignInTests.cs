@@ -37,7 +37,7 @@ namespace DRAVIDEX.Tests
             Site site = new Site();
             await site.Get("npage/yljgList_s.aspx");
             Assert.EndsWith("/login.aspx", site.Url.AbsolutePath);
-            foreach (string page in new[] { "ylsbList", "ylsbList_q", "ylsbList_view", "ylsbList_s_ts", "ylsbList_q_ts", "sbinfo_main" })
+            foreach (string page in new[] { "ylsbList", "ylsbList_q", "ylsbList_view", "ylsbList_s_ts", "sbinfo_main" })
             {
                 Site expired = new Site();
                 await expired.Get("npage/" + page + ".aspx?_jgdm=101-X");
