@@ -21,6 +21,20 @@ namespace DRAVIDEX.ashx
         }
 
         /// <summary>
+        /// 本级看得到的数据（同各列表的查询）：机构用户限本机构（机构代码列 jgColumn），区级及以下限本区；返回追加到 where 的条件
+        /// </summary>
+        public static string Scope(string jgColumn)
+        {
+            int usertype = Convert.ToInt32(HttpContext.Current.Session["usertype"].ToString());
+            string scope = "";
+            if (usertype >= 3)
+                scope += " and " + jgColumn + " = '" + HttpContext.Current.Session["jgdm"].ToString().Replace("'", "''") + "'";
+            if (usertype >= 2)
+                scope += " and ssdq = '" + HttpContext.Current.Session["ssdq"].ToString().Replace("'", "''") + "'";
+            return scope;
+        }
+
+        /// <summary>
         /// 字典只由超级、市级管理员增删改：区级、机构用户的 ins/upd/del 回复无权限，返回 true
         /// </summary>
         public static bool DictDenied(HttpContext context)

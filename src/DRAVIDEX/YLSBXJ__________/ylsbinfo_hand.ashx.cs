@@ -589,11 +589,7 @@ namespace DRAVIDEX.ashx {
                 int successNum = 0;
                 string msg = "";
                 //只能删除本级看得到的设备（同查询：机构用户本机构，区级用户本区）
-                string scope = "";
-                if (Convert.ToInt32(System.Web.HttpContext.Current.Session["usertype"].ToString()) >= 3)
-                    scope += " and yljg = '" + SqlStr(System.Web.HttpContext.Current.Session["jgdm"].ToString()) + "'";
-                if (Convert.ToInt32(System.Web.HttpContext.Current.Session["usertype"].ToString()) >= 2)
-                    scope += " and ssdq = '" + SqlStr(System.Web.HttpContext.Current.Session["ssdq"].ToString()) + "'";
+                string scope = Rights.Scope("yljg");
                 foreach (string item in pkValArr) {
                     if (BLL.GetRecordCount("rid = '" + SqlStr(item) + "'" + scope) > 0 && BLL.Delete(item)) {
                         successNum++;

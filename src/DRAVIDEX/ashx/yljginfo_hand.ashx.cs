@@ -603,11 +603,7 @@ namespace DRAVIDEX.ashx
                 int _iSucessCount = 0;
                 String _ResultMsg = "";
                 //只能删除本级看得到的机构（同查询：机构用户本机构，区级用户本区）
-                String _scope = "";
-                if (Convert.ToInt32(System.Web.HttpContext.Current.Session["usertype"].ToString()) >= 3)
-                    _scope += " and jgdm = '" + SafeSql(System.Web.HttpContext.Current.Session["jgdm"].ToString()) + "'";
-                if (Convert.ToInt32(System.Web.HttpContext.Current.Session["usertype"].ToString()) >= 2)
-                    _scope += " and ssdq = '" + SafeSql(System.Web.HttpContext.Current.Session["ssdq"].ToString()) + "'";
+                String _scope = Rights.Scope("jgdm");
                 foreach (String _WhereIstr in _WhereIstrs)
                 {
                     if (_yljginfo_BLL.GetRecordCount("jgdm = '" + SafeSql(_WhereIstr) + "'" + _scope) > 0 && _yljginfo_BLL.Delete(_WhereIstr))
