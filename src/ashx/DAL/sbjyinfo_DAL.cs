@@ -53,9 +53,9 @@ public class sbjyinfo_DAL
 			return false;
 		}
 		string strSQL = "";
-		strSQL += "" + "select count(1) as c from sbjyinfo" + "";
+		strSQL += "select count(1) as c from sbjyinfo";
 		strSQL += " where ";
-		strSQL += "" + "     rid='" + strRid.Replace("'", "''") + "'" + "";
+		strSQL += "     rid='" + strRid.Replace("'", "''") + "'";
 		
 		DataTable dt = new DataTable();
 		DbHelper.GetTable (strSQL, ref dt);
@@ -74,7 +74,7 @@ public class sbjyinfo_DAL
 		int intData = 0;
 
 		string strSQL = "";
-		strSQL += "" + "select count(1) as c from sbjyinfo" + "";
+		strSQL += "select count(1) as c from sbjyinfo";
 
 		if (p_strWhere.Trim().Length > 0)
 		{
@@ -127,105 +127,105 @@ public class sbjyinfo_DAL
 	
 	public string InsertSQL (DRAVIDEX.ashx.Model.sbjyinfo model)
 	{
-		string strFieldA = "";
-		string strFieldB = "";
+		string strField = "";
+		string strValue = "";
 
 		if (model.Changed ("rid"))
 		{
-			strFieldA += ",rid";
-			strFieldB += ",'" + model._rid.Replace("'", "''") + "'";
+			strField += ",rid";
+			strValue += ",'" + model._rid.Replace("'", "''") + "'";
 		}
 		if (model.Changed ("sbrid"))
 		{
-			strFieldA += ",sbrid";
-			strFieldB += ",'" + model._sbrid.Replace("'", "''") + "'";
+			strField += ",sbrid";
+			strValue += ",'" + model._sbrid.Replace("'", "''") + "'";
 		}
 		if (model.Changed ("ssdq"))
 		{
-			strFieldA += ",ssdq";
-			strFieldB += ",'" + model._ssdq.Replace("'", "''") + "'";
+			strField += ",ssdq";
+			strValue += ",'" + model._ssdq.Replace("'", "''") + "'";
 		}
 		if (model.Changed ("yljg"))
 		{
-			strFieldA += ",yljg";
-			strFieldB += ",'" + model._yljg.Replace("'", "''") + "'";
+			strField += ",yljg";
+			strValue += ",'" + model._yljg.Replace("'", "''") + "'";
 		}
 		if (model.Changed ("sbbh"))
 		{
-			strFieldA += ",sbbh";
-			strFieldB += ",'" + model._sbbh.Replace("'", "''") + "'";
+			strField += ",sbbh";
+			strValue += ",'" + model._sbbh.Replace("'", "''") + "'";
 		}
 		if (model.Changed ("sblb1"))
 		{
-			strFieldA += ",sblb1";
-			strFieldB += ",'" + model._sblb1.Replace("'", "''") + "'";
+			strField += ",sblb1";
+			strValue += ",'" + model._sblb1.Replace("'", "''") + "'";
 		}
 		if (model.Changed ("sblb2"))
 		{
-			strFieldA += ",sblb2";
-			strFieldB += ",'" + model._sblb2.Replace("'", "''") + "'";
+			strField += ",sblb2";
+			strValue += ",'" + model._sblb2.Replace("'", "''") + "'";
 		}
 		if (model.Changed ("fhpjjg"))
 		{
-			strFieldA += ",fhpjjg";
-			strFieldB += ",'" + model._fhpjjg.Replace("'", "''") + "'";
+			strField += ",fhpjjg";
+			strValue += ",'" + model._fhpjjg.Replace("'", "''") + "'";
 		}
 		if (model.Changed ("kzpjjg"))
 		{
-			strFieldA += ",kzpjjg";
-			strFieldB += ",'" + model._kzpjjg.Replace("'", "''") + "'";
+			strField += ",kzpjjg";
+			strValue += ",'" + model._kzpjjg.Replace("'", "''") + "'";
 		}
 		if (model.Changed ("fhjcrq"))
 		{
-			strFieldA += ",fhjcrq";
-			strFieldB += ",'" + model._fhjcrq + "'";
+			strField += ",fhjcrq";
+			strValue += ",'" + model._fhjcrq + "'";
 		}
 		if (model.Changed ("fhjcjg"))
 		{
-			strFieldA += ",fhjcjg";
-			strFieldB += ",'" + model._fhjcjg.Replace("'", "''") + "'";
+			strField += ",fhjcjg";
+			strValue += ",'" + model._fhjcjg.Replace("'", "''") + "'";
 		}
 		if (model.Changed ("sbjcrq"))
 		{
-			strFieldA += ",sbjcrq";
-			strFieldB += ",'" + model._sbjcrq + "'";
+			strField += ",sbjcrq";
+			strValue += ",'" + model._sbjcrq + "'";
 		}
 		if (model.Changed ("sbjcjg"))
 		{
-			strFieldA += ",sbjcjg";
-			strFieldB += ",'" + model._sbjcjg.Replace("'", "''") + "'";
+			strField += ",sbjcjg";
+			strValue += ",'" + model._sbjcjg.Replace("'", "''") + "'";
 		}
 		if (model.Changed ("jcnf"))
 		{
-			strFieldA += ",jcnf";
-			strFieldB += "," + model._jcnf;
+			strField += ",jcnf";
+			strValue += "," + model._jcnf;
 		}
 		if (model.Changed ("fhjcbg"))
 		{
-			strFieldA += ",fhjcbg";
-			strFieldB += ",'" + model._fhjcbg.Replace("'", "''") + "'";
+			strField += ",fhjcbg";
+			strValue += ",'" + model._fhjcbg.Replace("'", "''") + "'";
 		}
 		if (model.Changed ("kzjcbg"))
 		{
-			strFieldA += ",kzjcbg";
-			strFieldB += ",'" + model._kzjcbg.Replace("'", "''") + "'";
+			strField += ",kzjcbg";
+			strValue += ",'" + model._kzjcbg.Replace("'", "''") + "'";
 		}
 		if (model.Changed ("optdate"))
 		{
-			strFieldA += ",optdate";
-			strFieldB += ",'" + model._optdate + "'";
+			strField += ",optdate";
+			strValue += ",'" + model._optdate + "'";
 		}
 		if (model.Changed ("optuser"))
 		{
-			strFieldA += ",optuser";
-			strFieldB += ",'" + model._optuser.Replace("'", "''") + "'";
+			strField += ",optuser";
+			strValue += ",'" + model._optuser.Replace("'", "''") + "'";
 		}
 
 		string strSQL = "";
-		strSQL += "" + "insert into sbjyinfo" + "";
-		strSQL += "" + "(" + strFieldA.Substring(1) + ")" + "";
-		strSQL += "" + " values" + "";
-		strSQL += "" + "(" + strFieldB.Substring(1) + ")" + "";
+		strSQL += "insert into sbjyinfo";
+		strSQL += "(" + strField.Substring(1) + ")";
+		strSQL += " values";
+		strSQL += "(" + strValue.Substring(1) + ")";
 		
 		return strSQL;
 	}
@@ -312,13 +312,13 @@ public class sbjyinfo_DAL
 		{
 			strField += ",optuser='" + model._optuser.Replace("'", "''") + "'";
 		}
-		strWhere += "" + "     rid='" + (strRid == null ? null : strRid.Replace("'", "''")) + "'" + "";
+		strWhere += "     rid='" + (strRid == null ? null : strRid.Replace("'", "''")) + "'";
 		strWhere = strWhere.Substring(5);
 
 		string strSQL = "";
-		strSQL += "" + "update sbjyinfo set " + strField.Substring(1) + "";
+		strSQL += "update sbjyinfo set " + strField.Substring(1);
 		strSQL += " where ";
-		strSQL += "" + "" + strWhere + "" + "";
+		strSQL += strWhere;
 		
 		return strSQL;
 	}
@@ -406,8 +406,8 @@ public class sbjyinfo_DAL
 		}
 
 		string strSQL = "";
-		strSQL += "" + "update sbjyinfo set " + strField.Substring(1) + "";
-		strSQL += " where " + p_strWhere + "";
+		strSQL += "update sbjyinfo set " + strField.Substring(1);
+		strSQL += " where " + p_strWhere;
 		
 		return strSQL;
 	}
@@ -495,7 +495,7 @@ public class sbjyinfo_DAL
 		}
 
 		string strSQL = "";
-		strSQL += "" + "update sbjyinfo set " + strField.Substring(1) + "";
+		strSQL += "update sbjyinfo set " + strField.Substring(1);
 		
 		return strSQL;
 	}
@@ -509,13 +509,13 @@ public class sbjyinfo_DAL
 	public string DeleteSQL (string strRid)
 	{
 		string strWhere = "";
-		strWhere += "" + "     rid='" + (strRid == null ? null : strRid.Replace("'", "''")) + "'" + "";
+		strWhere += "     rid='" + (strRid == null ? null : strRid.Replace("'", "''")) + "'";
 		strWhere = strWhere.Substring(5);
 
 		string strSQL = "";
-		strSQL += "" + "delete from sbjyinfo" + "";
+		strSQL += "delete from sbjyinfo";
 		strSQL += " where ";
-		strSQL += "" + "" + strWhere + "" + "";
+		strSQL += strWhere;
 		
 		return strSQL;
 	}
@@ -529,8 +529,8 @@ public class sbjyinfo_DAL
 	public string DeleteRangeSQL (string p_strWhere)
 	{
 		string strSQL = "";
-		strSQL += "" + "delete from sbjyinfo" + "";
-		strSQL += " where " + p_strWhere + "";
+		strSQL += "delete from sbjyinfo";
+		strSQL += " where " + p_strWhere;
 		
 		return strSQL;
 	}
@@ -544,7 +544,7 @@ public class sbjyinfo_DAL
 	public string DeleteAllSQL ()
 	{
 		string strSQL = "";
-		strSQL += "" + "delete from sbjyinfo" + "";
+		strSQL += "delete from sbjyinfo";
 		
 		return strSQL;
 	}
@@ -557,9 +557,9 @@ public class sbjyinfo_DAL
 	public DRAVIDEX.ashx.Model.sbjyinfo GetModel (string strRid)
 	{
 		string strSQL = "";
-		strSQL += "" + "select * from sbjyinfo" + "";
+		strSQL += "select * from sbjyinfo";
 		strSQL += " where ";
-		strSQL += "" + "     rid='" + (strRid == null ? null : strRid.Replace("'", "''")) + "'" + "";
+		strSQL += "     rid='" + (strRid == null ? null : strRid.Replace("'", "''")) + "'";
 
 		DataTable dt = new DataTable();
 		DbHelper.GetTable (strSQL, ref dt);
@@ -595,9 +595,9 @@ public class sbjyinfo_DAL
 	{
 		p_dtData.Clear();
 		string strSQL = "";
-		strSQL += "" + "select * from sbjyinfo" + "";
+		strSQL += "select * from sbjyinfo";
 		strSQL += " where ";
-		strSQL += "" + "     rid='" + (strRid == null ? null : strRid.Replace("'", "''")) + "'" + "";
+		strSQL += "     rid='" + (strRid == null ? null : strRid.Replace("'", "''")) + "'";
 		
 		DbHelper.GetTable (strSQL, ref p_dtData);
 	}
@@ -621,15 +621,15 @@ public class sbjyinfo_DAL
 	
 		string strSQL = "";
 		
-		strSQL += "" + "select * from sbjyinfo";
+		strSQL += "select * from sbjyinfo";
 
 		if (p_strWhere.Trim().Length > 0)
 		{
-			strSQL += "" + " where " + p_strWhere + "";
+			strSQL += " where " + p_strWhere;
 		}
 		if (p_strOrder.Trim().Length > 0)
 		{
-			strSQL += "" + " order by " + p_strOrder + "";
+			strSQL += " order by " + p_strOrder;
 		}
 			
 		DataTable dt = new DataTable();
@@ -716,15 +716,15 @@ public class sbjyinfo_DAL
 	
 		string strSQL = "";
 		
-		strSQL += "" + "select * from sbjyinfo";
+		strSQL += "select * from sbjyinfo";
 
 		if (p_strWhere.Trim().Length > 0)
 		{
-			strSQL += "" + " where " + p_strWhere + "";
+			strSQL += " where " + p_strWhere;
 		}
 		if (p_strOrder.Trim().Length > 0)
 		{
-			strSQL += "" + " order by " + p_strOrder + "";
+			strSQL += " order by " + p_strOrder;
 		}
 			
 		if (p_intPageSize > 0)
