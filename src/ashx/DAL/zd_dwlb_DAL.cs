@@ -12,7 +12,7 @@ namespace DRAVIDEX.ashx.DAL
         #region 返回最大的行数字段值
         public string GetMax_rid(string p_strWhere)
         {
-            string intMax = "0";
+            string strMax = "0";
             string strSql = "select max(rid) as m from zd_dwlb";
             if (p_strWhere.Trim().Length > 0)
             {
@@ -24,11 +24,11 @@ namespace DRAVIDEX.ashx.DAL
             {
                 if (dtTemp.Rows[0]["m"].ToString().Length > 0)
                 {
-                    intMax = (dtTemp.Rows[0]["m"] == DBNull.Value) ? "" : dtTemp.Rows[0]["m"].ToString();
+                    strMax = (dtTemp.Rows[0]["m"] == DBNull.Value) ? "" : dtTemp.Rows[0]["m"].ToString();
                 }
             }
             dtTemp.Dispose();
-            return string.Format("{0:D50}",Convert.ToInt32(intMax) + 1);
+            return string.Format("{0:D50}",Convert.ToInt32(strMax) + 1);
         }
         public string GetMax_rid()
         {

@@ -18,7 +18,7 @@ namespace DRAVIDEX.ashx.DAL
 
         public string GetMax_rid(string p_strWhere)
 		{
-			string intRid = "0";
+			string strMax = "0";
 			string strSql = "select max(rid) as m from zd_pcjg";
             if (p_strWhere.Trim().Length > 0)
 			{
@@ -30,11 +30,11 @@ namespace DRAVIDEX.ashx.DAL
 			{
                 if (dtTable.Rows[0]["m"].ToString().Length > 0)
 				{
-                    intRid = dtTable.Rows[0]["m"] == System.DBNull.Value ? "" : dtTable.Rows[0]["m"].ToString();
+                    strMax = dtTable.Rows[0]["m"] == System.DBNull.Value ? "" : dtTable.Rows[0]["m"].ToString();
 				}
 			}
 			dtTable.Dispose();
-            return string.Format("{0:D50}", (Convert.ToInt32(intRid) + 1));
+            return string.Format("{0:D50}", (Convert.ToInt32(strMax) + 1));
 		}
         public string GetMax_rid()
         {
