@@ -25,12 +25,11 @@ namespace DRAVIDEX.ashx
                 if (context.Request["mode"] != null)
                 {
                     string strMode = context.Request["mode"].ToString();
-                    string strCheck = strMode;
-                    if (strCheck != null)
+                    if (strMode != null)
                     {
-                        if (!(strCheck == "upd"))
+                        if (strMode != "upd")
                         {
-                            if (strCheck == "inf")
+                            if (strMode == "inf")
                             {
                                 InfoData(context);
                             }

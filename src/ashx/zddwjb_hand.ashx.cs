@@ -179,7 +179,6 @@ namespace DRAVIDEX.ashx
 
                 if (_mode == "ins")
                 {
-                    DataTable dtins = new DataTable();
                     string _id = M._rid;
                     int count = BLL.GetRecordCount("rid = '" + _id + "'");
                     if (count == 0)

@@ -114,8 +114,8 @@ namespace DRAVIDEX.ashx
 				DRAVIDEX.ashx.Model.zd_dwlb md = new DRAVIDEX.ashx.Model.zd_dwlb();
 				if (mode == "ins")
 				{
-					DRAVIDEX.ashx.BLL.zd_dwlb_BLL bb = new DRAVIDEX.ashx.BLL.zd_dwlb_BLL();
-					string stemp = bb.GetMax_rid("1=1");
+					DRAVIDEX.ashx.BLL.zd_dwlb_BLL bll_ = new DRAVIDEX.ashx.BLL.zd_dwlb_BLL();
+					string stemp = bll_.GetMax_rid("1=1");
 					if (stemp != null && stemp != "")
 					{
 						if (Convert.ToInt32(stemp) < 1000)
@@ -145,9 +145,8 @@ namespace DRAVIDEX.ashx
 				}
 				if (mode == "ins")
 				{
-					DataTable dt = new DataTable();
-					string rptid = md._rid;
-					int iChk = bll.GetRecordCount("rid = '" + (rptid ?? "").Replace("'", "''") + "'");
+					string rid = md._rid;
+					int iChk = bll.GetRecordCount("rid = '" + (rid ?? "").Replace("'", "''") + "'");
 					if (iChk == 0)
 					{
 						if (bll.Insert(md))
@@ -175,8 +174,8 @@ namespace DRAVIDEX.ashx
 						rst.msg = "修改保存成功";
 						md = bll.GetModel(pk);
 
-						string sqlcheck = "update yljginfo  set optdate=dateadd(ss,10,optdate),px_dwlb =  " + md._px.ToString() + "  where dwlb = '" + (md._zdbh ?? "").Replace("'", "''") + "'";
-						DbHelper.ExecuteSql(sqlcheck);
+						string strSql = "update yljginfo  set optdate=dateadd(ss,10,optdate),px_dwlb =  " + md._px.ToString() + "  where dwlb = '" + (md._zdbh ?? "").Replace("'", "''") + "'";
+						DbHelper.ExecuteSql(strSql);
 					}
 					else
 					{

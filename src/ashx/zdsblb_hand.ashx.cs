@@ -94,10 +94,10 @@ namespace DRAVIDEX.ashx
             try
             {
                 string mode = context.Request["mode"].ToString();
-                string qrcode_id = "";
+                string id = "";
                 if(mode =="upd")
                 {
-                    qrcode_id = context.Request["pk"].ToString();
+                    id = context.Request["pk"].ToString();
                 }
                 zd_sblb_BLL obj = new zd_sblb_BLL();
                 Model.zd_sblb model = new Model.zd_sblb();
@@ -136,7 +136,6 @@ namespace DRAVIDEX.ashx
 
                 if (mode == "ins")
                 {
-                    DataTable ObjectList = new DataTable();
                     string rid = model._rid;
                     int k = obj.GetRecordCount("rid = '" + rid + "'");
                     if (k == 0)
@@ -161,11 +160,11 @@ namespace DRAVIDEX.ashx
 
                 if (mode == "upd")
                 {
-                    if (obj.Update(model, qrcode_id))
+                    if (obj.Update(model, id))
                     {
                         Json.success = true;
                         Json.msg = "修改保存成功";
-                        model = obj.GetModel(qrcode_id);
+                        model = obj.GetModel(id);
                         string Sql = "update ylsbinfo  set optdate=dateadd(ss,10,optdate),px_sblb1 =  " + model._px.ToString() + "  where sblb1 = '" + HandlerSql.Quote(model._zdbh) + "'";
                         DbHelper.ExecuteSql(Sql);
                     }

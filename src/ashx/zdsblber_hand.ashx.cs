@@ -76,12 +76,12 @@ namespace DRAVIDEX.ashx
             string strWhere = " 1=1 ";
             if (context.Request["sjbh"] != null)
             {
-                string strRegion = context.Request["sjbh"];
-                if (strRegion.Length > 0)
+                string strSjbh = context.Request["sjbh"];
+                if (strSjbh.Length > 0)
                 {
                     strWhere +=
                         " and (";
-                    strWhere += " sjbh = '" + strRegion.Replace("'", "''") + "'";
+                    strWhere += " sjbh = '" + strSjbh.Replace("'", "''") + "'";
                     strWhere += ")";
                 }
             }
@@ -134,12 +134,12 @@ namespace DRAVIDEX.ashx
             string strWhere = " ";
             if (context.Request["sjbh"] != null)
             {
-                string strRegion = context.Request["sjbh"];
-                if (strRegion.Length > 0)
+                string strSjbh = context.Request["sjbh"];
+                if (strSjbh.Length > 0)
                 {
                     strWhere +=
                         "  (";
-                    string[] terms = (strRegion).Split(',');
+                    string[] terms = strSjbh.Split(',');
                     foreach (string term in terms)
                     {
                         strWhere += " sjbh = '" + term.Replace("'", "''") + "' or  ";
@@ -214,9 +214,8 @@ namespace DRAVIDEX.ashx
 
                 if (mode == "ins")
                 {
-                    DataTable tab = new DataTable();
-                    string strWhere = model._rid;
-                    int count = sblbBLL.GetRecordCount("rid = '" + strWhere + "'");
+                    string rid = model._rid;
+                    int count = sblbBLL.GetRecordCount("rid = '" + rid + "'");
                     if (count == 0)
                     {
                         if (sblbBLL.Insert(model))
@@ -299,8 +298,8 @@ namespace DRAVIDEX.ashx
                 {
                     //设备型号是否被引用情况的判断
                     //需要sbinfo表中的字段sblb2
-                    ylsbinfo_BLL sblberBLL = new ylsbinfo_BLL(); ;
-                    if (sblberBLL.GetRecordCount("sblb2 = '" + term.Replace("'", "''") + "'") == 0)
+                    ylsbinfo_BLL ylsbinfoBLL = new ylsbinfo_BLL();
+                    if (ylsbinfoBLL.GetRecordCount("sblb2 = '" + term.Replace("'", "''") + "'") == 0)
                     {
                         if (sblbBLL.Delete(term))
                         {

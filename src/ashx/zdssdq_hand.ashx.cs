@@ -17,10 +17,10 @@ namespace DRAVIDEX.ashx
             if (HttpContext.Current.Session["userno"]  == null || HttpContext.Current.Session["userno"].ToString() == "")
             {
 
-                result jq = new result();
-                jq.success = false;
-                jq.msg = "登录超时，请重新登录！";
-                context.Response.Write(JSONHelper.Convert2Json(jq));
+                result r = new result();
+                r.success = false;
+                r.msg = "登录超时，请重新登录！";
+                context.Response.Write(JSONHelper.Convert2Json(r));
                 return;
             }
             if (Rights.DictDenied(context)) return;
@@ -84,7 +84,7 @@ namespace DRAVIDEX.ashx
                     {
                         order = "asc";
                     }
-                    sort = sort += " " + order;
+                    sort += " " + order;
                 }
             }
             _Bll.GetModelList(ref dt, " ", sort);
@@ -157,7 +157,6 @@ namespace DRAVIDEX.ashx
 
                 if (mode == "ins")    //判断是否 id字段是重复
                 {
-                    DataTable tmpdt = new DataTable();
 
                     string xqid = model._rid;
                     int i = _Bll.GetRecordCount("rid = '" + xqid + "'");

@@ -141,7 +141,6 @@ namespace DRAVIDEX.ashx
                 }
                 if (mode == "ins")
                 {
-                    DataTable dt = new DataTable();
                     string rid = model._rid;
                     int i = bll.GetRecordCount("rid = '" + rid + "'");
                     if (i == 0)
@@ -205,8 +204,8 @@ namespace DRAVIDEX.ashx
                 model = bll.GetModel(pk);
                 bll.GetModel(ref dt, pk);
             }
-            string ddd = JSONHelper.CreateJsonParameters(dt, true);
-            context.Response.Write(ddd);
+            string strJson = JSONHelper.CreateJsonParameters(dt, true);
+            context.Response.Write(strJson);
         }
 
         /// <summary>

@@ -85,11 +85,11 @@ namespace DRAVIDEX.ashx
             string strWhere = " 1=1 ";
             if (context.Request["sjbh"] != null)
             {
-                string p_docname = context.Request["sjbh"];
-                if (p_docname.Length > 0)
+                string sjbh = context.Request["sjbh"];
+                if (sjbh.Length > 0)
                 {
                     strWhere += " and (";
-                    strWhere += " sjbh = '" + p_docname.Replace("'", "''") + "'";
+                    strWhere += " sjbh = '" + sjbh.Replace("'", "''") + "'";
                     strWhere += ")";
                 }
             }
@@ -106,8 +106,8 @@ namespace DRAVIDEX.ashx
             {
                 try
                 {
-                    ashx.BLL.zd_zlxm_BLL bll_djk = new ashx.BLL.zd_zlxm_BLL();
-                    string value = bll_djk.GetModelList("zdbh = '" + dt.Rows[i]["sjbh"] + "'")[0]._zdmc.ToString();
+                    ashx.BLL.zd_zlxm_BLL zlxm_bll = new ashx.BLL.zd_zlxm_BLL();
+                    string value = zlxm_bll.GetModelList("zdbh = '" + dt.Rows[i]["sjbh"] + "'")[0]._zdmc.ToString();
                     dt.Rows[i]["sjbh"] = value;
                 }
                 catch (Exception ex)
@@ -136,12 +136,12 @@ namespace DRAVIDEX.ashx
             string strWhere = " 1 = 1";
             if (context.Request["sjbh"] != null)
             {
-                string p_docname = context.Request["sjbh"];
-                if (p_docname.Length > 0)
+                string sjbh = context.Request["sjbh"];
+                if (sjbh.Length > 0)
                 {
                     strWhere += " and (";
-                    string[] orgid = p_docname.Split(',');
-                    foreach (var item in orgid)
+                    string[] sjbhs = sjbh.Split(',');
+                    foreach (var item in sjbhs)
                     {
                         strWhere += " sjbh = '" + item.Replace("'", "''") + "' or  ";
                     }
@@ -151,7 +151,7 @@ namespace DRAVIDEX.ashx
 
 
             string orderstr = "zdbh";
-            string dictOder = "asc";
+            string dictOrder = "asc";
             if (context.Request["sort"] != null)
             {
                 orderstr = context.Request["sort"].Replace("JSON_", "");
@@ -161,12 +161,12 @@ namespace DRAVIDEX.ashx
                 }
                 if (context.Request["order"] != null)
                 {
-                    dictOder = context.Request["order"];
-                    if (dictOder.ToLower() != "asc" && dictOder.ToLower() != "desc")
+                    dictOrder = context.Request["order"];
+                    if (dictOrder.ToLower() != "asc" && dictOrder.ToLower() != "desc")
                     {
-                        dictOder = "asc";
+                        dictOrder = "asc";
                     }
-                    orderstr = orderstr + ' ' + dictOder;
+                    orderstr = orderstr + ' ' + dictOrder;
 
                 }
             }
@@ -178,8 +178,8 @@ namespace DRAVIDEX.ashx
             {
                 try
                 {
-                    ashx.BLL.zd_zlxm_BLL bll_djk = new ashx.BLL.zd_zlxm_BLL();
-                    string value = bll_djk.GetModelList("zdbh = '" + dt.Rows[i]["sjbh"] + "'")[0]._zdmc.ToString();
+                    ashx.BLL.zd_zlxm_BLL zlxm_bll = new ashx.BLL.zd_zlxm_BLL();
+                    string value = zlxm_bll.GetModelList("zdbh = '" + dt.Rows[i]["sjbh"] + "'")[0]._zdmc.ToString();
                     dt.Rows[i]["sjbh"] = value;
                 }
                 catch (Exception ex)
@@ -249,7 +249,6 @@ namespace DRAVIDEX.ashx
 
                 if (mode == "ins")
                 {
-                    DataTable dt = new DataTable();
                     string rid = model._rid;
                     int c = bll.GetRecordCount("rid = '" + rid + "'");
                     if (c == 0)
