@@ -23,7 +23,6 @@ namespace DRAVIDEX.ashx
                 if (context.Request["mode"] != null)
                 {
                     string mode = context.Request["mode"].ToString();
-                    string Session_userno = HttpContext.Current.Session["userno"].ToString();
                     switch (mode)
                     {
                         case "count":
@@ -192,7 +191,6 @@ namespace DRAVIDEX.ashx
                 }
             }
             ylsberwmseach_BLL obj = new ylsberwmseach_BLL();
-            DataTable ObjectList = new DataTable();
             int RecordCount = obj.GetRecordCount(strWhere);
             result Json = new result();
             Json.success = true;

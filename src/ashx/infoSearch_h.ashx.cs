@@ -35,7 +35,6 @@ namespace DRAVIDEX.ashx
                 //查询
                 string mode = context.Request["mode"].ToString();
 
-                string userno = HttpContext.Current.Session["userno"].ToString();
 
                 switch (mode)
                 {
@@ -292,11 +291,11 @@ namespace DRAVIDEX.ashx
             string orderby = getOrderBy(context, "ssdq,jgdm");
 
             /************查询记录*******/
-            yljginfo_BLL dal = new yljginfo_BLL();
+            yljginfo_BLL bll = new yljginfo_BLL();
             DataTable dt = new DataTable();
 
-            int recordCount = dal.GetRecordCount(tjnr);
-            dal.GetModelList(ref dt, tjnr, orderby, pageindex, pagesize);
+            int recordCount = bll.GetRecordCount(tjnr);
+            bll.GetModelList(ref dt, tjnr, orderby, pageindex, pagesize);
 
             HttpContext.Current.Session["yljginfo_sql"] = tjnr;
             HttpContext.Current.Session["yljginfo_sql_sort"] = orderby;
@@ -325,7 +324,6 @@ namespace DRAVIDEX.ashx
                 }
                 
                 ylsbinfo_BLL ylsbinfo = new ylsbinfo_BLL();
-                sbjyinfo_BLL sbjyinfo = new sbjyinfo_BLL();
                 int year = System.DateTime.Now.Year;
                 int month = System.DateTime.Now.Month;
                 int day = System.DateTime.Now.Day;
@@ -334,7 +332,7 @@ namespace DRAVIDEX.ashx
                 //机构绑定的设备当年校验数
                 dt.Rows[i]["sbjycount"] = ylsbinfo.GetRecordCount("yljg = '" + dt.Rows[i]["jgdm"] + "' and sbjcyxrq >= ' " + year + "-" +
                     month + "-" + day + "'");
-                //机构绑定的设备当年复核数
+                //机构绑定的设备当年防护检测数
                 dt.Rows[i]["fhjycount"] = ylsbinfo.GetRecordCount("yljg = '" + dt.Rows[i]["jgdm"] + "' and fhjcyxrq >= ' " + year + "-" +
                     month + "-" + day + "'");
             }
@@ -451,8 +449,7 @@ namespace DRAVIDEX.ashx
             /******************************/
             string strRet = "";
 
-            DataTable dt = new DataTable();
-            dt = datatj.getTable_jg(tjcols, tjsql, tjdmsplit, tjdm, tjssdq, ref strRet);
+            datatj.getTable_jg(tjcols, tjsql, tjdmsplit, tjdm, tjssdq, ref strRet);
             HttpContext.Current.Session["jgCountTableHtml"] = strRet;
             rs.success = true;
             rs.msg = strRet;
@@ -687,11 +684,11 @@ namespace DRAVIDEX.ashx
             /************查询记录*******/
             sysparams_BLL para_bll = new sysparams_BLL();
             sysparams mysysparams = para_bll.GetModel(1);
-            ylsbinfo_BLL dal = new ylsbinfo_BLL();
+            ylsbinfo_BLL bll = new ylsbinfo_BLL();
             DataTable dt = new DataTable();
 
-            int recordCount = dal.GetRecordCount(tjnr);
-            dal.GetModelList(ref dt, tjnr, orderby, pageindex, pagesize);
+            int recordCount = bll.GetRecordCount(tjnr);
+            bll.GetModelList(ref dt, tjnr, orderby, pageindex, pagesize);
 
             HttpContext.Current.Session["ylsbinfo_sql"] = tjnr;
             HttpContext.Current.Session["ylsbinfo_sql_sort"] = orderby;
@@ -709,20 +706,20 @@ namespace DRAVIDEX.ashx
                     dt.Rows[i]["ssdq"] = ssdq_bll.GetModelList("zdbh = '" + dt.Rows[i]["ssdq"] + "'")[0]._zdmc.ToString(); 
                     dt.Rows[i]["yljg"] = yljg_bll.GetModelList("jgdm = '" + dt.Rows[i]["yljg"] + "'")[0]._jgmc.ToString(); 
 
-                    string sblb2_v = sblb_bll.GetModelList("zdbh = '" + dt.Rows[i]["sblb1"] + "'")[0]._zdmc.ToString();
+                    string sblb1_v = sblb_bll.GetModelList("zdbh = '" + dt.Rows[i]["sblb1"] + "'")[0]._zdmc.ToString();
 
-                    string sblb22_v = "";
+                    string sblb2_v = "";
 
-                    if (sblb2_v.Equals("其他"))
+                    if (sblb1_v.Equals("其他"))
                     {
-                        sblb22_v = dt.Rows[i]["sblbbz"].ToString();
+                        sblb2_v = dt.Rows[i]["sblbbz"].ToString();
                     }
                     else
                     {
-                        sblb22_v = sblber_bll.GetModelList("zdbh = '" + dt.Rows[i]["sblb2"] + "' and sjbh='" + dt.Rows[i]["sblb1"] + "'")[0]._zdmc.ToString();
+                        sblb2_v = sblber_bll.GetModelList("zdbh = '" + dt.Rows[i]["sblb2"] + "' and sjbh='" + dt.Rows[i]["sblb1"] + "'")[0]._zdmc.ToString();
                     }
 
-                    dt.Rows[i]["sblb2"] = sblb2_v + "--" + sblb22_v;
+                    dt.Rows[i]["sblb2"] = sblb1_v + "--" + sblb2_v;
 
                     if (Convert.ToDateTime(dt.Rows[i]["xcztsyrq"].ToString()) < System.DateTime.Now && Convert.ToInt32(dt.Rows[i]["ztsyhlqx"].ToString()) == 0)
                     {
@@ -886,8 +883,7 @@ namespace DRAVIDEX.ashx
             /******************************/
             string strRet = "";
 
-            DataTable dt = new DataTable();
-            dt = datatj.getTable_sb(tjcols, tjsql, tjdmsplit, tjdm, tjssdq, ref strRet);
+            datatj.getTable_sb(tjcols, tjsql, tjdmsplit, tjdm, tjssdq, ref strRet);
             HttpContext.Current.Session["sbCountTableHtml"] = strRet;
             rs.success = true;
             rs.msg = strRet;

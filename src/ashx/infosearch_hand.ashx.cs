@@ -31,7 +31,6 @@ namespace DRAVIDEX.ashx
                 if (context.Request["mode"] != null)
                 {
                     string Mode = context.Request["mode"].ToString();
-                    string userno=HttpContext.Current.Session["userno"].ToString();
                     switch (Mode)
                     {
                         #region 医疗机构单位地址
@@ -116,7 +115,6 @@ namespace DRAVIDEX.ashx
             if (usertype >= 2 && HttpContext.Current.Session["ssdq"].ToString().Length > 0)
                 strWhere += " and (ssdq = '" + SqlText(HttpContext.Current.Session["ssdq"].ToString()) + "')";
             string[] values;
-            string item;
             if (context.Request["ssdq"] != null)
             {
                 value = context.Request["ssdq"];
@@ -124,9 +122,8 @@ namespace DRAVIDEX.ashx
                 {
                     strWhere += " and (";
                     values = value.Split(',');
-                    foreach (string citem in values)
+                    foreach (string item in values)
                     {
-                        item = citem;
                         strWhere = strWhere + " ssdq = '" + SqlText(item) + "' or  ";
                     }
                     strWhere += "ssdq='3.1415926-7' )";
@@ -139,9 +136,8 @@ namespace DRAVIDEX.ashx
                 {
                     strWhere += " and (";
                     values = value.Split(',');
-                    foreach (string citem in values)
+                    foreach (string item in values)
                     {
-                        item = citem;
                         strWhere = strWhere + " dwlb = '" + SqlText(item) + "' or  ";
                     }
                     strWhere += "dwlb='3.1415926-7' )";
@@ -154,9 +150,8 @@ namespace DRAVIDEX.ashx
                 {
                     strWhere += " and (";
                     values = value.Split(',');
-                    foreach (string citem in values)
+                    foreach (string item in values)
                     {
-                        item = citem;
                         strWhere = strWhere + " dwjb = '" + SqlText(item) + "' or  ";
                     }
                     strWhere += "dwjb='3.1415926-7' )";
@@ -179,9 +174,8 @@ namespace DRAVIDEX.ashx
                 {
                     strWhere += " and (";
                     values = value.Split(',');
-                    foreach (string citem in values)
+                    foreach (string item in values)
                     {
-                        item = citem;
                         strWhere = strWhere + " zlxm like '%," + SqlText(item)  + "-%' or  ";
                     }
                     strWhere += "zlxm = '3.1415926-7' )";
@@ -194,9 +188,8 @@ namespace DRAVIDEX.ashx
                 {
                     strWhere += " and (";
                     values = value.Split(',');
-                    foreach (string citem in values)
+                    foreach (string item in values)
                     {
-                        item = citem;
                         strWhere = strWhere + " zlxm like '%-" + SqlText(item) + ",%' or  ";
                     }
                     strWhere += "zlxm = '3.1415926-7' )";
@@ -204,14 +197,14 @@ namespace DRAVIDEX.ashx
             }
 
             string field = "ssdq,jgdm";
-            string mode = "asc";
+            string order = "asc";
             if (context.Request["sort"] != null && IsSafeOrder(context.Request["sort"])) field = context.Request["sort"].ToString();
-            if (context.Request["order"] != null && context.Request["order"].ToString() == "desc") mode = "desc";
+            if (context.Request["order"] != null && context.Request["order"].ToString() == "desc") order = "desc";
 
             DRAVIDEX.ashx.BLL.yljginfo_BLL BLL = new DRAVIDEX.ashx.BLL.yljginfo_BLL();
             System.Data.DataTable dt = new System.Data.DataTable();
             int iCount = BLL.GetRecordCount(strWhere);
-            BLL.GetModelList(ref dt, strWhere, mode == "desc" ? field + " desc" : field, pageindex, pagesize);
+            BLL.GetModelList(ref dt, strWhere, order == "desc" ? field + " desc" : field, pageindex, pagesize);
             HttpContext.Current.Session["yljginfo_sql"] = strWhere;
             HttpContext.Current.Session["yljginfo_sql_sort"] = field;
             dt.Columns.Add("sbcount", typeof(int));
@@ -219,20 +212,19 @@ namespace DRAVIDEX.ashx
             dt.Columns.Add("fhjycount", typeof(int));
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                zd_ssdq_BLL pxs_zd_ssdq_BLL=new zd_ssdq_BLL();
-                dt.Rows[i]["ssdq"] = pxs_zd_ssdq_BLL.GetModelList("zdbh = '" + dt.Rows[i]["ssdq"] + "'")[0]._zdmc.ToString();
-                zd_dwjb_BLL pxs_zd_dwjb_BLL=new zd_dwjb_BLL();
-                dt.Rows[i]["dwjb"] = pxs_zd_dwjb_BLL.GetModelList("zdbh = '" + dt.Rows[i]["dwjb"] + "'")[0]._zdmc.ToString();
-                zd_dwlb_BLL pxs_zd_dwlb_BLL=new zd_dwlb_BLL();
-                dt.Rows[i]["dwlb"] = pxs_zd_dwlb_BLL.GetModelList("zdbh = '" + dt.Rows[i]["dwlb"] + "'")[0]._zdmc.ToString();
-                ylsbinfo_BLL pxs_ylsbinfo_BLL = new ylsbinfo_BLL();
-                sbjyinfo_BLL pxs_sbjyinfo_BLL = new sbjyinfo_BLL();
+                zd_ssdq_BLL ssdq_bll=new zd_ssdq_BLL();
+                dt.Rows[i]["ssdq"] = ssdq_bll.GetModelList("zdbh = '" + dt.Rows[i]["ssdq"] + "'")[0]._zdmc.ToString();
+                zd_dwjb_BLL dwjb_bll=new zd_dwjb_BLL();
+                dt.Rows[i]["dwjb"] = dwjb_bll.GetModelList("zdbh = '" + dt.Rows[i]["dwjb"] + "'")[0]._zdmc.ToString();
+                zd_dwlb_BLL dwlb_bll=new zd_dwlb_BLL();
+                dt.Rows[i]["dwlb"] = dwlb_bll.GetModelList("zdbh = '" + dt.Rows[i]["dwlb"] + "'")[0]._zdmc.ToString();
+                ylsbinfo_BLL ylsbinfo_bll = new ylsbinfo_BLL();
                 int intyear = System.DateTime.Now.Year;
                 int intmonth = System.DateTime.Now.Month;
                 int intday= System.DateTime.Now.Day;
-                dt.Rows[i]["sbcount"] = pxs_ylsbinfo_BLL.GetRecordCount("yljg = '" + dt.Rows[i]["jgdm"] + "'");
-                dt.Rows[i]["sbjycount"] = pxs_ylsbinfo_BLL.GetRecordCount("yljg = '" + dt.Rows[i]["jgdm"] + "' and sbjcyxrq >= ' " + intyear.ToString() + "-" + intmonth.ToString() + "-" + intday.ToString() + "'");
-                dt.Rows[i]["fhjycount"] = pxs_ylsbinfo_BLL.GetRecordCount("yljg = '" + dt.Rows[i]["jgdm"] + "' and fhjcyxrq >= ' " + intyear.ToString() + "-" + intmonth.ToString() + "-" + intday.ToString() + "'");
+                dt.Rows[i]["sbcount"] = ylsbinfo_bll.GetRecordCount("yljg = '" + dt.Rows[i]["jgdm"] + "'");
+                dt.Rows[i]["sbjycount"] = ylsbinfo_bll.GetRecordCount("yljg = '" + dt.Rows[i]["jgdm"] + "' and sbjcyxrq >= ' " + intyear.ToString() + "-" + intmonth.ToString() + "-" + intday.ToString() + "'");
+                dt.Rows[i]["fhjycount"] = ylsbinfo_bll.GetRecordCount("yljg = '" + dt.Rows[i]["jgdm"] + "' and fhjcyxrq >= ' " + intyear.ToString() + "-" + intmonth.ToString() + "-" + intday.ToString() + "'");
             }
             if (export)
             {
@@ -370,14 +362,14 @@ namespace DRAVIDEX.ashx
             }
 
             string field = "ssdq,jgdm";
-            string mode = "asc";
+            string order = "asc";
             if (context.Request["sort"] != null && IsSafeOrder(context.Request["sort"])) field = context.Request["sort"].ToString();
-            if (context.Request["order"] != null && context.Request["order"].ToString() == "desc") mode = "desc";
+            if (context.Request["order"] != null && context.Request["order"].ToString() == "desc") order = "desc";
 
             DRAVIDEX.ashx.BLL.yljginfo_BLL BLL = new DRAVIDEX.ashx.BLL.yljginfo_BLL();
             System.Data.DataTable dt = new System.Data.DataTable();
             int iCount = BLL.GetRecordCount(strWhere);
-            BLL.GetModelList(ref dt, strWhere, mode == "desc" ? field + " desc" : field, pageindex, pagesize);
+            BLL.GetModelList(ref dt, strWhere, order == "desc" ? field + " desc" : field, pageindex, pagesize);
             HttpContext.Current.Session["yljginfo_sql"] = strWhere;
             HttpContext.Current.Session["yljginfo_sql_sort"] = field;
             dt.Columns.Add("sbcount", typeof(int));
@@ -385,20 +377,19 @@ namespace DRAVIDEX.ashx
             dt.Columns.Add("fhjycount", typeof(int));
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                zd_ssdq_BLL pxs_zd_ssdq_BLL=new zd_ssdq_BLL();
-                dt.Rows[i]["ssdq"] = pxs_zd_ssdq_BLL.GetModelList("zdbh = '" + dt.Rows[i]["ssdq"] + "'")[0]._zdmc.ToString();
-                zd_dwjb_BLL pxs_zd_dwjb_BLL=new zd_dwjb_BLL();
-                dt.Rows[i]["dwjb"] = pxs_zd_dwjb_BLL.GetModelList("zdbh = '" + dt.Rows[i]["dwjb"] + "'")[0]._zdmc.ToString();
-                zd_dwlb_BLL pxs_zd_dwlb_BLL=new zd_dwlb_BLL();
-                dt.Rows[i]["dwlb"] = pxs_zd_dwlb_BLL.GetModelList("zdbh = '" + dt.Rows[i]["dwlb"] + "'")[0]._zdmc.ToString();
-                ylsbinfo_BLL pxs_ylsbinfo_BLL = new ylsbinfo_BLL();
-                sbjyinfo_BLL pxs_sbjyinfo_BLL = new sbjyinfo_BLL();
+                zd_ssdq_BLL ssdq_bll=new zd_ssdq_BLL();
+                dt.Rows[i]["ssdq"] = ssdq_bll.GetModelList("zdbh = '" + dt.Rows[i]["ssdq"] + "'")[0]._zdmc.ToString();
+                zd_dwjb_BLL dwjb_bll=new zd_dwjb_BLL();
+                dt.Rows[i]["dwjb"] = dwjb_bll.GetModelList("zdbh = '" + dt.Rows[i]["dwjb"] + "'")[0]._zdmc.ToString();
+                zd_dwlb_BLL dwlb_bll=new zd_dwlb_BLL();
+                dt.Rows[i]["dwlb"] = dwlb_bll.GetModelList("zdbh = '" + dt.Rows[i]["dwlb"] + "'")[0]._zdmc.ToString();
+                ylsbinfo_BLL ylsbinfo_bll = new ylsbinfo_BLL();
                 int intyear = System.DateTime.Now.Year;
                 int intmonth = System.DateTime.Now.Month;
                 int intday= System.DateTime.Now.Day;
-                dt.Rows[i]["sbcount"] = pxs_ylsbinfo_BLL.GetRecordCount("yljg = '" + dt.Rows[i]["jgdm"] + "'");
-                dt.Rows[i]["sbjycount"] = pxs_ylsbinfo_BLL.GetRecordCount("yljg = '" + dt.Rows[i]["jgdm"] + "' and sbjcyxrq >= ' " + intyear.ToString() + "-" + intmonth.ToString() + "-" + intday.ToString() + "'");
-                dt.Rows[i]["fhjycount"] = pxs_ylsbinfo_BLL.GetRecordCount("yljg = '" + dt.Rows[i]["jgdm"] + "' and fhjcyxrq >= ' " + intyear.ToString() + "-" + intmonth.ToString() + "-" + intday.ToString() + "'");
+                dt.Rows[i]["sbcount"] = ylsbinfo_bll.GetRecordCount("yljg = '" + dt.Rows[i]["jgdm"] + "'");
+                dt.Rows[i]["sbjycount"] = ylsbinfo_bll.GetRecordCount("yljg = '" + dt.Rows[i]["jgdm"] + "' and sbjcyxrq >= ' " + intyear.ToString() + "-" + intmonth.ToString() + "-" + intday.ToString() + "'");
+                dt.Rows[i]["fhjycount"] = ylsbinfo_bll.GetRecordCount("yljg = '" + dt.Rows[i]["jgdm"] + "' and fhjcyxrq >= ' " + intyear.ToString() + "-" + intmonth.ToString() + "-" + intday.ToString() + "'");
             }
             if (export)
             {

@@ -273,45 +273,45 @@ namespace DRAVIDEX.ashx
                     }
                 }
 
-                //副号设备评级
+                //防护检测评级
                 if (context.Request["_fhpjjg"] != null)
                 {
                     model._fhpjjg = context.Request["_fhpjjg"];
                 }
-                //控制设备评级
+                //状态检测评级
                 if (context.Request["_kzpjjg"] != null)
                 {
                     model._kzpjjg = context.Request["_kzpjjg"];
                 }
-                //副号设备检测日期
+                //防护检测日期
                 if (context.Request["_fhjcrq"] != null)
                 {
                     model._fhjcrq = Convert.ToDateTime(context.Request["_fhjcrq"].ToString());
                 }
-                //控制设备检测日期
+                //状态检测日期
                 if (context.Request["_sbjcrq"] != null)
                 {
                     model._sbjcrq = Convert.ToDateTime(context.Request["_sbjcrq"].ToString());
                     model._jcnf = Convert.ToDateTime(context.Request["_sbjcrq"].ToString()).Year;
                 }
 
-                //副号设备检测结果
+                //防护检测结果
                 if (context.Request["_fhjcjg"] != null)
                 {
                     model._fhjcjg = context.Request["_fhjcjg"];
                 }
-                //控制设备检测结果
+                //状态检测结果
 
                 if (context.Request["_sbjcjg"] != null)
                 {
                     model._sbjcjg = context.Request["_sbjcjg"];
                 }
-                //副号设备检测报告
+                //防护检测报告
                 if (context.Request["_fhjcbg"] != null)
                 {
                     model._fhjcbg = context.Request["_fhjcbg"];
                 }
-                //控制设备检测报告
+                //状态检测报告
                 if (context.Request["_kzjcbg"] != null)
                 {
                     model._kzjcbg = context.Request["_kzjcbg"];
@@ -321,9 +321,7 @@ namespace DRAVIDEX.ashx
                 model._optuser = Session_userno;
                 if (mode == "ins")
                 {
-                    DataTable ObjectList = new DataTable();
                     string Sql_rid = model._rid;
-                    string Sql_sbrid = model._sbrid;
                     int k = obj.GetRecordCount("rid = '" + Sql_rid + "'");
                     int k_sbrid = obj.GetRecordCount("sbrid = '" + HandlerSql.Quote(model._sbrid) + "' and jcnf = "+ model._jcnf);
                     if (k == 0 && k_sbrid ==0)

@@ -252,12 +252,12 @@ namespace DRAVIDEX.ashx
                 if ((_ifxtts.Length>0)&&_ifxtts.Equals("Yes"))
                 {
                     int _year = DateTime.Now.AddMonths(-1).Year;
-                    int _mounth = DateTime.Now.AddMonths(-1).Month;
+                    int _month = DateTime.Now.AddMonths(-1).Month;
                     int _day = DateTime.Now.AddMonths(-1).Day;
                     _sqlextr += " and (";
                     _sqlextr
                         = _sqlextr
-                        + " optdate > '" + _year.ToString() + "-" + _mounth.ToString() + "-" + _day.ToString() + "'";
+                        + " optdate > '" + _year.ToString() + "-" + _month.ToString() + "-" + _day.ToString() + "'";
                     _sqlextr += ")";
                 }
             }
@@ -304,7 +304,7 @@ namespace DRAVIDEX.ashx
 
             _DataTable.Columns.Add("sbcount", typeof(int));//设备数
             _DataTable.Columns.Add("sbjycount", typeof(int));//设备已检验
-            _DataTable.Columns.Add("fhjycount", typeof(int));//锅炉已检验
+            _DataTable.Columns.Add("fhjycount", typeof(int));//防护已检验
             _DataTable.Columns.Add("syjl", typeof(String));
 
             for (int i = 0; i < _DataTable.Rows.Count; i++)
@@ -332,25 +332,24 @@ namespace DRAVIDEX.ashx
                 }
 
                 ylsbinfo_BLL _ylsbinfo_BLL = new ylsbinfo_BLL();
-                sbjyinfo_BLL _sbjyinfo_BLL = new sbjyinfo_BLL();
                 
                 int _year = DateTime.Now.Year;
-                int _mounth = DateTime.Now.Month;
+                int _month = DateTime.Now.Month;
                 int _day = DateTime.Now.Day;
                 _DataTable.Rows[i]["sbcount"]= _ylsbinfo_BLL.GetRecordCount("yljg = '" + _DataTable.Rows[i]["jgdm"]
                                                     + "'");//设备数
                 _DataTable.Rows[i]["sbjycount"] = _ylsbinfo_BLL.GetRecordCount("yljg = '" + _DataTable.Rows[i]["jgdm"]
                                                         + "' and (sbjcyxrq >= ' "
                                                         + _year.ToString()
-                                                        + "-" + _mounth.ToString()
+                                                        + "-" + _month.ToString()
                                                         + "-" + _day.ToString()
                                                         + "'  or ztsyhlqx = 1)");//设备已检验
                 _DataTable.Rows[i]["fhjycount"] = _ylsbinfo_BLL.GetRecordCount("yljg = '" + _DataTable.Rows[i]["jgdm"]
                                                         + "' and (fhjcyxrq >= ' "
                                                         + _year.ToString()
-                                                        + "-" + _mounth.ToString()
+                                                        + "-" + _month.ToString()
                                                         + "-" + _day.ToString()
-                                                        + "'  or fhsyhlqx = 1)");//锅炉已检验
+                                                        + "'  or fhsyhlqx = 1)");//防护已检验
 
                 DateTime _optdate = Convert.ToDateTime(_DataTable.Rows[i]["optdate"].ToString());
                 if (_optdate > DateTime.Now.AddDays((-1) * _sysparams._sjxgtx))
@@ -387,8 +386,6 @@ namespace DRAVIDEX.ashx
                 }
                 yljginfo_BLL _yljginfo_BLL = new yljginfo_BLL();
                 yljginfo _yljginfo = new yljginfo();
-                if (("ins" == _mode)) { }
-
                 if (context.Request["_jgmc"] != null)
                     _yljginfo._jgmc = context.Request["_jgmc"];
                     if (context.Request["_frdb"] != null)
@@ -435,7 +432,6 @@ namespace DRAVIDEX.ashx
 
                 if (_mode == "ins")
                 {
-                    DataTable _DataTable = new DataTable();
 
                     String sqlwhere = _yljginfo._jgmc;
                     _yljginfo._jgdm = _yljginfo._ssdq + "-"  + System.Guid.NewGuid().ToString().Replace("-", "").Substring(0, 12).ToUpper();
@@ -500,66 +496,65 @@ namespace DRAVIDEX.ashx
             DataTable _DataTable = new DataTable();
             if (context.Request["pk"] != null)
             {
-                String _whereistr = context.Request["pk"];
-                _yljginfo = _yljginfo_BLL.GetModel(_whereistr);
+                String _DataID = context.Request["pk"];
+                _yljginfo = _yljginfo_BLL.GetModel(_DataID);
 
-                _yljginfo_BLL.GetModel(ref _DataTable, _whereistr);
+                _yljginfo_BLL.GetModel(ref _DataTable, _DataID);
 
                 if (_DataTable.Rows.Count > 0)
                 {
                     _DataTable.Columns.Add("sbcount", typeof(int));//设备数
                     _DataTable.Columns.Add("sbjycount", typeof(int));//设备已检验
-                    _DataTable.Columns.Add("fhjycount", typeof(int));//锅炉已检验
-                    _DataTable.Columns.Add("ljjycount", typeof(int));//设备连续检验年数
-                    _DataTable.Columns.Add("ljfhcount", typeof(int));//特种设备连续检验年数
+                    _DataTable.Columns.Add("fhjycount", typeof(int));//防护已检验
+                    _DataTable.Columns.Add("ljjycount", typeof(int));//设备临期数
+                    _DataTable.Columns.Add("ljfhcount", typeof(int));//防护临期数
                     _DataTable.Columns.Add("gqztcount", typeof(int));//应检设备过期数量
-                    _DataTable.Columns.Add("gqfhcount", typeof(int));//应检特种设备过期数量
+                    _DataTable.Columns.Add("gqfhcount", typeof(int));//应检防护过期数量
 
                     /*统计设备数量剩余*/
                     String _DmText;
                     ylsbinfo_BLL _ylsbinfo_BLL = new ylsbinfo_BLL();
-                    sbjyinfo_BLL _sbjyinfo_BLL = new sbjyinfo_BLL();
                     int _year = DateTime.Now.Year;
-                    int _mounth = DateTime.Now.Month;
+                    int _month = DateTime.Now.Month;
                     int _day = DateTime.Now.Day;
                     _DataTable.Rows[0]["sbcount"] = _ylsbinfo_BLL.GetRecordCount("yljg = '" + _DataTable.Rows[0]["jgdm"]
                                                         + "'");//设备数
                     _DataTable.Rows[0]["sbjycount"] = _ylsbinfo_BLL.GetRecordCount("yljg = '" + _DataTable.Rows[0]["jgdm"]
                                                             + "' and (sbjcyxrq >= ' "
                                                             + _year.ToString() 
-                                                            + "-" + _mounth.ToString() 
+                                                            + "-" + _month.ToString() 
                                                             + "-" + _day.ToString()
                                                             + "' or ztsyhlqx = 1) ");//设备已检验
                     _DataTable.Rows[0]["fhjycount"] = _ylsbinfo_BLL.GetRecordCount("yljg = '" + _DataTable.Rows[0]["jgdm"]
                                                             + "' and (fhjcyxrq >= ' "
                                                             + _year.ToString()
-                                                            + "-" + _mounth.ToString()
+                                                            + "-" + _month.ToString()
                                                             + "-" + _day.ToString()
-                                                            + "' or fhsyhlqx = 1) ");//锅炉已检验
+                                                            + "' or fhsyhlqx = 1) ");//防护已检验
                     _DataTable.Rows[0]["ljjycount"] = _ylsbinfo_BLL.GetRecordCount("yljg = '" + _DataTable.Rows[0]["jgdm"]
                                                             + "' and ztsyhlqx = 0 and xcztsyrq < ' "
                                                             + _year.ToString()
-                                                            + "-" + _mounth.ToString()
+                                                            + "-" + _month.ToString()
                                                             + "-" + _day.ToString()
                                                             + "' and sbjcyxrq >= ' "
                                                             + _year.ToString()
-                                                            + "-" + _mounth.ToString()
+                                                            + "-" + _month.ToString()
                                                             + "-" + _day.ToString()
-                                                            + "'");//设备连续检验年数
+                                                            + "'");//设备临期数
                     _DataTable.Rows[0]["ljfhcount"] = _ylsbinfo_BLL.GetRecordCount("yljg = '" + _DataTable.Rows[0]["jgdm"]
                                                             + "' and fhsyhlqx = 0  and xcfhsyrq < ' "
                                                             + _year.ToString()
-                                                            + "-" + _mounth.ToString()
+                                                            + "-" + _month.ToString()
                                                             + "-" + _day.ToString()
                                                             + "' and fhjcyxrq >= ' "
                                                             + _year.ToString()
-                                                            + "-" + _mounth.ToString()
+                                                            + "-" + _month.ToString()
                                                             + "-" + _day.ToString()
-                                                            + "'");//特种设备连续检验年数
+                                                            + "'");//防护临期数
                     _DataTable.Rows[0]["gqztcount"]= Convert.ToInt32(_DataTable.Rows[0]["sbcount"].ToString()) 
                                                 - Convert.ToInt32(_DataTable.Rows[0]["sbjycount"].ToString());//设备检验情况
                     _DataTable.Rows[0]["gqfhcount"] = Convert.ToInt32(_DataTable.Rows[0]["sbcount"].ToString())
-                                                - Convert.ToInt32(_DataTable.Rows[0]["fhjycount"].ToString());//锅炉检验情况
+                                                - Convert.ToInt32(_DataTable.Rows[0]["fhjycount"].ToString());//防护检验情况
 
                     _DataTable.Columns.Add("ssdqmc", typeof(String));
                     _DataTable.Columns.Add("dwjbmc", typeof(String));
@@ -586,8 +581,7 @@ namespace DRAVIDEX.ashx
                     }
                 }
             }
-            String _DataJson = null;
-            _DataJson = JSONHelper.CreateJsonParameters(_DataTable, true);
+            String _DataJson = JSONHelper.CreateJsonParameters(_DataTable, true);
 
             context.Response.Write(_DataJson);
         }
@@ -597,26 +591,26 @@ namespace DRAVIDEX.ashx
             result _result = new result();
             if (context.Request["pk"] != null)
             {
-                String _whereistr = context.Request["pk"];
-                String[] _WhereIstrs = _whereistr.Split(',');
+                String _DataID = context.Request["pk"];
+                String[] _DataIDs = _DataID.Split(',');
                 yljginfo_BLL _yljginfo_BLL = new yljginfo_BLL();
                 int _iSucessCount = 0;
                 String _ResultMsg = "";
                 //只能删除本级看得到的机构（同查询：机构用户本机构，区级用户本区）
                 String _scope = Rights.Scope("jgdm");
-                foreach (String _WhereIstr in _WhereIstrs)
+                foreach (String _ID in _DataIDs)
                 {
-                    if (_yljginfo_BLL.GetRecordCount("jgdm = '" + SafeSql(_WhereIstr) + "'" + _scope) > 0 && _yljginfo_BLL.Delete(_WhereIstr))
+                    if (_yljginfo_BLL.GetRecordCount("jgdm = '" + SafeSql(_ID) + "'" + _scope) > 0 && _yljginfo_BLL.Delete(_ID))
                     {
                         ylsbinfo_BLL _ylsbinfo_BLL = new ylsbinfo_BLL();
-                        _ylsbinfo_BLL.DeleteRange("yljg = '" + SafeSql(_WhereIstr) + "'");
+                        _ylsbinfo_BLL.DeleteRange("yljg = '" + SafeSql(_ID) + "'");
                         userinfo_BLL _userinfo_BLL = new userinfo_BLL();
-                        _userinfo_BLL.DeleteRange("ssjg = '" + SafeSql(_WhereIstr) + "'");
+                        _userinfo_BLL.DeleteRange("ssjg = '" + SafeSql(_ID) + "'");
                         _iSucessCount++;
                     }
                 }
                 _result.success = true;
-                _result.msg = "成功删除[" + _iSucessCount + "/" + _WhereIstrs.Length + "]条数据;" + _ResultMsg;
+                _result.msg = "成功删除[" + _iSucessCount + "/" + _DataIDs.Length + "]条数据;" + _ResultMsg;
             }
             else
             {
@@ -631,8 +625,8 @@ namespace DRAVIDEX.ashx
             result _result = new result();
             if (context.Request["pk"] != null)
             {
-                String _whereistr = context.Request["pk"];
-                String[] _WhereIstrs = _whereistr.Split(',');
+                String _DataID = context.Request["pk"];
+                String[] _DataIDs = _DataID.Split(',');
                 yljginfo_BLL _yljginfo_BLL = new yljginfo_BLL();
                 yljginfo _yljginfo = new yljginfo();
                 _yljginfo._shzt = 2;
@@ -641,15 +635,15 @@ namespace DRAVIDEX.ashx
 
                 int _iSucessCount = 0;
                 String _ResultMsg = "";
-                foreach (String _WhereIstr in _WhereIstrs)
+                foreach (String _ID in _DataIDs)
                 {
-                    if (_yljginfo_BLL.Update(_yljginfo, _WhereIstr))
+                    if (_yljginfo_BLL.Update(_yljginfo, _ID))
                     {
                         _iSucessCount++;
                     }
                 }
                 _result.success = true;
-                _result.msg = "成功审核[" + _iSucessCount + "/" + _WhereIstrs.Length + "]条数据;" + _ResultMsg;
+                _result.msg = "成功审核[" + _iSucessCount + "/" + _DataIDs.Length + "]条数据;" + _ResultMsg;
             }
             else
             {
@@ -908,12 +902,11 @@ namespace DRAVIDEX.ashx
             if (context.Request["order"] != null)
                 _order = context.Request["order"];
 
-            yljginfo_BLL _yljginfo_BLL = new yljginfo_BLL();
             System.Data.DataTable _DataTable = new System.Data.DataTable();
-            zd_sblber_BLL _zd_sblb_BLL = new zd_sblber_BLL();
-            _zd_sblb_BLL.GetModelList(ref _DataTable, "1 = 1", "zdbh");
+            zd_sblber_BLL _zd_sblber_BLL = new zd_sblber_BLL();
+            _zd_sblber_BLL.GetModelList(ref _DataTable, "1 = 1", "zdbh");
 
-            int _iRecordCount = _zd_sblb_BLL.GetRecordCount("1 = 1");
+            int _iRecordCount = _zd_sblber_BLL.GetRecordCount("1 = 1");
             System.Web.HttpContext.Current.Session["yljgtj_sql"] = _sqlextr;
 
             _DataTable.Columns.Add("sbcount", typeof(int));//设备数
@@ -924,8 +917,8 @@ namespace DRAVIDEX.ashx
                 try
                 {
                     //1）上级类别数值转换为具体值
-                    zd_sblb_BLL _zd_sblb1_BLL = new zd_sblb_BLL();
-                    String _DmText = _zd_sblb1_BLL.GetModelList("zdbh = '" + _DataTable.Rows[i]["sjbh"] + "'")[0]._zdmc.ToString();
+                    zd_sblb_BLL _zd_sblb_BLL = new zd_sblb_BLL();
+                    String _DmText = _zd_sblb_BLL.GetModelList("zdbh = '" + _DataTable.Rows[i]["sjbh"] + "'")[0]._zdmc.ToString();
                     _DataTable.Rows[i]["sjbh"] = _DmText;
                     _DataTable.Rows[i]["zdmc"] = _DmText + "--" + _DataTable.Rows[i]["zdmc"];
 

@@ -66,10 +66,9 @@ namespace DRAVIDEX.ashx
             string jgdm = context.Request["jgdm"].ToString();
             //查询资质分类
             System.Data.DataTable dt = new System.Data.DataTable();
-            zd_zlxmer_BLL BLLyj = new zd_zlxmer_BLL();
-            BLLyj.GetModelList(ref dt, "1 = 1", " sjbh,zdbh ");
-            int i=0;
-            for (; i < dt.Rows.Count; i++)
+            zd_zlxmer_BLL zlxmer_bll = new zd_zlxmer_BLL();
+            zlxmer_bll.GetModelList(ref dt, "1 = 1", " sjbh,zdbh ");
+            for (int i = 0; i < dt.Rows.Count; i++)
             {
                 yljginfo_zlxm_BLL zldj = new yljginfo_zlxm_BLL();
                 if(zldj.GetRecordCount("jgdm='" + SqlText(jgdm) + "' and yjlb='" + dt.Rows[i]["sjbh"].ToString() + "' and ejlb='" + dt.Rows[i]["zdbh"].ToString() + "'") > 0)
@@ -87,8 +86,8 @@ namespace DRAVIDEX.ashx
                     dt.Rows[i]["sjbh"]=zyj_model[0]._zdmc;
                 }
             }
-            int ipagecount = dt.Rows.Count;
-            string jsstring = JSONHelper.CreateJsonParameters(dt, true,ipagecount);
+            int total = dt.Rows.Count;
+            string jsstring = JSONHelper.CreateJsonParameters(dt, true,total);
             context.Response.Write(jsstring); 
 
         }
@@ -109,7 +108,7 @@ namespace DRAVIDEX.ashx
                         string msgtemp = "";
                         foreach (string s in strzltemp)
                         {
-                            yljginfo_zlxm_BLL g_DAL = new yljginfo_zlxm_BLL();
+                            yljginfo_zlxm_BLL zlxm_bll = new yljginfo_zlxm_BLL();
                             ashx.Model.yljginfo_zlxm model = new ashx.Model.yljginfo_zlxm();
                             ashx.BLL.zd_zlxmer_BLL zlxmer = new ashx.BLL.zd_zlxmer_BLL();
                             ashx.Model.zd_zlxmer zlxmermodel = new ashx.Model.zd_zlxmer();
@@ -135,7 +134,7 @@ namespace DRAVIDEX.ashx
                                 strzlxmtxt = strzlxmtxt + "," + zlxmermodel._zdmc + "   ";
                             }
                             yjlb = zlxmermodel._sjbh;
-                            if (g_DAL.Insert(model))
+                            if (zlxm_bll.Insert(model))
                             {
                                 ncount++;
                             }

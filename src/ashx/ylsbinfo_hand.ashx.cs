@@ -20,10 +20,10 @@ namespace DRAVIDEX.ashx {
             {
                 if (context.Request["mode"] != null)
                 {
-                    string MODE = context.Request["mode"].ToString();
+                    string mode = context.Request["mode"].ToString();
                     string Session_userno = System.Web.HttpContext.Current.Session["userno"].ToString();
 
-                    switch (MODE)
+                    switch (mode)
                     {
                         case "inf":
                             InfoData(context);
@@ -503,8 +503,8 @@ namespace DRAVIDEX.ashx {
                 if (mode == "ins")
                 {
                     string _rid = Model._rid;
-                    int iffourex = BLL.GetRecordCount("rid = '" + _rid + "'");
-                    if (iffourex == 0)      //不存在
+                    int count = BLL.GetRecordCount("rid = '" + _rid + "'");
+                    if (count == 0)      //不存在
                     {
                         if (BLL.Insert(Model))
                         {
@@ -661,8 +661,7 @@ namespace DRAVIDEX.ashx {
             dt.Columns.Add("ljfhcount", typeof(int));
             dt.Columns.Add("gqztcount", typeof(int));
             dt.Columns.Add("gqfhcount", typeof(int));
-            DRAVIDEX.ashx.BLL.ylsbinfo_BLL ylsbinfo_Model = new DRAVIDEX.ashx.BLL.ylsbinfo_BLL();
-            DRAVIDEX.ashx.BLL.sbjyinfo_BLL sbjyinfo_Model = new DRAVIDEX.ashx.BLL.sbjyinfo_BLL();
+            DRAVIDEX.ashx.BLL.ylsbinfo_BLL ylsbinfoBLL = new DRAVIDEX.ashx.BLL.ylsbinfo_BLL();
 
             int _nowyear = DateTime.Now.Year;
             int _nowmonth = DateTime.Now.Month;
@@ -677,12 +676,12 @@ namespace DRAVIDEX.ashx {
                 {
                     string _pk = SqlStr(context.Request["pk"]);
 
-                    dt.Rows[0]["sbcount"] = ylsbinfo_Model.GetRecordCount(_tjtype + " = '" + _pk + "'");
-                    dt.Rows[0]["sbjycount"] = ylsbinfo_Model.GetRecordCount(_tjtype + " = '" + _pk + "' and (sbjcyxrq >= ' " + _nowyear + "-" + _nowmonth + "-" + _nowday + "' or ztsyhlqx = 1) ");
-                    dt.Rows[0]["fhjycount"] = ylsbinfo_Model.GetRecordCount(_tjtype + " = '" + _pk + "' and (fhjcyxrq >= ' " + _nowyear + "-" + _nowmonth + "-" + _nowday + "' or fhsyhlqx = 1) ");
-                    dt.Rows[0]["ljjycount"] = ylsbinfo_Model.GetRecordCount(_tjtype + " = '" + _pk + "' and ztsyhlqx = 0 and xcztsyrq < ' " +
+                    dt.Rows[0]["sbcount"] = ylsbinfoBLL.GetRecordCount(_tjtype + " = '" + _pk + "'");
+                    dt.Rows[0]["sbjycount"] = ylsbinfoBLL.GetRecordCount(_tjtype + " = '" + _pk + "' and (sbjcyxrq >= ' " + _nowyear + "-" + _nowmonth + "-" + _nowday + "' or ztsyhlqx = 1) ");
+                    dt.Rows[0]["fhjycount"] = ylsbinfoBLL.GetRecordCount(_tjtype + " = '" + _pk + "' and (fhjcyxrq >= ' " + _nowyear + "-" + _nowmonth + "-" + _nowday + "' or fhsyhlqx = 1) ");
+                    dt.Rows[0]["ljjycount"] = ylsbinfoBLL.GetRecordCount(_tjtype + " = '" + _pk + "' and ztsyhlqx = 0 and xcztsyrq < ' " +
                         _nowyear + "-" + _nowmonth + "-" + _nowday + "' and sbjcyxrq >= ' " + _nowyear + "-" + _nowmonth + "-" + _nowday + "'");
-                    dt.Rows[0]["ljfhcount"] = ylsbinfo_Model.GetRecordCount(_tjtype + " = '" + _pk + "' and fhsyhlqx = 0  and xcfhsyrq < ' " +
+                    dt.Rows[0]["ljfhcount"] = ylsbinfoBLL.GetRecordCount(_tjtype + " = '" + _pk + "' and fhsyhlqx = 0  and xcfhsyrq < ' " +
                         _nowyear + "-" + _nowmonth + "-" + _nowday + "' and fhjcyxrq >= ' " + _nowyear + "-" + _nowmonth + "-" + _nowday + "'");
                     dt.Rows[0]["gqztcount"] = Convert.ToInt32(dt.Rows[0]["sbcount"].ToString()) - Convert.ToInt32(dt.Rows[0]["sbjycount"].ToString());
                     dt.Rows[0]["gqfhcount"] = Convert.ToInt32(dt.Rows[0]["sbcount"].ToString()) - Convert.ToInt32(dt.Rows[0]["fhjycount"].ToString());
@@ -691,11 +690,11 @@ namespace DRAVIDEX.ashx {
             }
             else
             {
-                dt.Rows[0]["sbcount"] = ylsbinfo_Model.GetRecordCount("1 = 1");
-                dt.Rows[0]["sbjycount"] = ylsbinfo_Model.GetRecordCount(" (sbjcyxrq >= ' " +  _nowyear + "-" + _nowmonth + "-" + _nowday + "' or ztsyhlqx = 1) ");
-                dt.Rows[0]["fhjycount"] = ylsbinfo_Model.GetRecordCount(" (fhjcyxrq >= ' " + _nowyear + "-" + _nowmonth + "-" + _nowday + "' or fhsyhlqx = 1) ");
-                dt.Rows[0]["ljjycount"] = ylsbinfo_Model.GetRecordCount("  ztsyhlqx = 0 and xcztsyrq < ' " + _nowyear + "-" + _nowmonth + "-" + _nowday + "' and sbjcyxrq >= ' " + _nowyear + "-" + _nowmonth + "-" + _nowday + "'");
-                dt.Rows[0]["ljfhcount"] = ylsbinfo_Model.GetRecordCount("  fhsyhlqx = 0  and xcfhsyrq < ' " + _nowyear + "-" + _nowmonth + "-" + _nowday + "' and fhjcyxrq >= ' " + _nowyear + "-" + _nowmonth + "-" + _nowday + "'");
+                dt.Rows[0]["sbcount"] = ylsbinfoBLL.GetRecordCount("1 = 1");
+                dt.Rows[0]["sbjycount"] = ylsbinfoBLL.GetRecordCount(" (sbjcyxrq >= ' " +  _nowyear + "-" + _nowmonth + "-" + _nowday + "' or ztsyhlqx = 1) ");
+                dt.Rows[0]["fhjycount"] = ylsbinfoBLL.GetRecordCount(" (fhjcyxrq >= ' " + _nowyear + "-" + _nowmonth + "-" + _nowday + "' or fhsyhlqx = 1) ");
+                dt.Rows[0]["ljjycount"] = ylsbinfoBLL.GetRecordCount("  ztsyhlqx = 0 and xcztsyrq < ' " + _nowyear + "-" + _nowmonth + "-" + _nowday + "' and sbjcyxrq >= ' " + _nowyear + "-" + _nowmonth + "-" + _nowday + "'");
+                dt.Rows[0]["ljfhcount"] = ylsbinfoBLL.GetRecordCount("  fhsyhlqx = 0  and xcfhsyrq < ' " + _nowyear + "-" + _nowmonth + "-" + _nowday + "' and fhjcyxrq >= ' " + _nowyear + "-" + _nowmonth + "-" + _nowday + "'");
                 dt.Rows[0]["gqztcount"] = Convert.ToInt32(dt.Rows[0]["sbcount"].ToString()) - Convert.ToInt32(dt.Rows[0]["sbjycount"].ToString());
                 dt.Rows[0]["gqfhcount"] = Convert.ToInt32(dt.Rows[0]["sbcount"].ToString()) - Convert.ToInt32(dt.Rows[0]["fhjycount"].ToString());
             }
