@@ -33,12 +33,12 @@ namespace DRAVIDEX
             string menulist;
             menulist = "<div class=\"hdrl\"></div><div class=\"hdrr\"></div>" +
                        "<ul id=\"nav\">";
-            userinfo_BLL b = new userinfo_BLL();
-            userinfo model = b.GetModel(userno);
+            userinfo_BLL userinfo_bll = new userinfo_BLL();
+            userinfo model = userinfo_bll.GetModel(userno);
             if (model._usertype.ToString().Equals("0"))
             {
-                sysmenu_BLL d = new sysmenu_BLL();
-                sysmenu[] cinfo = d.GetModelList("menuclass = 1", " menuno ");
+                sysmenu_BLL sysmenu_bll = new sysmenu_BLL();
+                sysmenu[] cinfo = sysmenu_bll.GetModelList("menuclass = 1", " menuno ");
                 for (int i = 0; i < cinfo.Length; i++)
                 {
                     string nameActive = "";
@@ -53,7 +53,7 @@ namespace DRAVIDEX
                     }
                     menulist = menulist +
                             "<li " + nameActive + " ><a href=\"" + urlpath1 + "\">" + cinfo[i]._menuname.ToString() + "</a>";
-                    sysmenu[] dinfo = d.GetModelList("menuclass = 2 and pmenono = '" + cinfo[i]._menuno.ToString() + "'", " menuno ");
+                    sysmenu[] dinfo = sysmenu_bll.GetModelList("menuclass = 2 and pmenono = '" + cinfo[i]._menuno.ToString() + "'", " menuno ");
 
                     if (dinfo != null)
                     {
@@ -76,12 +76,12 @@ namespace DRAVIDEX
             else
             {
                 string safeUserno = (userno ?? "").Replace("'", "''");
-                sysmenu_BLL a = new sysmenu_BLL();
-                sysmenu[] cinfo = a.GetModelList("menuclass = 1", " menuno ");
+                sysmenu_BLL sysmenu_bll = new sysmenu_BLL();
+                sysmenu[] cinfo = sysmenu_bll.GetModelList("menuclass = 1", " menuno ");
                 for (int i = 0; i < cinfo.Length; i++)
                 {
-                    usermenu_BLL d = new usermenu_BLL();
-                    if (d.GetRecordCount("userno='" + safeUserno + "' and menuno='" + cinfo[i]._menuno.ToString() + "'") == 0)  
+                    usermenu_BLL usermenu_bll = new usermenu_BLL();
+                    if (usermenu_bll.GetRecordCount("userno='" + safeUserno + "' and menuno='" + cinfo[i]._menuno.ToString() + "'") == 0)  
                     {
                         continue;
                     }
@@ -100,15 +100,15 @@ namespace DRAVIDEX
                         }
                         menulist = menulist +
                                  "<li " + nameActive + " ><a href=\"" + urlpath1 + "\">" + cinfo[i]._menuname.ToString() + "</a>";
-                        sysmenu[] dinfo = a.GetModelList("menuclass = 2 and pmenono = '" + cinfo[i]._menuno.ToString() + "'", " menuno ");
+                        sysmenu[] dinfo = sysmenu_bll.GetModelList("menuclass = 2 and pmenono = '" + cinfo[i]._menuno.ToString() + "'", " menuno ");
 
                         if (dinfo != null)
                         {
                             menulist = menulist + "<ul>";
                             for (int j = 0; j < dinfo.Length; j++)
                             {
-                                usermenu_BLL e = new usermenu_BLL();
-                                if (e.GetRecordCount("userno='" + safeUserno + "' and menuno='" + dinfo[j]._menuno.ToString() + "'") == 0)
+                                usermenu_BLL child_usermenu_bll = new usermenu_BLL();
+                                if (child_usermenu_bll.GetRecordCount("userno='" + safeUserno + "' and menuno='" + dinfo[j]._menuno.ToString() + "'") == 0)
                                 {
                                     continue;
                                 }
@@ -137,12 +137,12 @@ namespace DRAVIDEX
             string menulist;
             menulist = "<div class=\"hdrl\"></div><div class=\"hdrr\"></div>" +
                        "<ul id=\"nav\">";
-            userinfo_BLL b = new userinfo_BLL();
-            userinfo model = b.GetModel(userno);
+            userinfo_BLL userinfo_bll = new userinfo_BLL();
+            userinfo model = userinfo_bll.GetModel(userno);
             if (model._usertype.ToString().Equals("0"))
             {
-                sysmenu_BLL d = new sysmenu_BLL();
-                sysmenu[] cinfo = d.GetModelList("menuclass = 1", " menuno ");
+                sysmenu_BLL sysmenu_bll = new sysmenu_BLL();
+                sysmenu[] cinfo = sysmenu_bll.GetModelList("menuclass = 1", " menuno ");
                 for (int i = 0; i < cinfo.Length; i++)
                 {
                     string nameActive = "";
@@ -157,7 +157,7 @@ namespace DRAVIDEX
                     }
                     menulist = menulist +
                             "<li " + nameActive + " ><a href=\"" + urlpath1 + "\">" + cinfo[i]._menuname.ToString() + "</a>";
-                    sysmenu[] dinfo = d.GetModelList("menuclass = 2 and pmenono = '" + cinfo[i]._menuno.ToString() + "'", " menuno ");
+                    sysmenu[] dinfo = sysmenu_bll.GetModelList("menuclass = 2 and pmenono = '" + cinfo[i]._menuno.ToString() + "'", " menuno ");
 
                     if (dinfo != null)
                     {
@@ -180,12 +180,12 @@ namespace DRAVIDEX
             else
             {
                 string safeUserno = (userno ?? "").Replace("'", "''");
-                sysmenu_BLL a = new sysmenu_BLL();
-                sysmenu[] cinfo = a.GetModelList("menuclass = 1", " menuno ");
+                sysmenu_BLL sysmenu_bll = new sysmenu_BLL();
+                sysmenu[] cinfo = sysmenu_bll.GetModelList("menuclass = 1", " menuno ");
                 for (int i = 0; i < cinfo.Length; i++)
                 {
-                    usermenu_BLL d = new usermenu_BLL();
-                    if (d.GetRecordCount("userno='" + safeUserno + "' and menuno='" + cinfo[i]._menuno.ToString() + "'") == 0)
+                    usermenu_BLL usermenu_bll = new usermenu_BLL();
+                    if (usermenu_bll.GetRecordCount("userno='" + safeUserno + "' and menuno='" + cinfo[i]._menuno.ToString() + "'") == 0)
                     {
                         continue;
                     }
@@ -204,15 +204,15 @@ namespace DRAVIDEX
                         }
                         menulist = menulist +
                                  "<li " + nameActive + " ><a href=\""+ urlpath1 + "\">" + cinfo[i]._menuname.ToString() + "</a>";
-                        sysmenu[] dinfo = a.GetModelList("menuclass = 2 and pmenono = '" + cinfo[i]._menuno.ToString() + "'", " menuno ");
+                        sysmenu[] dinfo = sysmenu_bll.GetModelList("menuclass = 2 and pmenono = '" + cinfo[i]._menuno.ToString() + "'", " menuno ");
 
                         if (dinfo != null)
                         {
                             menulist = menulist + "<ul>";
                             for (int j = 0; j < dinfo.Length; j++)
                             {
-                                usermenu_BLL e = new usermenu_BLL();
-                                if (e.GetRecordCount("userno='" + safeUserno + "' and menuno='" + dinfo[j]._menuno.ToString() + "'") == 0)
+                                usermenu_BLL child_usermenu_bll = new usermenu_BLL();
+                                if (child_usermenu_bll.GetRecordCount("userno='" + safeUserno + "' and menuno='" + dinfo[j]._menuno.ToString() + "'") == 0)
                                 {
                                     continue;
                                 }

@@ -47,7 +47,7 @@ namespace DRAVIDEX.ashx
 
         public static bool ExecuteSql(string safeSql)
         {
-            Boolean count = false;
+            Boolean result = false;
             try
             {
                 using (SqlConnection conn = new SqlConnection(Get_ConnectionString()))
@@ -56,7 +56,7 @@ namespace DRAVIDEX.ashx
                     SqlCommand ddlCmd = new SqlCommand(safeSql, conn);
                     if (ddlCmd.ExecuteNonQuery() >= 0)
                     {
-                        count = true;
+                        result = true;
                     }
                     conn.Close();
                 }
@@ -65,7 +65,7 @@ namespace DRAVIDEX.ashx
             {
                 throw new Exception(Ex.ToString());
             }
-            return count;
+            return result;
         }
 
 

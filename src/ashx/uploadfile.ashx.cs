@@ -31,9 +31,9 @@ namespace DRAVIDEX.ashx
                 string realFilePath = filePath + @"/" + picName + "." + ext;
 
                 Pfile.SaveAs(context.Server.MapPath(realFilePath));
-                string retsult = ".." + realFilePath.Substring(1);
+                string fileUrl = ".." + realFilePath.Substring(1);
 
-                context.Response.Write(retsult);
+                context.Response.Write(fileUrl);
             }
             else
             {

@@ -78,10 +78,9 @@ namespace DRAVIDEX.ashx
                 sortname = context.Request["sort"];
             if (context.Request["order"] != null && context.Request["order"] == "desc")
                 sortorder = context.Request["order"];
-            userinfo_BLL sbjld_BLL;
-            sbjld_BLL = new userinfo_BLL();
+            userinfo_BLL bll = new userinfo_BLL();
             DataTable dt = new DataTable();
-            sbjld_BLL.GetModelList(ref dt, where, sortname + " " + sortorder, page, pagesize);
+            bll.GetModelList(ref dt, where, sortname + " " + sortorder, page, pagesize);
             int i = 0;
             while (i < dt.Rows.Count)
             {
@@ -96,8 +95,7 @@ namespace DRAVIDEX.ashx
             }
             else
             {
-                string json_data;
-                json_data = JSONHelper.CreateJsonParameters(dt, true, sbjld_BLL.GetRecordCount(where));
+                string json_data = JSONHelper.CreateJsonParameters(dt, true, bll.GetRecordCount(where));
                 context.Response.Write(json_data);
             }
         }

@@ -341,7 +341,6 @@ namespace DRAVIDEX.ashx
                 //保存主表
                 if (mode == "ins")
                 {
-                    DataTable table = new DataTable();
                     var _username = model._username;
                     var userCount = bll.GetRecordCount("username = '" + SqlText(_username) + "'");
                     if (userCount == 0)
@@ -418,7 +417,6 @@ namespace DRAVIDEX.ashx
             result msg = new result();
             try
             {
-                String mode = context.Request["mode"].ToString();
                 String key_val = "";
                 String ymm = "";
                 String xmm = "";
@@ -467,9 +465,7 @@ namespace DRAVIDEX.ashx
             result msg = new result();
             try
             {
-                String mode = context.Request["mode"].ToString();
                 String key_val = "";
-                String ymm = "";
                 String xmm = "";
                 key_val = context.Request["pk"].ToString();
                 xmm = "111111";
@@ -577,7 +573,6 @@ namespace DRAVIDEX.ashx
         /// <param name="context">请求对象</param>
         private static void InfoData(HttpContext context)
         {
-            //---userinfo_table-begin---
             DRAVIDEX.ashx.BLL.userinfo_BLL bll = new DRAVIDEX.ashx.BLL.userinfo_BLL();
             DRAVIDEX.ashx.Model.userinfo model = new DRAVIDEX.ashx.Model.userinfo();
             DataTable data = new DataTable();
@@ -644,7 +639,6 @@ namespace DRAVIDEX.ashx
                         count++;
                         //删除用户权限表
                         DRAVIDEX.ashx.BLL.usermenu_BLL usermenu_bll = new DRAVIDEX.ashx.BLL.usermenu_BLL();
-                        DRAVIDEX.ashx.Model.usermenu usermenu_model = new DRAVIDEX.ashx.Model.usermenu();
                         usermenu_bll.DeleteRange("userno = '" + SqlText(s) + "'");
 
                     }

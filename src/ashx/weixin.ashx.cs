@@ -61,15 +61,15 @@ namespace DRAVIDEX.ashx
                 for (int rr = 0; rr < cx_dt.Rows.Count; rr++)
                 {
                     DRAVIDEX.ashx.BLL.zd_ssdq_BLL zd_ssdq_BLL = new DRAVIDEX.ashx.BLL.zd_ssdq_BLL();
-                    DRAVIDEX.ashx.BLL.zd_sblb_BLL zd_sblb_BLL_01 = new DRAVIDEX.ashx.BLL.zd_sblb_BLL();
-                    DRAVIDEX.ashx.BLL.zd_sblber_BLL zd_sblb_BLL_02 = new DRAVIDEX.ashx.BLL.zd_sblber_BLL();
+                    DRAVIDEX.ashx.BLL.zd_sblb_BLL zd_sblb_BLL = new DRAVIDEX.ashx.BLL.zd_sblb_BLL();
+                    DRAVIDEX.ashx.BLL.zd_sblber_BLL zd_sblber_BLL = new DRAVIDEX.ashx.BLL.zd_sblber_BLL();
                     DRAVIDEX.ashx.BLL.yljginfo_BLL yljginfo_BLL = new DRAVIDEX.ashx.BLL.yljginfo_BLL();
                     DRAVIDEX.ashx.Model.yljginfo yljginfo = new DRAVIDEX.ashx.Model.yljginfo();
                     try
                     {
                         cx_dt.Rows[rr]["ssdq"] = zd_ssdq_BLL.GetModelList("zdbh = '" + cx_dt.Rows[rr]["ssdq"].ToString().Replace("'", "''") + "'")[0]._zdmc.ToString();
 
-                        string str_sblb01 = zd_sblb_BLL_01.GetModelList("zdbh = '" + cx_dt.Rows[rr]["sblb1"].ToString().Replace("'", "''") + "'")[0]._zdmc.ToString();
+                        string str_sblb01 = zd_sblb_BLL.GetModelList("zdbh = '" + cx_dt.Rows[rr]["sblb1"].ToString().Replace("'", "''") + "'")[0]._zdmc.ToString();
                         string str_sblb02 = "";
                         if (str_sblb01.Equals("其他"))
                         {
@@ -77,7 +77,7 @@ namespace DRAVIDEX.ashx
                         }
                         else
                         {
-                            str_sblb02 = zd_sblb_BLL_02.GetModelList("zdbh = '" + cx_dt.Rows[rr]["sblb2"].ToString().Replace("'", "''") + "' and sjbh='" + cx_dt.Rows[rr]["sblb1"].ToString().Replace("'", "''") + "'")[0]._zdmc.ToString();
+                            str_sblb02 = zd_sblber_BLL.GetModelList("zdbh = '" + cx_dt.Rows[rr]["sblb2"].ToString().Replace("'", "''") + "' and sjbh='" + cx_dt.Rows[rr]["sblb1"].ToString().Replace("'", "''") + "'")[0]._zdmc.ToString();
                         }
                         cx_dt.Rows[rr]["sblb2"] = str_sblb01 + "--" + str_sblb02;
 
@@ -86,7 +86,7 @@ namespace DRAVIDEX.ashx
                         cx_dt.Rows[rr]["sblbbz"] = yljginfo._xkzzp.ToString();
                         cx_dt.Rows[rr]["yljg"] = yljginfo._jgmc.ToString();
                         cx_dt.Rows[rr]["yjjgzp"] = yljginfo._yjjgzp.ToString();
-                        //判断保检图片
+                        //判断状态检测
                         if (Convert.ToDateTime(cx_dt.Rows[rr]["xcztsyrq"].ToString()) < DateTime.Now && Convert.ToInt32(cx_dt.Rows[rr]["ztsyhlqx"].ToString()) == 0)
                         {
                             if (Convert.ToDateTime(cx_dt.Rows[rr]["sbjcyxrq"].ToString()) < DateTime.Now)
@@ -100,7 +100,7 @@ namespace DRAVIDEX.ashx
                         else {
                             cx_dt.Rows[rr]["sbjc"] = "F";
                         }
-                        //判断防护罩校验
+                        //判断防护检测
                         if (Convert.ToDateTime(cx_dt.Rows[rr]["xcfhsyrq"].ToString()) < DateTime.Now && Convert.ToInt32(cx_dt.Rows[rr]["fhsyhlqx"].ToString()) == 0)
                         {
                             if (Convert.ToDateTime(cx_dt.Rows[rr]["fhjcyxrq"].ToString()) < DateTime.Now)
@@ -143,26 +143,25 @@ namespace DRAVIDEX.ashx
                     cx_dt.Columns.Add("sbcount", typeof(int));
                     cx_dt.Columns.Add("sbjycount", typeof(int));
                     cx_dt.Columns.Add("fhjycount", typeof(int));
-                    cx_dt.Columns.Add("ljjycount", typeof(int));//过期已检
+                    cx_dt.Columns.Add("ljjycount", typeof(int));//临期
                     cx_dt.Columns.Add("ljfhcount", typeof(int));
                     cx_dt.Columns.Add("gqztcount", typeof(int));
                     cx_dt.Columns.Add("gqfhcount", typeof(int));
  
 
                     DRAVIDEX.ashx.BLL.ylsbinfo_BLL ylsbinfo_BLL = new DRAVIDEX.ashx.BLL.ylsbinfo_BLL();
-                    DRAVIDEX.ashx.BLL.sbjyinfo_BLL sbjyinfo_BLL = new sbjyinfo_BLL();
 
-                    int int_y = System.DateTime.Now.Year;
-                    int int_x = System.DateTime.Now.Month;
-                    int int_r = System.DateTime.Now.Day;
+                    int year = System.DateTime.Now.Year;
+                    int month = System.DateTime.Now.Month;
+                    int day = System.DateTime.Now.Day;
 
                     cx_dt.Rows[0]["sbcount"] = ylsbinfo_BLL.GetRecordCount("yljg = '" + cx_dt.Rows[0]["jgdm"].ToString().Replace("'", "''") + "'");
 
-                    cx_dt.Rows[0]["sbjycount"] = ylsbinfo_BLL.GetRecordCount("yljg = '" + cx_dt.Rows[0]["jgdm"].ToString().Replace("'", "''") + "' and (sbjcyxrq >= ' " + int_y.ToString() + "-" + int_x.ToString() + "-" + int_r.ToString() + "' or ztsyhlqx = 1) ");
-                    cx_dt.Rows[0]["fhjycount"] = ylsbinfo_BLL.GetRecordCount("yljg = '" + cx_dt.Rows[0]["jgdm"].ToString().Replace("'", "''") + "' and (fhjcyxrq >= ' " + int_y.ToString() + "-" + int_x.ToString() + "-" + int_r.ToString() + "' or fhsyhlqx = 1) ");
+                    cx_dt.Rows[0]["sbjycount"] = ylsbinfo_BLL.GetRecordCount("yljg = '" + cx_dt.Rows[0]["jgdm"].ToString().Replace("'", "''") + "' and (sbjcyxrq >= ' " + year.ToString() + "-" + month.ToString() + "-" + day.ToString() + "' or ztsyhlqx = 1) ");
+                    cx_dt.Rows[0]["fhjycount"] = ylsbinfo_BLL.GetRecordCount("yljg = '" + cx_dt.Rows[0]["jgdm"].ToString().Replace("'", "''") + "' and (fhjcyxrq >= ' " + year.ToString() + "-" + month.ToString() + "-" + day.ToString() + "' or fhsyhlqx = 1) ");
 
-                    cx_dt.Rows[0]["ljjycount"] = ylsbinfo_BLL.GetRecordCount("yljg = '" + cx_dt.Rows[0]["jgdm"].ToString().Replace("'", "''") + "' and ztsyhlqx = 0 and xcztsyrq < ' " + int_y.ToString() + "-" + int_x.ToString() + "-" + int_r.ToString() + "' and sbjcyxrq >= ' " + int_y.ToString() + "-" + int_x.ToString() + "-" + int_r.ToString() + "'");
-                    cx_dt.Rows[0]["ljfhcount"] = ylsbinfo_BLL.GetRecordCount("yljg = '" + cx_dt.Rows[0]["jgdm"].ToString().Replace("'", "''") + "' and fhsyhlqx = 0  and xcfhsyrq < ' " + int_y.ToString() + "-" + int_x.ToString() + "-" + int_r.ToString() + "' and fhjcyxrq >= ' " + int_y.ToString() + "-" + int_x.ToString() + "-" + int_r.ToString() + "'");
+                    cx_dt.Rows[0]["ljjycount"] = ylsbinfo_BLL.GetRecordCount("yljg = '" + cx_dt.Rows[0]["jgdm"].ToString().Replace("'", "''") + "' and ztsyhlqx = 0 and xcztsyrq < ' " + year.ToString() + "-" + month.ToString() + "-" + day.ToString() + "' and sbjcyxrq >= ' " + year.ToString() + "-" + month.ToString() + "-" + day.ToString() + "'");
+                    cx_dt.Rows[0]["ljfhcount"] = ylsbinfo_BLL.GetRecordCount("yljg = '" + cx_dt.Rows[0]["jgdm"].ToString().Replace("'", "''") + "' and fhsyhlqx = 0  and xcfhsyrq < ' " + year.ToString() + "-" + month.ToString() + "-" + day.ToString() + "' and fhjcyxrq >= ' " + year.ToString() + "-" + month.ToString() + "-" + day.ToString() + "'");
 
                     cx_dt.Rows[0]["gqztcount"] = Convert.ToInt32(cx_dt.Rows[0]["sbcount"].ToString()) - Convert.ToInt32(cx_dt.Rows[0]["sbjycount"].ToString());
                     cx_dt.Rows[0]["gqfhcount"] = Convert.ToInt32(cx_dt.Rows[0]["sbcount"].ToString()) - Convert.ToInt32(cx_dt.Rows[0]["fhjycount"].ToString());

@@ -88,7 +88,6 @@ namespace DRAVIDEX.unit
                 }
                 //查询下属设备数目
                 ylsbinfo_BLL ylsb_item = new ylsbinfo_BLL();
-                sbjyinfo_BLL sbjy_item = new sbjyinfo_BLL();
                 int year = DateTime.Now.Year;
                 int month = DateTime.Now.Month;
                 int day = DateTime.Now.Day;
@@ -141,7 +140,6 @@ namespace DRAVIDEX.unit
                 zd_ssdq_BLL ssdq_item = new zd_ssdq_BLL();
                 zd_sblb_BLL sblb_item=new zd_sblb_BLL();
                 zd_sblber_BLL sblber_item=new zd_sblber_BLL();
-                zd_jcjg_BLL jg_item=new zd_jcjg_BLL();
                 yljginfo_BLL yljg_item=new yljginfo_BLL();
                 //查询地区、医疗机构对应的翻译
                 try

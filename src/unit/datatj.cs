@@ -18,17 +18,14 @@ namespace DRAVIDEX.unit
              List<string> tj_sum,
              List<string> tj_row, ref string tableHtml)
          {
-             ashx.BLL.yljginfo_BLL _Bll = new ashx.BLL.yljginfo_BLL();
-             DataTable dt = new DataTable();                                        //返回表格
 
              DataTable tjdt = new DataTable();                                      //临时统计表
              tjdt.Columns.Add("ssdq", typeof(string));
              tjdt.Columns.Add("zs", typeof(Int32));                                // 总数
              if (tj_sum != null)
              {
-                 foreach (string field in tj_sum)  // 统计列                                    统计需要显示的列信息
+                 foreach (string _field in tj_sum)  // 统计列                                    统计需要显示的列信息
                  {
-                     string _field = field;
                      tjdt.Columns.Add(_field, typeof(Int32));
                  }
              }
@@ -55,9 +52,8 @@ namespace DRAVIDEX.unit
 
                      if (tj_sum != null)
                      {
-                         foreach (string field in tj_sum)  // 统计列                                    统计需要显示的列信息
+                         foreach (string _field in tj_sum)  // 统计列                                    统计需要显示的列信息
                          {
-                             string _field = field;
                              string _fl = _field.Substring(0, _field.IndexOf(","));//截取  逗号前 为字段名
                              string _cz_fl = _field.Substring(_field.IndexOf(",") + 1);//截取  逗号后 为字段值
                              string sql2 = sql1 + " and  [" + _fl.Replace("]", "]]") + "]='" + _cz_fl.Replace("'", "''") + "'";// 先实例化 总体的一个结果信息   然后初始化 单选  的所有值
@@ -78,7 +74,6 @@ namespace DRAVIDEX.unit
                  }
                  DataRow dr2 = tjdt.NewRow();                                            //合计 行 
 
-                 ashx.BLL.zd_ssdq_BLL bm_Bll2 = new ashx.BLL.zd_ssdq_BLL();               //合计 行 也 重新 进行统计
                  dr2["ssdq"] = "合计";
 
                  if(_org  !=  "")
@@ -93,9 +88,8 @@ namespace DRAVIDEX.unit
 
                  if (tj_sum != null)
                  {
-                     foreach (string field in tj_sum)  // 统计列                                    统计需要显示的列信息
+                     foreach (string _field in tj_sum)  // 统计列                                    统计需要显示的列信息
                      {
-                         string _field = field;
                          string _fl = _field.Substring(0, _field.IndexOf(","));//截取  逗号前 为字段名
                          string _cz_fl = _field.Substring(_field.IndexOf(",") + 1);//截取  逗号后 为字段值
                          string sql2 = sql + " and  [" + _fl.Replace("]", "]]") + "]='" + _cz_fl.Replace("'", "''") + "'";
@@ -120,50 +114,47 @@ namespace DRAVIDEX.unit
              string head2_sql = "";
              string tableField = "";
 
-             string _startreaw = "1";
+             string _startrow = "1";
              if (tj_head2 != null)
              {
                  head2_sql = "<tr> ";
-                 foreach (string tmpstr in tj_head2)
+                 foreach (string _field in tj_head2)
                  {
-                     string _field = tmpstr;
                      string _hb = _field.Substring(0, _field.IndexOf(",")); //合并单元格 数
                      string _zdmc = _field.Substring(_field.IndexOf(",") + 1);  //单元格 内名称
                      head2_sql = head2_sql + "<td colspan=\"" + _hb + "\"   style=\"text-align:center; background-color:#eee;\">" + _zdmc + "</td> ";
                  }
                  head2_sql = head2_sql + "</tr> ";
-                 _startreaw = "3";
+                 _startrow = "3";
              }
 
 
              if (tj_head1 != null)
              {
                  head1_sql = "<tr> ";
-                 foreach (string tmpstr in tj_head1)
+                 foreach (string _field in tj_head1)
                  {
-                     string _field = tmpstr;
                      string _hb = _field.Substring(0, _field.IndexOf(",")); //合并单元格 数
                      string _zdmc = _field.Substring(_field.IndexOf(",") + 1);  //单元格 内名称
                      head1_sql = head1_sql + "<td colspan=\"" + _hb + "\"  style=\"text-align:center; background-color:#eee;\">" + _zdmc + "</td> ";
 
                  }
                  head1_sql = head1_sql + "</tr> ";
-                 if (_startreaw == "1")
+                 if (_startrow == "1")
                  {
-                     _startreaw = "2";
+                     _startrow = "2";
                  }
              }
 
              if (tj_head0 != null)
              {
                  head0_sql = "<tr>" +
-                     	     "<td rowspan=\"" + _startreaw + "\"  style=\"text-align:center; background-color:#eee;\"> 所属区" +
+                     	     "<td rowspan=\"" + _startrow + "\"  style=\"text-align:center; background-color:#eee;\"> 所属区" +
                              "</td>" +
-                             "<td rowspan=\"" + _startreaw + "\"  style=\"text-align:center; background-color:#eee;\">总数" +
+                             "<td rowspan=\"" + _startrow + "\"  style=\"text-align:center; background-color:#eee;\">总数" +
                              "</td> " ;
-                 foreach (string tmpstr in tj_head0)
+                 foreach (string _field in tj_head0)
                  {
-                     string _field = tmpstr;
                      string _hb = _field.Substring(0, _field.IndexOf(",")); //合并单元格 数
                      string _zdmc = _field.Substring(_field.IndexOf(",") + 1);  //单元格 内名称
 
@@ -209,17 +200,14 @@ namespace DRAVIDEX.unit
              List<string> tj_sum,
              List<string> tj_row, ref string tableHtml)
          {
-             ashx.BLL.yljginfo_BLL _Bll = new ashx.BLL.yljginfo_BLL();
-             DataTable dt = new DataTable();                                        //返回表格
 
              DataTable tjdt = new DataTable();                                      //临时统计表
              tjdt.Columns.Add("ssdq", typeof(string));
              tjdt.Columns.Add("zs", typeof(Int32));                                // 总数
              if (tj_sum != null)                                                 // 统计列                                
              {
-                 foreach (string field in tj_sum)  //                            统计需要显示的列信息
+                 foreach (string _field in tj_sum)  //                            统计需要显示的列信息
                  {
-                     string _field = field;
                      tjdt.Columns.Add(_field, typeof(Int32));
                  }
              }
@@ -246,9 +234,8 @@ namespace DRAVIDEX.unit
 
                      if (tj_sum != null)
                      {
-                         foreach (string field in tj_sum)  // 统计列                                    统计需要显示的列信息
+                         foreach (string _field in tj_sum)  // 统计列                                    统计需要显示的列信息
                          {
-                             string _field = field;
                              string _fl = _field.Substring(0, _field.IndexOf(","));//截取  逗号前 为字段名
                              string _cz_fl = _field.Substring(_field.IndexOf(",") + 1);//截取  逗号后 为字段值
                              string sql2 = sql1 + " and  [" + _fl.Replace("]", "]]") + "]='" + _cz_fl.Replace("'", "''") + "'";// 先实例化 总体的一个结果信息   然后初始化 单选  的所有值
@@ -269,7 +256,6 @@ namespace DRAVIDEX.unit
                  }
                  DataRow dr2 = tjdt.NewRow();                                            //合计 行 
 
-                 ashx.BLL.zd_ssdq_BLL bm_Bll2 = new ashx.BLL.zd_ssdq_BLL();               //合计 行 也 重新 进行统计
                  dr2["ssdq"] = "合计";
 
                  if (_org != "")
@@ -284,9 +270,8 @@ namespace DRAVIDEX.unit
 
                  if (tj_sum != null)
                  {
-                     foreach (string field in tj_sum)  // 统计列                                    统计需要显示的列信息
+                     foreach (string _field in tj_sum)  // 统计列                                    统计需要显示的列信息
                      {
-                         string _field = field;
                          string _fl = _field.Substring(0, _field.IndexOf(","));//截取  逗号前 为字段名
                          string _cz_fl = _field.Substring(_field.IndexOf(",") + 1);//截取  逗号后 为字段值
                          string sql2 = sql + " and  [" + _fl.Replace("]", "]]") + "]='" + _cz_fl.Replace("'", "''") + "'";
@@ -311,50 +296,47 @@ namespace DRAVIDEX.unit
              string head2_sql = "";
              string tableField = "";
 
-             string _startreaw = "1";
+             string _startrow = "1";
              if (tj_head2 != null)
              {
                  head2_sql = "<tr> ";
-                 foreach (string tmpstr in tj_head2)
+                 foreach (string _field in tj_head2)
                  {
-                     string _field = tmpstr;
                      string _hb = _field.Substring(0, _field.IndexOf(",")); //合并单元格 数
                      string _zdmc = _field.Substring(_field.IndexOf(",") + 1);  //单元格 内名称
                      head2_sql = head2_sql + "<td colspan=\"" + _hb + "\"   style=\"text-align:center; background-color:#eee;\">" + _zdmc + "</td> ";
                  }
                  head2_sql = head2_sql + "</tr> ";
-                 _startreaw = "3";
+                 _startrow = "3";
              }
 
 
              if (tj_head1 != null)
              {
                  head1_sql = "<tr> ";
-                 foreach (string tmpstr in tj_head1)
+                 foreach (string _field in tj_head1)
                  {
-                     string _field = tmpstr;
                      string _hb = _field.Substring(0, _field.IndexOf(",")); //合并单元格 数
                      string _zdmc = _field.Substring(_field.IndexOf(",") + 1);  //单元格 内名称
                      head1_sql = head1_sql + "<td colspan=\"" + _hb + "\"  style=\"text-align:center; background-color:#eee;\">" + _zdmc+ "</td> ";
 
                  }
                  head1_sql = head1_sql + "</tr> ";
-                 if (_startreaw == "1")
+                 if (_startrow == "1")
                  {
-                     _startreaw = "2";
+                     _startrow = "2";
                  }
              }
 
              if (tj_head0 != null)
              {
                  head0_sql = "<tr>" +
-                     	     "<td rowspan=\"" + _startreaw + "\"  style=\"text-align:center; background-color:#eee;\"> 所属区" +
+                     	     "<td rowspan=\"" + _startrow + "\"  style=\"text-align:center; background-color:#eee;\"> 所属区" +
                              "</td>" +
-                             "<td rowspan=\"" + _startreaw + "\"  style=\"text-align:center; background-color:#eee;\">总数" +
+                             "<td rowspan=\"" + _startrow + "\"  style=\"text-align:center; background-color:#eee;\">总数" +
                              "</td> ";
-                 foreach (string tmpstr in tj_head0)
+                 foreach (string _field in tj_head0)
                  {
-                     string _field = tmpstr;
                      string _hb = _field.Substring(0, _field.IndexOf(",")); //合并单元格 数
                      string _zdmc = _field.Substring(_field.IndexOf(",") + 1);  //单元格 内名称
 
