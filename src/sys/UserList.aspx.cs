@@ -17,7 +17,7 @@ namespace DRAVIDEX.sys
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            //ajaxPage4/sys/UserList.aspx
+            //sys/UserList.aspx
             Session["menuactive"] = "10900";
         }
 
