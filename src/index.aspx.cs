@@ -11,10 +11,6 @@ namespace DRAVIDEX
         {
             if (!Page.IsPostBack)
             {
-                string dataReceived = "";
-
-                dataReceived = Request.Form.ToString();//读取表单
-
                 String[] sKey = Request.Form.AllKeys;
                 
                 for (int i = 0; i < sKey.Length; i++)//利用for循环进行数组遍历

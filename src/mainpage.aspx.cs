@@ -15,11 +15,10 @@ namespace DRAVIDEX
             if (!Page.IsPostBack)
             {
                 string[] forms = Request.Form.AllKeys;
-                int i;
                 Boolean login = false;
                 string userpass = "";
                 string userno = "";
-                for (i = 0; i < forms.Length; i++)
+                for (int i = 0; i < forms.Length; i++)
                 {
                     if (forms[i] == "rURL" && Request.Form.Get(i).ToString() == "login.aspx")
                     {
@@ -56,32 +55,30 @@ namespace DRAVIDEX
                     }
                     else
                     {
-                        ashx.Model.userinfo users = userlist[0];
-                        if (users._userpass.ToString().Equals(userpass))
+                        ashx.Model.userinfo user = userlist[0];
+                        if (user._userpass.ToString().Equals(userpass))
                         {
-                            Session["userno"] = users._userno.ToString();
-                            Session["username"] = users._username.ToString();
-                            Session["usertype"] = users._usertype.ToString();
-                            Session["ssdq"] = users._ssdq.ToString();
-                            Session["ssjg"] = users._ssjg.ToString();
-                            Session["jgdm"] = users._ssjg.ToString();
+                            Session["userno"] = user._userno.ToString();
+                            Session["username"] = user._username.ToString();
+                            Session["usertype"] = user._usertype.ToString();
+                            Session["ssdq"] = user._ssdq.ToString();
+                            Session["ssjg"] = user._ssjg.ToString();
+                            Session["jgdm"] = user._ssjg.ToString();
 
-                            if (users._usertype <= 1)
+                            if (user._usertype <= 1)
                             {
                                 Session["dwmc"] = "示例监管中心";
                             }
-                            else if (users._usertype == 2)
+                            else if (user._usertype == 2)
                             {
                                 ashx.BLL.zd_ssdq_BLL zdss = new ashx.BLL.zd_ssdq_BLL();
-                                ashx.Model.zd_ssdq zdssmod = new ashx.Model.zd_ssdq();
-                                zdssmod = zdss.GetModel(users._ssdq.ToString());
+                                ashx.Model.zd_ssdq zdssmod = zdss.GetModel(user._ssdq.ToString());
                                 Session["dwmc"] = "示例监管中心" + zdssmod._zdmc + "分中心";
                             }
-                            else if (users._usertype == 3)
+                            else if (user._usertype == 3)
                             {
                                 ashx.BLL.yljginfo_BLL yljgs = new ashx.BLL.yljginfo_BLL();
-                                ashx.Model.yljginfo yljgsmod = new ashx.Model.yljginfo();
-                                yljgsmod = yljgs.GetModel(users._ssjg.ToString());
+                                ashx.Model.yljginfo yljgsmod = yljgs.GetModel(user._ssjg.ToString());
                                 Session["dwmc"] = yljgsmod._jgmc;
                             }
                             else
@@ -89,7 +86,7 @@ namespace DRAVIDEX
                                 Session["dwmc"] = "";
                             }
 
-                            switch (users._usertype)
+                            switch (user._usertype)
                             {
                                 case 1:
                                     Response.Redirect("./npage/yljgList_s.aspx");
@@ -125,8 +122,8 @@ namespace DRAVIDEX
                     else
                     {
                         ashx.BLL.userinfo_BLL userinfo = new ashx.BLL.userinfo_BLL();
-                        ashx.Model.userinfo users = userinfo.GetModel(Session["userno"].ToString());
-                        if (users == null)
+                        ashx.Model.userinfo user = userinfo.GetModel(Session["userno"].ToString());
+                        if (user == null)
                         {
                             Session["loginerr"] = "用户名不存在！";
                             Response.Redirect("./login.aspx");
@@ -134,7 +131,7 @@ namespace DRAVIDEX
                         else
                         {
 
-                            switch (users._usertype)
+                            switch (user._usertype)
                             {
                                 case 1:
                                     Response.Redirect("./npage/yljgList_s.aspx");

@@ -21,7 +21,7 @@ namespace DRAVIDEX.npage
         }
         protected void expButton_Click(object sender, EventArgs e)
         {
-            DRAVIDEX.ashx.BLL.userinfo_BLL us=new  ashx.BLL.userinfo_BLL();
+            DRAVIDEX.ashx.BLL.userinfo_BLL userBLL=new  ashx.BLL.userinfo_BLL();
             System.Data.DataTable dt = new System.Data.DataTable();
             System.Data.DataTable tdt = new System.Data.DataTable();
 
@@ -32,39 +32,39 @@ namespace DRAVIDEX.npage
 
             string sql = Session["userinfo_sql"].ToString();
             string sortby = Session["userinfo_sql_sort"].ToString();
-            us.GetModelList(ref dt, sql, sortby);
+            userBLL.GetModelList(ref dt, sql, sortby);
 
 
-            string[] b = { "超级管理员", "市级管理员", "区级管理员", "机构管理员" };
+            string[] usertype = { "超级管理员", "市级管理员", "区级管理员", "机构管理员" };
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                DataRow r1 = tdt.NewRow();
-                r1["用户名"] = dt.Rows[i]["username"].ToString();
-                r1["操作员类型"] = b[System.Convert.ToInt16(dt.Rows[i]["usertype"].ToString())];
+                DataRow dr = tdt.NewRow();
+                dr["用户名"] = dt.Rows[i]["username"].ToString();
+                dr["操作员类型"] = usertype[System.Convert.ToInt16(dt.Rows[i]["usertype"].ToString())];
                 if (dt.Rows[i]["ssdq"].ToString() != "")
                 {
-                    DRAVIDEX.ashx.BLL.zd_ssdq_BLL sb = new ashx.BLL.zd_ssdq_BLL();
-                    r1["所属辖区"] = sb.GetModelList("zdbh = '" + dt.Rows[i]["ssdq"].ToString().Replace("'", "''") + "'")[0]._zdmc.ToString();
+                    DRAVIDEX.ashx.BLL.zd_ssdq_BLL ssdqBLL = new ashx.BLL.zd_ssdq_BLL();
+                    dr["所属辖区"] = ssdqBLL.GetModelList("zdbh = '" + dt.Rows[i]["ssdq"].ToString().Replace("'", "''") + "'")[0]._zdmc.ToString();
                 }
                 else
                 {
-                    r1["所属辖区"] = "-";
+                    dr["所属辖区"] = "-";
                 }
 
                 if (dt.Rows[i]["ssjg"].ToString() != "")
                 {
                     DRAVIDEX.ashx.BLL.yljginfo_BLL yljg = new ashx.BLL.yljginfo_BLL();
-                    r1["所在机构"] = yljg.GetModelList("jgdm = '" + dt.Rows[i]["ssjg"].ToString().Replace("'", "''") + "'")[0]._jgmc.ToString();
+                    dr["所在机构"] = yljg.GetModelList("jgdm = '" + dt.Rows[i]["ssjg"].ToString().Replace("'", "''") + "'")[0]._jgmc.ToString();
                 }
                 else
                 {
-                    r1["所在机构"] = "-";
+                    dr["所在机构"] = "-";
                 }
 
 
 
-                tdt.Rows.Add(r1);
+                tdt.Rows.Add(dr);
             }
 
             unit.toExecl.EcportExcel(tdt, "用户列表");

@@ -24,9 +24,7 @@ namespace DRAVIDEX.npage
 
         protected void expButton_Click(object sender, System.EventArgs e)
         {
-            DataTable resultTable = new DataTable();
-
-            resultTable = DRAVIDEX.unit.dataExp.getTable_jg("yljginfo_sql");
+            DataTable resultTable = DRAVIDEX.unit.dataExp.getTable_jg("yljginfo_sql");
 
             //调用导出函数
             DRAVIDEX.unit.toExecl.EcportExcel(resultTable, "放射诊疗机构明细表");

@@ -22,8 +22,7 @@ namespace DRAVIDEX.npage
         protected void expButton_Click(object sender, EventArgs e)
         {
 
-            DataTable dt = new DataTable();
-            dt = DRAVIDEX.unit.dataExp.getTable_jg("yljginfo_sql");
+            DataTable dt = DRAVIDEX.unit.dataExp.getTable_jg("yljginfo_sql");
             DRAVIDEX.unit.toExecl.EcportExcel(dt, "医疗机构明细表");
         }
     }

@@ -21,9 +21,7 @@ namespace DRAVIDEX.npage
         }
         protected void expButton_Click(object sender, EventArgs e)
         {
-            System.Data.DataTable dt = new System.Data.DataTable();
-
-            dt = unit.dataExp.getTable_jg("yljginfo_sql");
+            System.Data.DataTable dt = unit.dataExp.getTable_jg("yljginfo_sql");
 
             unit.toExecl.EcportExcel(dt, "放射诊疗机构明细表");
         }

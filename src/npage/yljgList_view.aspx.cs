@@ -19,8 +19,7 @@ namespace DRAVIDEX.npage
 
         protected void expButton_Click(object sender, EventArgs e)
         {
-            DataTable dt = new DataTable();
-            dt = dataExp.getTable_jg("yljginfo_sql");
+            DataTable dt = dataExp.getTable_jg("yljginfo_sql");
             toExecl.EcportExcel(dt, "医疗机构明细表");
         }
     }

@@ -36,9 +36,7 @@ namespace DRAVIDEX.npage
         {
             string html = Convert.ToString(Session["jgCountTableHtml"]);
 
-            string htmlStr = "";
-
-            htmlStr = "<table>" + html.Substring(html.IndexOf(">") + 1);
+            string htmlStr = "<table>" + html.Substring(html.IndexOf(">") + 1);
 
             htmlStr = htmlStr.Replace("background-color:#eee;", " ");
 

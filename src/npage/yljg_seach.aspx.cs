@@ -34,8 +34,7 @@ namespace DRAVIDEX.npage
 
         protected void expButton_Click(object sender, EventArgs e)
         {
-            DataTable dt = new DataTable();
-            dt = dataExp.getTable_jg("yljginfo_sql");
+            DataTable dt = dataExp.getTable_jg("yljginfo_sql");
             toExecl.EcportExcel(dt, "放射诊疗机构明细表");
         }
     }

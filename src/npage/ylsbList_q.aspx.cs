@@ -49,8 +49,7 @@ namespace DRAVIDEX.npage
 
         protected void expButton_Click(object sender, EventArgs e)
         {
-            DataTable dt = new DataTable();
-            dt = dataExp.getTable_sb("ylsbinfo_sql");
+            DataTable dt = dataExp.getTable_sb("ylsbinfo_sql");
             toExecl.EcportExcel(dt, "放射诊疗设备明细表");
         }
     }

@@ -41,8 +41,7 @@ namespace DRAVIDEX.npage
         //Excel
         protected void expButton_Click(object sender, System.EventArgs e)
         {
-            System.Data.DataTable dataTable = new System.Data.DataTable();
-            dataTable = DRAVIDEX.unit.dataExp.getTable_sb("ylsbinfo_sql");
+            System.Data.DataTable dataTable = DRAVIDEX.unit.dataExp.getTable_sb("ylsbinfo_sql");
             DRAVIDEX.unit.toExecl.EcportExcel(dataTable, "医疗设备明细表");
         }
     }

@@ -54,8 +54,7 @@ namespace DRAVIDEX.npage
 
         protected void expButton_Click(object sender, EventArgs e)
         {
-            DataTable dt = new DataTable();
-            dt = DRAVIDEX.unit.dataExp.getTable_sb("ylsbinfo_sql");
+            DataTable dt = DRAVIDEX.unit.dataExp.getTable_sb("ylsbinfo_sql");
             DRAVIDEX.unit.toExecl.EcportExcel(dt, "放射诊疗设备明细表");
         }
 

@@ -45,8 +45,7 @@ namespace DRAVIDEX.npage
 
         protected void expButton_Click(object sender, EventArgs e)
         {
-            DataTable dt = new DataTable();
-            dt = unit.dataExp.getTable_sb("ylsbinfo_sql");
+            DataTable dt = unit.dataExp.getTable_sb("ylsbinfo_sql");
             unit.toExecl.EcportExcel(dt, "医疗设备明细表");
         }
     }

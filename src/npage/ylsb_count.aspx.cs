@@ -38,10 +38,8 @@ namespace DRAVIDEX.npage
         {
             //获得整个table的html代码
             string tablehtml = Convert.ToString(Session["sbCountTableHtml"]);
-            string TableHtml = "";
-
             //table的开头到th结尾
-            TableHtml = "<table>" + tablehtml.Substring(tablehtml.IndexOf(">") + 1);
+            string TableHtml = "<table>" + tablehtml.Substring(tablehtml.IndexOf(">") + 1);
             //去掉表格列的背景颜色的html代码
             TableHtml = TableHtml.Replace("background-color:#eee;", " ");
             //调用导出函数

@@ -50,9 +50,7 @@ namespace DRAVIDEX.npage
         }
         protected void expButton_Click(object sender, EventArgs e)
         {
-            System.Data.DataTable dt = new System.Data.DataTable();
-
-            dt = unit.dataExp.getTable_sb("ylsbinfo_sql");
+            System.Data.DataTable dt = unit.dataExp.getTable_sb("ylsbinfo_sql");
 
             unit.toExecl.EcportExcel(dt, "放射诊疗设备明细表");
         }

@@ -27,7 +27,6 @@ namespace DRAVIDEX.wx
                     Session["weixin_rid"] = rid;
 
                     ylsbinfo_BLL myinfo_bll = new ylsbinfo_BLL();
-                    DataTable dt = new DataTable();
                     ylsbinfo mymodel= myinfo_bll.GetModel(rid);
 
                    
