@@ -417,12 +417,9 @@ namespace DRAVIDEX.ashx
             result msg = new result();
             try
             {
-                String key_val = "";
-                String ymm = "";
-                String xmm = "";
-                key_val = context.Request["pk"].ToString();
-                ymm = context.Request["_ymm"].ToString();
-                xmm = context.Request["_xmm"].ToString();
+                String key_val = context.Request["pk"].ToString();
+                String ymm = context.Request["_ymm"].ToString();
+                String xmm = context.Request["_xmm"].ToString();
 
                 DRAVIDEX.ashx.BLL.userinfo_BLL bll = new DRAVIDEX.ashx.BLL.userinfo_BLL();
                 DRAVIDEX.ashx.Model.userinfo model = new DRAVIDEX.ashx.Model.userinfo();
@@ -465,10 +462,8 @@ namespace DRAVIDEX.ashx
             result msg = new result();
             try
             {
-                String key_val = "";
-                String xmm = "";
-                key_val = context.Request["pk"].ToString();
-                xmm = "111111";
+                String key_val = context.Request["pk"].ToString();
+                String xmm = "111111";
 
                 DRAVIDEX.ashx.BLL.userinfo_BLL bll = new DRAVIDEX.ashx.BLL.userinfo_BLL();
                 DRAVIDEX.ashx.Model.userinfo model = new DRAVIDEX.ashx.Model.userinfo();

@@ -922,8 +922,7 @@ namespace DRAVIDEX.ashx
                     _DataTable.Rows[i]["sjbh"] = _DmText;
                     _DataTable.Rows[i]["zdmc"] = _DmText + "--" + _DataTable.Rows[i]["zdmc"];
 
-                    String _selectstr = "";
-                    _selectstr = _sqlextr + " and (";
+                    String _selectstr = _sqlextr + " and (";
                     _selectstr = _selectstr + " sblb2 = '" + _DataTable.Rows[i]["zdbh"] + "'";
                     _selectstr += ")";
 
