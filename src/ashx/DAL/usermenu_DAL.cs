@@ -13,8 +13,7 @@ namespace DRAVIDEX.ashx.DAL
         {
             string _strMax_rid = "0";
 
-            string _strSQL = "";
-            _strSQL = "select max(rid) as m from usermenu";
+            string _strSQL = "select max(rid) as m from usermenu";
 
             if (p_strWhere.Trim().Length > 0)
             {

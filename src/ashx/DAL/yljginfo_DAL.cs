@@ -14,9 +14,7 @@ namespace DRAVIDEX.ashx.DAL
 		public string GetMax_jgdm(string p_strWhere)
 		{
 			string strRes = "0";
-			string sql = "";
-			
-			sql = "select max(jgdm) as m from yljginfo";
+			string sql = "select max(jgdm) as m from yljginfo";
 			if(p_strWhere.Trim().Length > 0)
 			{
 				sql += " where "+p_strWhere;
