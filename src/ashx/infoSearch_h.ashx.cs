@@ -183,7 +183,7 @@ namespace DRAVIDEX.ashx
 
                     if (usertype >= 2)
                     {
-                        //经办人角色，根据用户登录名限定
+                        //区级及以下用户，按会话中的本区限定
                         string ssdq = HttpContext.Current.Session["ssdq"].ToString();
 
                         if (ssdq.Length > 0)
@@ -384,7 +384,7 @@ namespace DRAVIDEX.ashx
                     int usertype = Convert.ToInt32(HttpContext.Current.Session["usertype"].ToString());
                     if (usertype >= 2)
                     {
-                        //经办人角色，根据用户登录名限定                     
+                        //区级及以下用户，按会话中的本区限定                     
                         //所属地区
                         string ssdq = HttpContext.Current.Session["ssdq"].ToString();
 
@@ -530,7 +530,7 @@ namespace DRAVIDEX.ashx
 
                     if (usertype >= 2)
                     {
-                        //经办人角色，根据用户登录名限定
+                        //区级及以下用户，按会话中的本区限定
                         string ssdq = HttpContext.Current.Session["ssdq"].ToString();
 
                         if (ssdq.Length > 0)
@@ -814,7 +814,7 @@ namespace DRAVIDEX.ashx
                     int usertype = Convert.ToInt32(HttpContext.Current.Session["usertype"].ToString());
                     if (usertype >= 2)
                     {
-                        //经办人角色，根据用户登录名限定                     
+                        //区级及以下用户，按会话中的本区限定                     
                         //所属地区
                         string ssdq = HttpContext.Current.Session["ssdq"].ToString();
 

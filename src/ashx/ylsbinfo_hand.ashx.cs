@@ -53,7 +53,7 @@ namespace DRAVIDEX.ashx {
                             CountData(context);
                             break;
                         case "ewmcreat":
-                            Createrwm(context);
+                            CreateErwm(context);
                             break;
                     }
 
@@ -88,7 +88,7 @@ namespace DRAVIDEX.ashx {
             string sql = " 1=1 "; //查询条件语句
 
             //哪级用户只能看到下级用户数据（没有下级用户的不受限制）
-            if (Convert.ToInt32(System.Web.HttpContext.Current.Session["usertype"].ToString()) >= 3)//用户=副管
+            if (Convert.ToInt32(System.Web.HttpContext.Current.Session["usertype"].ToString()) >= 3)//机构用户
             {
                 string _yljg = System.Web.HttpContext.Current.Session["jgdm"].ToString();//取得医疗机构归属
                 if (_yljg.Length > 0)
@@ -108,7 +108,7 @@ namespace DRAVIDEX.ashx {
                     sql += ")";
                 }
             }
-            if (Convert.ToInt32(System.Web.HttpContext.Current.Session["usertype"].ToString()) >= 2)//用户=科管
+            if (Convert.ToInt32(System.Web.HttpContext.Current.Session["usertype"].ToString()) >= 2)//区级用户
             {
                 string _ssdq = System.Web.HttpContext.Current.Session["ssdq"].ToString();//取得医疗机构的归属地区
                 if (_ssdq.Length > 0)
@@ -284,7 +284,7 @@ namespace DRAVIDEX.ashx {
                     //设备类型一级
                     string _type1 =zd_sblb.GetModelList("zdbh = '" + dt.Rows[i]["sblb1"] + "'")[0]._zdmc.ToString();
 
-                    //设备类型二及
+                    //设备类型二级
                     string _type2;
                     if (_type1.Equals("其他"))
                     {
@@ -635,7 +635,7 @@ namespace DRAVIDEX.ashx {
         #endregion
 
         #region 重建二维码
-        static void Createrwm(HttpContext context)
+        static void CreateErwm(HttpContext context)
         {
             result r = new result();
             DRAVIDEX.ashx.BLL.ylsbinfo_BLL BLL = new DRAVIDEX.ashx.BLL.ylsbinfo_BLL();

@@ -60,7 +60,7 @@ namespace DRAVIDEX.ashx
         private static void QueryData(HttpContext context, bool export)
         {
             string userstype = HttpContext.Current.Session["usertype"].ToString(); //用户类型 
-            string userstdq = HttpContext.Current.Session["ssdq"].ToString();//用户所在市地区
+            string userssdq = HttpContext.Current.Session["ssdq"].ToString();//用户所在区
 
 
             DataTable dt = new DataTable();
@@ -96,7 +96,7 @@ namespace DRAVIDEX.ashx
            }
            else
            {
-               _Bll.GetModelList(ref dt, "zdbh = '" + userstdq + "'", sort);
+               _Bll.GetModelList(ref dt, "zdbh = '" + userssdq + "'", sort);
            }
             int totalCount = dt.Rows.Count;
             String strJSONText = JSONHelper.CreateJsonParameters(dt, true, totalCount);
