@@ -239,7 +239,7 @@ namespace DRAVIDEX.ashx
                     DRAVIDEX.ashx.Model.yljginfo[] models = yljginfo_bll.GetModelList("jgdm = '" + SqlText(data.Rows[i]["ssjg"].ToString()) + "'");
                     if (models.Length > 0)
                     {
-                        data.Rows[i]["ssjg"] = yljginfo_bll.GetModelList("jgdm = '" + SqlText(data.Rows[i]["ssjg"].ToString()) + "'")[0]._jgmc.ToString();
+                        data.Rows[i]["ssjg"] = models[0]._jgmc.ToString();
                     }
                 }
             }
