@@ -28,9 +28,9 @@ namespace DRAVIDEX.ashx
             int usertype = Convert.ToInt32(HttpContext.Current.Session["usertype"].ToString());
             string scope = "";
             if (usertype >= 3)
-                scope += " and " + jgColumn + " = '" + HttpContext.Current.Session["jgdm"].ToString().Replace("'", "''") + "'";
+                scope += " and " + jgColumn + " = '" + HandlerSql.Quote(HttpContext.Current.Session["jgdm"].ToString()) + "'";
             if (usertype >= 2)
-                scope += " and ssdq = '" + HttpContext.Current.Session["ssdq"].ToString().Replace("'", "''") + "'";
+                scope += " and ssdq = '" + HandlerSql.Quote(HttpContext.Current.Session["ssdq"].ToString()) + "'";
             return scope;
         }
 
